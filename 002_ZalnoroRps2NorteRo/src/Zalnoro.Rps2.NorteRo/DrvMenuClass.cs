@@ -1,0 +1,12 @@
+namespace Zalnoro.Rps2.NorteRo
+{
+    public enum DrvMenuClass
+    {
+        Separator,
+        PluginOption,
+        Advance,
+        CutNoFeed, 
+        CutAndFeed,
+        Dialog
+    }
+}

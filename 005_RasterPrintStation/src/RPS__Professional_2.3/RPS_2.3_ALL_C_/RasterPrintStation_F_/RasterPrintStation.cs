@@ -1,0 +1,791 @@
+namespace Zalnoro.Rps2
+{
+    using System;
+    using System.IO;
+    using System.Text;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using System.Runtime.Remoting.Lifetime;
+    using System.Runtime.CompilerServices;
+    using CslCommFuncLib;
+    using CslSpoolFolderLib;
+    using Zalnoro.Remoting.Interfaces.Rps2;
+    using Zalnoro.Eps.Cfg;
+    using CslSqlDBLib;
+    using CslNetUtilLib;
+    using CslRpsSecLib;
+    using CslEpwfSecLib;
+    using CslStationTransfer;
+
+    public partial class RpsMainForm : Form
+    {
+        private string GetOutputErrorString(int ErrTypeCode)
+        {
+            string postString = "";
+            switch ((CslPrintDriver3.EngErrorType) ErrTypeCode)
+            {
+                case CslPrintDriver3.EngErrorType.STATRDY:
+                    postString = "";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATUSY:
+                    postString = "output unit is busy";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATOFF:
+                    postString = "output unit is off-line";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATBSY:
+                    postString = "output unit is busy or off line";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATWUP:
+                    postString = "output unit is warming up";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATCOP:
+                    postString = "cover of output unit is open";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATNRD:
+                    postString = "output unit is not ready in some undefined sense";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.WARNMEMLOW:
+                    postString = "page buffer space is running low";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.WARNSUPLOW:
+                    postString = "paper/film supply is running low";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.WARNTONLOW:
+                    postString = "toner supply is running low";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.WARNINKLOW:
+                    postString = "ink supply is running low";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.WARNTAKLOW:
+                    postString = "the takeup cassette is low on space";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATFULL:
+                    postString = "page buffer is completely full";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATNOSUP:
+                    postString = "paper/film has run out";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATNOTON:
+                    postString = "toner supply has run out";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATNOINK:
+                    postString = "ink supply has run out";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATTAKFULL:
+                    postString = "the takeup cassette is completely full";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATCASMISS:
+                    postString = "the requested paper/film cassette is not available";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATNOTAKUP:
+                    postString = "there is no takeup cassette present";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.STATJAM:
+                    postString = "there is a paper/film jam";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRXFER:
+                    postString = "image data transfer failed";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRCOM:
+                    postString = "communications with the output unit have failed";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRIF:
+                    postString = "the interface card has failed";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRUNDER:
+                    postString = "data not supplied by PrintStation fast enough";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERROVER:
+                    postString = "PrintStation fast enough but device stop/started";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRPWR:
+                    postString = "the output unit has no power";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRLD:
+                    postString = "the laser diode has failed";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRNOPOWER:
+                    postString = "the output unit has no power";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRRES:
+                    postString = "invalid resolution requested";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRCLIP:
+                    postString = "invalid clipping requested";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRWRONGCASSETTE:
+                    postString = "the wrong cassette is in another device";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRNOCASSETTE:
+                    postString = "no cassette in the device";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRCANTBODODEVICE:
+                    postString = "the required cassette is in another device";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRRASFORMAT:
+                    postString = "invalid raster format for the output device";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRIMGLARGE:
+                    postString = "image size large than the printable area";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRPAPERSIZE:
+                    postString = "Image too large to print on selected media size";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRPAPERSIZEVAL:
+                    postString = "Unsupported custom paper size";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRPAPERVAL:
+                    postString = "Invalid output paper tray";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRFILENAME:
+                    postString = "Invalid output filename";
+                    break;
+
+                case CslPrintDriver3.EngErrorType.ERRMEDIATYPE:
+                    postString = "Invalid output media type";
+                    break;
+
+                default:
+                    switch (ErrTypeCode)
+                    {
+                        case 0x1f5:
+                            postString = "Invalid dongle";
+                            break;
+
+                        case 500:
+                            postString = "Invalid raster file format for the output device";
+                            break;
+
+                        default:
+                            postString = "Unknown error";
+                            break;
+                    }
+                    break;
+            }
+            return postString;
+        }
+
+        private void CheckPageSetupEnabled(string filePath)
+        {
+            RpsPageSetupInfo pageSetupInfo = new RpsPageSetupInfo();
+            this.LoadXmlPageSetupFile(filePath, pageSetupInfo);
+            if ((pageSetupInfo.PageSetupType == 2) && !this._bSar)
+            {
+                pageSetupInfo.PageSetupType = 0;
+            }
+            if ((pageSetupInfo.PageSetupType == 3) && !this._bTil)
+            {
+                pageSetupInfo.PageSetupType = 0;
+            }
+            this._curPageSetupType = pageSetupInfo.PageSetupType;
+            if ((this._curPageSetupType == 1) || (this._curPageSetupType == 2))
+            {
+                this._curPageSetupRasFilePath = filePath;
+                this._bPageSetupEnabled = true;
+            }
+            else if (this._curPageSetupType == 3)
+            {
+                this._curPageSetupRasFilePath = filePath;
+                this._bPageSetupEnabled = true;
+            }
+            else
+            {
+                this._curPageSetupRasFilePath = "";
+                this._bPageSetupEnabled = false;
+            }
+        }
+
+        private void menuEditMoveToReady_Click(object sender, EventArgs e)
+        {
+            switch (((AppQueueCtrlIndex) this._selectedQueueIndex))
+            {
+                case AppQueueCtrlIndex.ReadyQueue:
+                case AppQueueCtrlIndex.ActiveQueue:
+                case AppQueueCtrlIndex.HeldQueue:
+                case AppQueueCtrlIndex.ErrorQueue:
+                    break;
+
+                case AppQueueCtrlIndex.CurrentQueue:
+                case AppQueueCtrlIndex.InputQueue:
+                case AppQueueCtrlIndex.StatusMonitor:
+                default:
+                    return;
+            }
+            this.pnlQueueContentView.SuspendLayout();
+            JobFileViewCtrl ctrl = (JobFileViewCtrl) this._queueJobListCtrls[this._selectedQueueIndex];
+            ctrl.CallMoveJobEvent(AppQueueCtrlIndex.ReadyQueue.ToString());
+            this.pnlQueueContentView.ResumeLayout();
+        }
+
+        private void menuEditMoveToActive_Click(object sender, EventArgs e)
+        {
+            switch (((AppQueueCtrlIndex) this._selectedQueueIndex))
+            {
+                case AppQueueCtrlIndex.ReadyQueue:
+                case AppQueueCtrlIndex.ActiveQueue:
+                case AppQueueCtrlIndex.HeldQueue:
+                case AppQueueCtrlIndex.ErrorQueue:
+                    break;
+
+                case AppQueueCtrlIndex.CurrentQueue:
+                case AppQueueCtrlIndex.InputQueue:
+                case AppQueueCtrlIndex.StatusMonitor:
+                default:
+                    return;
+            }
+            this.pnlQueueContentView.SuspendLayout();
+            JobFileViewCtrl ctrl = (JobFileViewCtrl) this._queueJobListCtrls[this._selectedQueueIndex];
+            ctrl.CallMoveJobEvent(AppQueueCtrlIndex.ActiveQueue.ToString());
+            this.pnlQueueContentView.ResumeLayout();
+        }
+
+        private void menuEditMoveToHeld_Click(object sender, EventArgs e)
+        {
+            switch (((AppQueueCtrlIndex) this._selectedQueueIndex))
+            {
+                case AppQueueCtrlIndex.ReadyQueue:
+                case AppQueueCtrlIndex.ActiveQueue:
+                case AppQueueCtrlIndex.HeldQueue:
+                case AppQueueCtrlIndex.ErrorQueue:
+                    break;
+
+                case AppQueueCtrlIndex.CurrentQueue:
+                case AppQueueCtrlIndex.InputQueue:
+                case AppQueueCtrlIndex.StatusMonitor:
+                default:
+                    return;
+            }
+            this.pnlQueueContentView.SuspendLayout();
+            JobFileViewCtrl ctrl = (JobFileViewCtrl) this._queueJobListCtrls[this._selectedQueueIndex];
+            ctrl.CallMoveJobEvent(AppQueueCtrlIndex.HeldQueue.ToString());
+            this.pnlQueueContentView.ResumeLayout();
+        }
+
+        private void LoadXmlPageSetupFile(string rasFilePath, RpsPageSetupInfo page)
+        {
+            string polePath = rasFilePath;
+            if (File.Exists(polePath))
+            {
+                string postString;
+                if (polePath.Substring(polePath.Length - ".ras".Length, ".ras".Length) == ".ras")
+                {
+                    postString = polePath.Substring(0, polePath.Length - ".ras".Length) + ".psi";
+                    if (File.Exists(postString))
+                    {
+                        RpsPageSetupInfo.LoadXmlPageSetupSetting(postString, page);
+                    }
+                }
+            }
+        }
+
+        private void DoPageSetupFunction()
+        {
+            switch (this._curPageSetupType)
+            {
+                case 1:
+                    this.DoPageCroppingFunction();
+                    return;
+
+                case 2:
+                    this.DoStepAndRepeatFunction();
+                    return;
+
+                case 3:
+                    this.DoTilingFunction();
+                    return;
+
+                default:
+                    return;
+            }
+        }
+
+        private void DoPageCroppingFunction()
+        {
+            lock (this)
+            {
+                CslRpsCppDll.RpsCppStatus cropStatus = new CslRpsCppDll.RpsCppStatus();
+                int progress = 0;
+                switch (this._curPageSetupStatus)
+                {
+                    case 0:
+                    {
+                        CslRpsCppDll.RpsCppParam param = new CslRpsCppDll.RpsCppParam();
+                        RpsPageSetupInfo pageInfo = new RpsPageSetupInfo();
+                        this.LoadXmlPageSetupFile(this._curPageSetupRasFilePath, pageInfo);
+                        param.FullPath = this._curPageSetupRasFilePath;
+                        param.OutputPath = this._appCfg.GetAppHeldTempFolder();
+                        param.TempPath = this._appCfg.GetAppHeldTempFolder();
+                        param.CropNum = 1;
+                        param.Rotation = pageInfo.PageRotation;
+                        if (pageInfo.PageEnableCropMark)
+                        {
+                            param.MarkIndex = pageInfo.PageCropMarks;
+                        }
+                        else
+                        {
+                            param.MarkIndex = -1;
+                        }
+                        param.MarkLength = pageInfo.PageMarkLength;
+                        param.MarkLineWidth = pageInfo.PageMarkLineWidth;
+                        this._curCropOutputRasFilePath = "";
+                        int cropCount = 1;
+                        CslRpsCppDll.RpsCppInfo[] cropInfoParam = new CslRpsCppDll.RpsCppInfo[cropCount];
+                        for (int i = 0; i < cropCount; i++)
+                        {
+                            cropInfoParam[i].Index = 1;
+                            cropInfoParam[i].CropLeft = pageInfo.PageCropLeft;
+                            cropInfoParam[i].CropRight = pageInfo.PageCropRight;
+                            cropInfoParam[i].CropTop = pageInfo.PageCropTop;
+                            cropInfoParam[i].CropBottom = pageInfo.PageCropBottom;
+                            cropInfoParam[i].BleedLeft = pageInfo.PageBleedLeft;
+                            cropInfoParam[i].BleedRight = pageInfo.PageBleedRight;
+                            cropInfoParam[i].BleedTop = pageInfo.PageBleedTop;
+                            cropInfoParam[i].BleedBottom = pageInfo.PageBleedBottom;
+                            cropInfoParam[i].Select = 1;
+                        }
+                        this._curPageSetupObjHandle = 0;
+                        this._curPageSetupObjHandle = CslRpsCppDll.CreateRpsCppObject(param, cropInfoParam, cropInfoParam.Length, cropStatus);
+                        this._curPageSetupStatus = 1;
+                        break;
+                    }
+                    case 1:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            CslRpsCppDll.StartRpsCppFunction(this._curPageSetupObjHandle, cropStatus);
+                        }
+                        this.SetPageSetupProgress(0);
+                        this._curPageSetupStatus = 2;
+                        break;
+
+                    case 2:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            progress = CslRpsCppDll.CheckRpsCppProgress(this._curPageSetupObjHandle, cropStatus);
+                        }
+                        this.SetPageSetupProgress(progress);
+                        if (progress >= 100)
+                        {
+                            StringBuilder builder2 = new StringBuilder("content", 0xff);
+                            builder2.Append('\0');
+                            builder2.Append('*', builder2.Capacity - 8);
+                            int fileCount = CslRpsCppDll.GetRpsCppOutputFileNum(this._curPageSetupObjHandle, cropStatus);
+                            this._curCropFileList = new CslRpsCppDll.RpsCppOutFile[fileCount];
+                            string fromFileName = "";
+                            string toFileName = "";
+                            FileInfo info = null;
+                            for (int index = 0; index < fileCount; index++)
+                            {
+                                this._curCropFileList[index].FileName = builder2.ToString();
+                                this._curCropFileList[index].size = builder2.Length;
+                                progress = CslRpsCppDll.GetRpsCppOutputFileList(this._curPageSetupObjHandle, ref this._curCropFileList[index], index, cropStatus);
+                                fromFileName = RpsFileTransferMgr.GetRasCfgFileName(this._curPageSetupRasFilePath);
+                                info = new FileInfo(this._curCropFileList[index].FileName);
+                                toFileName = RpsFileTransferMgr.GetRasCfgFileName(info.FullName);
+                                if ((fromFileName != "") && File.Exists(fromFileName))
+                                {
+                                    File.Copy(fromFileName, toFileName, true);
+                                }
+                                info = null;
+                            }
+                            if (fileCount > 0)
+                            {
+                                this._curCropOutputRasFileIndex = 0;
+                                this._curCropOutputRasFilePath = this._curCropFileList[this._curCropOutputRasFileIndex].FileName;
+                            }
+                            this._curPageSetupStatus = 3;
+                        }
+                        break;
+
+                    case 3:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            CslRpsCppDll.CloseRpsCppObject(this._curPageSetupObjHandle, cropStatus);
+                        }
+                        this._curPageSetupStatus = 0;
+                        this.SetPageSetupProgress(-1);
+                        this._bPageSetupEnabled = false;
+                        if (!this._bJobInPageSetup)
+                        {
+                            if (File.Exists(this._curCropOutputRasFilePath))
+                            {
+                                this.StartJobOutput();
+                            }
+                            else
+                            {
+                                this.AbortTilingOutputJob();
+                            }
+                        }
+                        break;
+
+                    case 4:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            StringBuilder builder3 = new StringBuilder("content", 0xff);
+                            builder3.Append('\0');
+                            builder3.Append('*', builder3.Capacity - 8);
+                            int num4 = CslRpsCppDll.GetRpsCppOutputFileNum(this._curPageSetupObjHandle, cropStatus);
+                            this._curCropFileList = new CslRpsCppDll.RpsCppOutFile[num4];
+                            for (int index = 0; index < num4; index++)
+                            {
+                                this._curCropFileList[index].FileName = builder3.ToString();
+                                this._curCropFileList[index].size = builder3.Length;
+                                progress = CslRpsCppDll.GetRpsCppOutputFileList(this._curPageSetupObjHandle, ref this._curCropFileList[index], index, cropStatus);
+                            }
+                            CslRpsCppDll.CloseRpsCppObject(this._curPageSetupObjHandle, cropStatus);
+                            this.ClearAppHeldTempFolder();
+                        }
+                        this._curPageSetupStatus = 0;
+                        this.SetPageSetupProgress(-1);
+                        this._bPageSetupEnabled = false;
+                        if (this._curCropFileList != null)
+                        {
+                            for (int index = 0; index < this._curCropFileList.Length; index++)
+                            {
+                                if (File.Exists(this._curCropFileList[index].FileName))
+                                {
+                                    File.Delete(this._curCropFileList[index].FileName);
+                                }
+                            }
+                            this._curCropFileList = null;
+                        }
+                        this._curCropOutputRasFileIndex = 0;
+                        this._curCropOutputRasFilePath = "";
+                        break;
+                }
+            }
+        }
+
+        private void DoStepAndRepeatFunction()
+        {
+            lock (this)
+            {
+                CslRpsSarDll.RpsSarStatus sarStatus = new CslRpsSarDll.RpsSarStatus();
+                int progress = 0;
+                switch (this._curPageSetupStatus)
+                {
+                    case 0:
+                    {
+                        CslRpsSarDll.RpsSarParam param = new CslRpsSarDll.RpsSarParam();
+                        RpsPageSetupInfo pageInfo = new RpsPageSetupInfo();
+                        this.LoadXmlPageSetupFile(this._curPageSetupRasFilePath, pageInfo);
+                        param.FullPath = this._curPageSetupRasFilePath;
+                        param.OutputPath = this._appCfg.GetAppHeldTempFolder();
+                        param.TempPath = this._appCfg.GetAppHeldTempFolder();
+                        param.SheetWidth = pageInfo.SarSheetWidth;
+                        param.SheetHeight = pageInfo.SarSheetHeight;
+                        param.StartHoriPos = pageInfo.SarStartHoriOffset;
+                        param.StartVertPos = pageInfo.SarStartVertOffset;
+                        param.HoriRepeat = pageInfo.SarCalHoriRepeat;
+                        param.VertRepeat = pageInfo.SarCalVertRepeat;
+                        param.HoriOffset = pageInfo.SarCalHoriOffset;
+                        param.VertOffset = pageInfo.SarCalVertOffset;
+                        if (pageInfo.SarEnableMarks)
+                        {
+                            param.MarkIndex = pageInfo.SarStepAndRepeatMarks;
+                        }
+                        else
+                        {
+                            param.MarkIndex = -1;
+                        }
+                        param.MarkLength = pageInfo.SarMarkLength;
+                        param.MarkLineWidth = pageInfo.SarMarkLineWidth;
+                        this._curSarOutputRasFilePath = "";
+                        this._curPageSetupObjHandle = 0;
+                        this._curPageSetupObjHandle = CslRpsSarDll.CreateRpsSarObject(param, sarStatus);
+                        this._curPageSetupStatus = 1;
+                        break;
+                    }
+                    case 1:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            CslRpsSarDll.StartRpsSarFunction(this._curPageSetupObjHandle, sarStatus);
+                        }
+                        this.SetPageSetupProgress(0);
+                        this._curPageSetupStatus = 2;
+                        break;
+
+                    case 2:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            progress = CslRpsSarDll.CheckRpsSarProgress(this._curPageSetupObjHandle, sarStatus);
+                        }
+                        this.SetPageSetupProgress(progress);
+                        if (progress >= 100)
+                        {
+                            StringBuilder builder2 = new StringBuilder("content", 0xff);
+                            builder2.Append('\0');
+                            builder2.Append('*', builder2.Capacity - 8);
+                            CslRpsSarDll.ReturnStringParam strParam = new CslRpsSarDll.ReturnStringParam();
+                            strParam.buffer = builder2.ToString();
+                            strParam.size = strParam.buffer.Length;
+                            CslRpsSarDll.GetRpsSarOutputFileName(this._curPageSetupObjHandle, ref strParam);
+                            string fromFileName = "";
+                            string toFileName = "";
+                            FileInfo info = null;
+                            fromFileName = RpsFileTransferMgr.GetRasCfgFileName(this._curPageSetupRasFilePath);
+                            info = new FileInfo(strParam.buffer);
+                            toFileName = RpsFileTransferMgr.GetRasCfgFileName(info.FullName);
+                            if ((fromFileName != "") && File.Exists(fromFileName))
+                            {
+                                File.Copy(fromFileName, toFileName, true);
+                            }
+                            info = null;
+                            this._curSarOutputRasFilePath = strParam.buffer;
+                            this._curPageSetupStatus = 3;
+                        }
+                        break;
+
+                    case 3:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            CslRpsSarDll.CloseRpsSarObject(this._curPageSetupObjHandle, sarStatus);
+                        }
+                        this._curPageSetupStatus = 0;
+                        this.SetPageSetupProgress(-1);
+                        this._bPageSetupEnabled = false;
+                        if (File.Exists(this._curSarOutputRasFilePath))
+                        {
+                            this.StartJobOutput();
+                        }
+                        else
+                        {
+                            this.Cursor = Cursors.WaitCursor;
+                            this.timerOutput.Enabled = false;
+                            if (this._bOutputStarted)
+                            {
+                                this._bOutputStarted = false;
+                                this.AbortCurrentOutput();
+                            }
+                            this.sbpnlAppMessage.Text = "Abort Current Output.";
+                            WriteApplicationLog(2L, "Step-And-Repeat Error: Abort Current Output!");
+                            this.Cursor = Cursors.Arrow;
+                            this._curSarOutputRasFilePath = "";
+                            this.AssignMainToolbarToggle();
+                        }
+                        break;
+
+                    case 4:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            CslRpsSarDll.CloseRpsSarObject(this._curPageSetupObjHandle, sarStatus);
+                        }
+                        this._curPageSetupStatus = 0;
+                        this.SetPageSetupProgress(-1);
+                        this._bPageSetupEnabled = false;
+                        if (File.Exists(this._curSarOutputRasFilePath))
+                        {
+                            File.Delete(this._curSarOutputRasFilePath);
+                        }
+                        break;
+                }
+            }
+        }
+
+        private void DoTilingFunction()
+        {
+            lock (this)
+            {
+                CslRpsTilDll.RpsTilStatus tilStatus = new CslRpsTilDll.RpsTilStatus();
+                int progress = 0;
+                switch (this._curPageSetupStatus)
+                {
+                    case 0:
+                    {
+                        CslRpsTilDll.RpsTilParam param = new CslRpsTilDll.RpsTilParam();
+                        RpsPageSetupInfo pageInfo = new RpsPageSetupInfo();
+                        this.LoadXmlPageSetupFile(this._curPageSetupRasFilePath, pageInfo);
+                        param.FullPath = this._curPageSetupRasFilePath;
+                        param.OutputPath = this._appCfg.GetAppHeldTempFolder();
+                        param.TempPath = this._appCfg.GetAppHeldTempFolder();
+                        param.TilingType = pageInfo.TilTilingType;
+                        param.HoriTileNum = pageInfo.TilHoriTileNum;
+                        param.VertTileNum = pageInfo.TilVertTileNum;
+                        param.HoriOverlap = pageInfo.TilHorizontalOverlap;
+                        param.VertOverlap = pageInfo.TilVerticalOverlap;
+                        if (pageInfo.TilEnableMarks)
+                        {
+                            param.MarkIndex = pageInfo.TilTilingMarks;
+                        }
+                        else
+                        {
+                            param.MarkIndex = -1;
+                        }
+                        param.MarkLength = pageInfo.TilMarkLength;
+                        param.MarkLineWidth = pageInfo.TilMarkLineWidth;
+                        this._curTilOutputRasFilePath = "";
+                        int tileCountTotal = pageInfo.GetTotalTileNumber();
+                        CslRpsTilDll.RpsTilInfo[] tileInfoParam = new CslRpsTilDll.RpsTilInfo[tileCountTotal];
+                        for (int i = 0; i < tileCountTotal; i++)
+                        {
+                            RpsPageSetupInfo.TileInfo tileInfo = pageInfo.GetTileInfo(i + 1);
+                            tileInfoParam[i].Index = tileInfo.TileIndex;
+                            tileInfoParam[i].XPos = tileInfo.X;
+                            tileInfoParam[i].YPos = tileInfo.Y;
+                            tileInfoParam[i].Width = tileInfo.Width;
+                            tileInfoParam[i].Height = tileInfo.Height;
+                            tileInfoParam[i].Select = tileInfo.Select ? 1 : 0;
+                        }
+                        this._curPageSetupObjHandle = 0;
+                        this._curPageSetupObjHandle = CslRpsTilDll.CreateRpsTilObject(param, tileInfoParam, tileInfoParam.Length, tilStatus);
+                        this._curPageSetupStatus = 1;
+                        break;
+                    }
+                    case 1:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            CslRpsTilDll.StartRpsTilFunction(this._curPageSetupObjHandle, tilStatus);
+                        }
+                        this.SetPageSetupProgress(0);
+                        this._curPageSetupStatus = 2;
+                        this._isClosePageSetupProcess = false;
+                        break;
+
+                    case 2:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            progress = CslRpsTilDll.CheckRpsTilProgress(this._curPageSetupObjHandle, tilStatus);
+                        }
+                        this.SetPageSetupProgress(progress);
+                        if (progress >= 100)
+                        {
+                            StringBuilder builder2 = new StringBuilder("content", 0xff);
+                            builder2.Append('\0');
+                            builder2.Append('*', builder2.Capacity - 8);
+                            int fileCount = CslRpsTilDll.GetRpsTilOutputFileNum(this._curPageSetupObjHandle, tilStatus);
+                            this._curTileFileList = new CslRpsTilDll.RpsTilOutFile[fileCount];
+                            string fromFileName = "";
+                            string toFileName = "";
+                            FileInfo info = null;
+                            for (int index = 0; index < fileCount; index++)
+                            {
+                                this._curTileFileList[index].FileName = builder2.ToString();
+                                this._curTileFileList[index].size = builder2.Length;
+                                progress = CslRpsTilDll.GetRpsTilOutputFileList(this._curPageSetupObjHandle, ref this._curTileFileList[index], index, tilStatus);
+                                fromFileName = RpsFileTransferMgr.GetRasCfgFileName(this._curPageSetupRasFilePath);
+                                info = new FileInfo(this._curTileFileList[index].FileName);
+                                toFileName = RpsFileTransferMgr.GetRasCfgFileName(info.FullName);
+                                if ((fromFileName != "") && File.Exists(fromFileName))
+                                {
+                                    File.Copy(fromFileName, toFileName, true);
+                                }
+                                info = null;
+                            }
+                            if (fileCount > 0)
+                            {
+                                this._curTileOutputRasFileIndex = 0;
+                                this._curTilOutputRasFilePath = this._curTileFileList[this._curTileOutputRasFileIndex].FileName;
+                            }
+                            this._curPageSetupStatus = 3;
+                        }
+                        break;
+
+                    case 3:
+                        if ((this._curPageSetupObjHandle != 0) && !this._isClosePageSetupProcess)
+                        {
+                            this._isClosePageSetupProcess = true;
+                            CslRpsTilDll.CloseRpsTilObject(this._curPageSetupObjHandle, tilStatus);
+                        }
+                        this._curPageSetupStatus = 0;
+                        this._isClosePageSetupProcess = false;
+                        this.SetPageSetupProgress(-1);
+                        this._bPageSetupEnabled = false;
+                        if (File.Exists(this._curTilOutputRasFilePath))
+                        {
+                            this.StartJobOutput();
+                        }
+                        else
+                        {
+                            this.AbortTilingOutputJob();
+                        }
+                        break;
+
+                    case 4:
+                        if (this._curPageSetupObjHandle != 0)
+                        {
+                            StringBuilder builder3 = new StringBuilder("content", 0xff);
+                            builder3.Append('\0');
+                            builder3.Append('*', builder3.Capacity - 8);
+                            int num3 = CslRpsTilDll.GetRpsTilOutputFileNum(this._curPageSetupObjHandle, tilStatus);
+                            if (num3 > 0)
+                            {
+                                this._curTileFileList = new CslRpsTilDll.RpsTilOutFile[num3];
+                                for (int index = 0; index < num3; index++)
+                                {
+                                    this._curTileFileList[index].FileName = builder3.ToString();
+                                    this._curTileFileList[index].size = builder3.Length;
+                                    progress = CslRpsTilDll.GetRpsTilOutputFileList(this._curPageSetupObjHandle, ref this._curTileFileList[index], index, tilStatus);
+                                }
+                            }
+                            if ((this._curPageSetupObjHandle != 0) && !this._isClosePageSetupProcess)
+                            {
+                                this._isClosePageSetupProcess = true;
+                                CslRpsTilDll.CloseRpsTilObject(this._curPageSetupObjHandle, tilStatus);
+                            }
+                            this._isClosePageSetupProcess = false;
+                        }
+                        this._curPageSetupStatus = 0;
+                        this.SetPageSetupProgress(-1);
+                        this._bPageSetupEnabled = false;
+                        if (this._curTileFileList != null)
+                        {
+                            for (int index = 0; index < this._curTileFileList.Length; index++)
+                            {
+                                if (File.Exists(this._curTileFileList[index].FileName))
+                                {
+                                    File.Delete(this._curTileFileList[index].FileName);
+                                }
+                            }
+                            this._curTileFileList = null;
+                        }
+                        this._curTileOutputRasFileIndex = 0;
+                        this._curTilOutputRasFilePath = "";
+                        break;
+                }
+            }
+        }
+
+        private bool CheckSecurityWhenOutput()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Rps2RemoteIf;
+
+namespace Zalnoro.Rps2
+{
+	public class PrintStationOutputMgr
+	{
+		public PrintStationOutputMgr()
+		{
+		}
+	}
+}
