@@ -310,7 +310,7 @@ internal partial class Module
 
 namespace Zalnoro.NFPSP.SpoolerTransfer
 {
-    public class GCSpoolerTransfer
+    public partial class GCSpoolerTransfer
     {
         private TransferProgressHandler m_TransferProgress;
         private NetworkErrorHandler m_NetworkError;

@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.Security.Cryptography;
 using System.Globalization;
 using System.Resources;
+using FileFormatConvertDLL;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.Remoting;
@@ -12,13 +13,10 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Remoting.Lifetime;
-using CslApplicationLog;
-using UtilityLibrary;
-using Zalnoro.Rps2.CslRasFileUtility;
-using Zalnoro.Rps2.CslRasPreview;
+using Zalnoro.RasterFileUtility;
 using Zalnoro.Rps2.CslRps2Sec;
 using Zalnoro.Rps2.CslEpwfSec;
-using CslStationTransfer;
+using Zalnoro.NFPSP.SpoolerTransfer;
 
 namespace Zalnoro.Rps2
 {

@@ -7,7 +7,7 @@ namespace Zalnoro.Utility.CslAppInstanceManager
 {
     public delegate void OnInstanceSignal();
 
-    public class ClsAppInstanceManager
+    public partial class ClsAppInstanceManager
     {
         private static OnInstanceSignal instanceSignalHandlers;
 

@@ -7,6 +7,7 @@ namespace Zalnoro.Rps2.NorteRo
         Advance,
         CutNoFeed, 
         CutAndFeed,
-        Dialog
+        Dialog,
+        Caption
     }
 }

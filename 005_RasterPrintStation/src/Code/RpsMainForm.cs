@@ -9,11 +9,11 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 using System.Resources;
-using CslSpoolFolderLib;
-using Rps2RemoteIf;
-using CslPrintDriver3;
-using RasterFileIF;
-using CslStationTransfer;
+using FileFormatConvertDLL;
+using Zalnoro.Utility.GalriLin;
+using Zalnoro.Remoting.Interfaces.Rps2;
+using Zalnoro.Rps2.NorteRo;
+using Zalnoro.NFPSP.SpoolerTransfer;
 
 namespace Zalnoro.Rps2 {
     public partial class RpsMainForm : System.Windows.Forms.Form {

@@ -35,8 +35,8 @@ namespace Zalnoro.Rps2
 
 		#region Internal unit define
 		private const int INTERNAL_UNIT = 1000; // micro meters per mm
-		private const int INDEX_UNIT_MM = 0;		// index with value CslPrintDriver3.DrvUserUnit.DrvUserUnit_MM in cboUnits
-		private const int INDEX_UNIT_INCH = 1;		// index with value CslPrintDriver3.DrvUserUnit.DrvUserUnit_Inch in cboUnits
+		private const int INDEX_UNIT_MM = 0;		// index with value NorteRo.DrvUserUnit.UnitMM in cboUnits
+		private const int INDEX_UNIT_INCH = 1;		// index with value NorteRo.DrvUserUnit.UnitInch in cboUnits
 		#endregion
 
 		#region Tiling Designer Variable
@@ -138,7 +138,7 @@ namespace Zalnoro.Rps2
 		#endregion
 
 		#region Internal Member
-		private CslPrintDriver3.DrvUserUnit _curUnit;
+		private NorteRo.DrvUserUnit _curUnit;
 		private bool _blnChangingUnit = false;
 		#endregion
 
@@ -157,7 +157,7 @@ namespace Zalnoro.Rps2
 
 			// Read job size for tiling preview
 			// Currently we only support to show the preview thumbnail for the first file
-			_jobInfo = new HeldJobInfo(new Zalnoro.RasterFileInfo(rasterFilePath[0]));
+			_jobInfo = new HeldJobInfo(new Zalnoro.Rps2.RasterFileInfo(rasterFilePath[0]));
 			_imgPreview = Zalnoro.RasterFileUtility.GCThumbnailUtility.GetThumbnailFromFiles(rasterFilePath);
 
 			// Initial all dialog items
@@ -865,7 +865,7 @@ namespace Zalnoro.Rps2
 			// init Unit
 			cboUnits.Items.Add("mm");
 			cboUnits.Items.Add("inch");
-			_curUnit = CslPrintDriver3.DrvUserUnit.DrvUserUnit_Inch;
+			_curUnit = NorteRo.DrvUserUnit.UnitInch;
 			cboUnits.SelectedIndex = (int)_curUnit;
 		}
 
@@ -1347,7 +1347,7 @@ namespace Zalnoro.Rps2
 		private double GetValueWithCurrentUnit(double val)
 		{
 			double dblRet =0;
-			if (_curUnit == CslPrintDriver3.DrvUserUnit.DrvUserUnit_MM)
+			if (_curUnit == NorteRo.DrvUserUnit.UnitMM)
 			{
 				dblRet = val / INTERNAL_UNIT;
 			}
@@ -1362,7 +1362,7 @@ namespace Zalnoro.Rps2
 		private double GetInternalValueFromUserInput(double val)
 		{
 			double dblRet =0;
-			if (_curUnit == CslPrintDriver3.DrvUserUnit.DrvUserUnit_MM)
+			if (_curUnit == NorteRo.DrvUserUnit.UnitMM)
 			{
 				dblRet = val * INTERNAL_UNIT;
 			}
@@ -1743,11 +1743,11 @@ namespace Zalnoro.Rps2
 			switch (cboUnits.SelectedIndex)
 			{
 				case INDEX_UNIT_MM:
-					_curUnit = CslPrintDriver3.DrvUserUnit.DrvUserUnit_MM;
+					_curUnit = NorteRo.DrvUserUnit.UnitMM;
 					ChangeUserSelectUnit(_curUnit);
 					break;
 				default:
-					_curUnit = CslPrintDriver3.DrvUserUnit.DrvUserUnit_Inch;
+					_curUnit = NorteRo.DrvUserUnit.UnitInch;
 					ChangeUserSelectUnit(_curUnit);					
 					break;
 			}
@@ -1756,7 +1756,7 @@ namespace Zalnoro.Rps2
 			RefreshPageSetupDisplayCtrl();
 		}
 
-		private void ChangeUserSelectUnit(CslPrintDriver3.DrvUserUnit unit)
+		private void ChangeUserSelectUnit(NorteRo.DrvUserUnit unit)
 		{
 			// Update unit
 			_curUnit = unit;

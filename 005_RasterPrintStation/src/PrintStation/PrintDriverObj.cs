@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using CSL.RPS2.Security;
 
-using Zalnoro.Rps2.CslPrintDriver3;
 using Zalnoro.Rps2.NorteRo;
 
 namespace Zalnoro.Rps2
@@ -72,8 +70,8 @@ namespace Zalnoro.Rps2
             public long DeviceLength;
             public long MediaWidth;
             public long MediaLength;
-            public CslPrintDriver3.DrvUserUnit Unit;
-            public CslPrintDriver3.DrvDeviceType dType;
+            public NorteRo.DrvUserUnit Unit;
+            public NorteRo.DrvDeviceType dType;
             public long Cassette;
         }
         #endregion
@@ -106,7 +104,7 @@ namespace Zalnoro.Rps2
         public struct MenuStruct
         {
             public string caption;
-            public CslPrintDriver3.DrvMenuClass optionCass;
+            public NorteRo.DrvMenuClass optionCass;
             public float AdvValue;
             public bool bError;
         }
@@ -143,15 +141,15 @@ namespace Zalnoro.Rps2
             _curDriverName = "";
             _errDriverName = "";
             // callback from old Plugins
-            _PrintDriverObj.OnNewDriverMsg += new CslPrintDriver3.NewDriverMsgHandler(this.OnNewDriverMsg);
-            _PrintDriverObj.OnOutputFileProgress += new CslPrintDriver3.OutputFileProgressHandler(this.OnOutputFileProgress);
-            _PrintDriverObj.OnOutputFileFinish += new CslPrintDriver3.OutputFileFinishHandler(this.OnOutputFileFinish);
-            _PrintDriverObj.OnCloseFileFinish += new CslPrintDriver3.CloseFileFinishHandler(this.OnCloseFileFinish);
+            _PrintDriverObj.OnNewDriverMsg += new NorteRo.NewDriverMsgHandler(this.OnNewDriverMsg);
+            _PrintDriverObj.OnOutputFileProgress += new NorteRo.OutputFileProgressHandler(this.OnOutputFileProgress);
+            _PrintDriverObj.OnOutputFileFinish += new NorteRo.OutputFileFinishHandler(this.OnOutputFileFinish);
+            _PrintDriverObj.OnCloseFileFinish += new NorteRo.CloseFileFinishHandler(this.OnCloseFileFinish);
             // callback from new Plugins
-            _I32PrintDriverObj.OnNewDriverMsg += new CslI32PrintDriver3.NewDriverMsgHandler(this.OnNewDriverMsg);
-            _I32PrintDriverObj.OnOutputFileProgress += new CslI32PrintDriver3.OutputFileProgressHandler(this.OnOutputFileProgress);
-            _I32PrintDriverObj.OnOutputFileFinish += new CslI32PrintDriver3.OutputFileFinishHandler(this.OnOutputFileFinish);
-            _I32PrintDriverObj.OnCloseFileFinish += new CslI32PrintDriver3.CloseFileFinishHandler(this.OnCloseFileFinish);
+            _I32PrintDriverObj.OnNewDriverMsg += new NorteRo.NewDriverMsgHandler(this.OnNewDriverMsg);
+            _I32PrintDriverObj.OnOutputFileProgress += new NorteRo.OutputFileProgressHandler(this.OnOutputFileProgress);
+            _I32PrintDriverObj.OnOutputFileFinish += new NorteRo.OutputFileFinishHandler(this.OnOutputFileFinish);
+            _I32PrintDriverObj.OnCloseFileFinish += new NorteRo.CloseFileFinishHandler(this.OnCloseFileFinish);
         }
         #endregion Class Constructor
 
@@ -217,12 +215,12 @@ namespace Zalnoro.Rps2
         {
             if (IsI32Plugin())
             {
-                CslI32PrintDriver3.OnLineProcessorParam digParam = _I32PrintDriverObj.GetCurDeviceOnLineProcessor();
+                NorteRo.OnLineProcessorParam digParam = _I32PrintDriverObj.GetCurDeviceOnLineProcessor();
                 return (!digParam.bError && digParam.bOnLine);
             }
             else
             {
-                CslPrintDriver3.OnLineProcessorParam digParam = _PrintDriverObj.GetCurDeviceOnLineProcessor();
+                NorteRo.OnLineProcessorParam digParam = _PrintDriverObj.GetCurDeviceOnLineProcessor();
                 return (!digParam.bError && digParam.bOnLine);
             }
         }
@@ -430,7 +428,7 @@ namespace Zalnoro.Rps2
 
             if (IsI32Plugin())
             {
-                CslI32PrintDriver3.DevicePageLayoutParam PageSetUp = _I32PrintDriverObj.GetCurDevicePageLayout();
+                NorteRo.DevicePageLayoutParam PageSetUp = _I32PrintDriverObj.GetCurDevicePageLayout();
                 DeviceMediaLayout.DeviceLength = PageSetUp.DeviceLength;
                 DeviceMediaLayout.DeviceWidth = PageSetUp.DeviceWidth;
                 DeviceMediaLayout.MediaLength = PageSetUp.MediaLength;
@@ -440,7 +438,7 @@ namespace Zalnoro.Rps2
             }
             else
             {
-                CslPrintDriver3.DevicePageLayoutParam PageSetUp = _PrintDriverObj.GetCurDevicePageLayout();
+                NorteRo.DevicePageLayoutParam PageSetUp = _PrintDriverObj.GetCurDevicePageLayout();
                 DeviceMediaLayout.DeviceLength = PageSetUp.DeviceLength;
                 DeviceMediaLayout.DeviceWidth = PageSetUp.DeviceWidth;
                 DeviceMediaLayout.MediaLength = PageSetUp.MediaLength;
@@ -484,27 +482,27 @@ namespace Zalnoro.Rps2
             d.DriverFullPath = appCfg.GetAppDevicesFolder() + "\\" + d.DriverName;
             return d;
         }
-        public static double ToUserUnit(long value1, CslPrintDriver3.DrvUserUnit Unit)
+        public static double ToUserUnit(long value1, NorteRo.DrvUserUnit Unit)
         {
             double lv = (double)value1;
             double retV;
-            if (Unit == CslPrintDriver3.DrvUserUnit.drvUU_length)
+            if (Unit == NorteRo.DrvUserUnit.UnitMM)
                 retV = lv / 10000 * 25.4;
             else
                 retV = lv / 10000;
             return retV;
         }
-        public static bool IsDrumDevice(CslPrintDriver3.DrvDeviceType dType)
+        public static bool IsDrumDevice(NorteRo.DrvDeviceType dType)
         {
-            bool result = ((dType == CslPrintDriver3.DrvDeviceType.drvDT_Drum) ||
-                (dType == CslPrintDriver3.DrvDeviceType.drvDT_RollFedDrum));
+            bool result = ((dType == NorteRo.DrvDeviceType.Full_Drum) ||
+                (dType == NorteRo.DrvDeviceType.Part_Drum));
             return result;
         }
-        public static long FromUserUnit(double value1, CslPrintDriver3.DrvUserUnit Unit)
+        public static long FromUserUnit(double value1, NorteRo.DrvUserUnit Unit)
         {
             try
             {
-                if (Unit == CslPrintDriver3.DrvUserUnit.drvUU_length)
+                if (Unit == NorteRo.DrvUserUnit.UnitMM)
                     return (long)(value1 * 10000 / 25.4);
                 else
                     return (long)(value1 * 10000);
@@ -588,7 +586,7 @@ namespace Zalnoro.Rps2
 
             if (IsI32Plugin())
             {
-                CslI32PrintDriver3.DeviceMediaSetupParam mediaSetup = _I32PrintDriverObj.GetCurDeviceMediaSetup();
+                NorteRo.DeviceMediaSetupParam mediaSetup = _I32PrintDriverObj.GetCurDeviceMediaSetup();
                 strMediaSetupConfig.bCutAfterJob = mediaSetup.bCutAfterJob;
                 strMediaSetupConfig.nCutAfterPage = (long)mediaSetup.nCutAfterPage;
                 strMediaSetupConfig.FeedAroundPage = (long)mediaSetup.FeedAroundPage;
@@ -597,7 +595,7 @@ namespace Zalnoro.Rps2
             }
             else
             {
-                CslPrintDriver3.DeviceMediaSetupParam mediaSetup = _PrintDriverObj.GetCurDeviceMediaSetup();
+                NorteRo.DeviceMediaSetupParam mediaSetup = _PrintDriverObj.GetCurDeviceMediaSetup();
                 strMediaSetupConfig.bCutAfterJob = mediaSetup.bCutAfterJob;
                 strMediaSetupConfig.nCutAfterPage = (long)mediaSetup.nCutAfterPage;
                 strMediaSetupConfig.FeedAroundPage = (long)mediaSetup.FeedAroundPage;
@@ -638,7 +636,7 @@ namespace Zalnoro.Rps2
 
             if (IsI32Plugin())
             {
-                CslI32PrintDriver3.DeviceMenuParam thisMenu = _I32PrintDriverObj.GetCurDeviceMenu((int)index);
+                NorteRo.DeviceMenuParam thisMenu = _I32PrintDriverObj.GetCurDeviceMenu((int)index);
                 if (!thisMenu.bError)
                 {
                     m.caption = thisMenu.Caption;
@@ -651,7 +649,7 @@ namespace Zalnoro.Rps2
             }
             else
             {
-                CslPrintDriver3.DeviceMenuParam thisMenu = _PrintDriverObj.GetCurDeviceMenu((int)index);
+                NorteRo.DeviceMenuParam thisMenu = _PrintDriverObj.GetCurDeviceMenu((int)index);
                 if (!thisMenu.bError)
                 {
                     m.caption = thisMenu.Caption;

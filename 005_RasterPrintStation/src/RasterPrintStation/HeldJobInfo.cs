@@ -1,6 +1,5 @@
 using System;
-using CslRasterFileLib;
-using RasterFileUtility;
+using Zalnoro.RasterFileUtility;
 
 namespace Zalnoro.Rps2
 {

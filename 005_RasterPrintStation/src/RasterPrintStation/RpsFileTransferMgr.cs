@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
 using FileFormatConvertDLL;
-using UtilityLibrary;
 using Zalnoro.CSLTiffDecoder;
-using Zalnoro.TiffInputFunction;
 using Zalnoro.RasterFileUtility;
 using RasRotateDLL;
 using System.Drawing;
@@ -1002,8 +1000,8 @@ namespace Zalnoro.Rps2
 
         private void DoTransferCMYKContoneTiff()
         {
-            Zalnoro.TiffInputFunction.RpsTifInParam myConvertParam =
-                new Zalnoro.TiffInputFunction.RpsTifInParam();
+            TiffInputFunction.RpsTifInParam myConvertParam =
+                new TiffInputFunction.RpsTifInParam();
             InputFileConvertStep convertStep = InputFileConvertStep.Start;
 
             String currFile = "";

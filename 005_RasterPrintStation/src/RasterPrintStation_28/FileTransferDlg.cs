@@ -989,7 +989,7 @@ namespace Zalnoro.Rps2
 			isOk = _fileTransfer.StartTransferFile(_curTransferFile);
 			if(isOk == false)
 			{
-				OnNetworkError(_curIPAddress, (ushort)_curPort, SpoolerStatus.Error);
+				OnNetworkError(_curIPAddress, (ushort)_curPort, SpoolerStatus.InError);
 			}
 		}
 		#endregion
@@ -1060,7 +1060,7 @@ namespace Zalnoro.Rps2
 			isOk = _fileTransfer.StartTransferFile(_curTransferFile);
 			if(isOk == false)
 			{
-				OnNetworkError(_curIPAddress, (ushort)_curPort, SpoolerStatus.Error);
+				OnNetworkError(_curIPAddress, (ushort)_curPort, SpoolerStatus.InError);
 			}
 		}
 		private string GetQueueNameFromIndex(int index)

@@ -5,14 +5,9 @@ using System.Collections;
 using System.Windows.Forms;
 using System.IO;
 
-using SLCSV32C3;                               //64bit  32bit
-using Zalnoro.Rps2.CslPrintDriver3;                     //C_PS_Printer, C_SoftPanel 
-using Zalnoro.Rps2.CslPrintDriver3.DriverParamDef;      //CWD_PANEL_NAME 
-using RPSMISC;
-using Zalnoro.Rps2.CslSpoolFolderLib;
+using Zalnoro.Rps2.NorteRo;                     //C_PS_Printer, C_SoftPanel 
+using Zalnoro.Utility.GalriLin;
 
-using Zalnoro.Rps2.EPsnapi;                    //1:N IOCTL
-using CslHwRpsSecApi;
 using Zalnoro.Rps2.CslRps2Sec;
 
 

@@ -11,24 +11,13 @@ using System.Runtime.Remoting.Lifetime;
 using System.IO;
 using System.Xml.Serialization;
 
-using Rps2Package;
-using RasterFileUtility;
-using RasterFileAttribute;
-using UtilityLibrary;
-using RasterPrintDriver;
-using RasterPreview;
-using SarPageSetting;
-using AppInstanceManager;
-using Rps2RemoteIf;
+using Zalnoro.RasterFileUtility;
+using Zalnoro.Rps2.NorteRo;
+using Zalnoro.Utility.CslAppInstanceManager;
+using Zalnoro.Remoting.Interfaces.Rps2;
 
-using StationTransfer;
-using Odyssey.Gansi.SubSys;
-using CslSubSys;
-using CslRps;
-using CslEpwfSecurity;
-using CslI32Security;
+using Zalnoro.NFPSP.SpoolerTransfer;
 
-using FacadeSec;
 using System.Security;
 
 namespace Zalnoro.Rps2 

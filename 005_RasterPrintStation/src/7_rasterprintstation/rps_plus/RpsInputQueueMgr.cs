@@ -101,7 +101,7 @@ namespace Zalnoro.Rps2
             string section = "Config";
             string key = "GenJpg";
             string Filename = Path.GetDirectoryName(Application.ExecutablePath) + "\\decomcfg.ini";
-            int ret = UtilityLibrary.WinAPIFun.GetPrivateProfileInt(section, key, 0, Filename);
+            int ret = WinAPIFun.GetPrivateProfileInt(section, key, 0, Filename);
             _genJpgThumbnail = (ret == 1 ? true : false);
             _timerEvent = new System.Threading.ManualResetEvent(false);
             System.Threading.TimerCallback timerDelegate = new System.Threading.TimerCallback(CheckJobReadyToTransfer);
@@ -466,7 +466,7 @@ namespace Zalnoro.Rps2
             {
                 int rtn = 0;
                 long mWidth = 0;
-                CslPrintDriver3.DrvDeviceType dType;
+                NorteRo.DrvDeviceType dType;
                 RasterFileInfo imgInfo = null;
                 bool bLandscape = false;
                 if(rotateType == 1)
@@ -490,7 +490,7 @@ namespace Zalnoro.Rps2
                             }
                             if(bLandscape == false)
                             {
-                                if(dType == CslPrintDriver3.DrvDeviceType.TECAN_SCANNER || dType == CslPrintDriver3.DrvDeviceType.TECAN_COMPACT)
+                                if(dType == NorteRo.DrvDeviceType.TECAN_SCANNER || dType == NorteRo.DrvDeviceType.TECAN_COMPACT)
                                 {
                                     rtn = 90;
                                 } 
@@ -501,11 +501,11 @@ namespace Zalnoro.Rps2
                             } 
                             else
                             {
-                                if(dType == CslPrintDriver3.DrvDeviceType.TECAN_SCANNER || dType == CslPrintDriver3.DrvDeviceType.TECAN_COMPACT)
+                                if(dType == NorteRo.DrvDeviceType.TECAN_SCANNER || dType == NorteRo.DrvDeviceType.TECAN_COMPACT)
                                 {
                                     rtn = 0;
                                 } 
-                                else if(dType == CslPrintDriver3.DrvDeviceType.CUTTER_COMPACT)
+                                else if(dType == NorteRo.DrvDeviceType.CUTTER_COMPACT)
                                 {
                                     rtn = 90;
                                 } 
@@ -532,7 +532,7 @@ namespace Zalnoro.Rps2
                             } 
                             else
                             {
-                                if(dType == CslPrintDriver3.DrvDeviceType.TECAN_SCANNER || dType == CslPrintDriver3.DrvDeviceType.TECAN_COMPACT)
+                                if(dType == NorteRo.DrvDeviceType.TECAN_SCANNER || dType == NorteRo.DrvDeviceType.TECAN_COMPACT)
                                 {
                                     rtn = 90;
                                 } 

@@ -1,4 +1,3 @@
-using Zalnoro.Xafs;
 using System.Collections.Generic;
 using System.Text;
 

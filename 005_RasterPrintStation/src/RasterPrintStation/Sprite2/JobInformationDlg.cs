@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using Zalnoro.Rps2.CslPrintDriver3;
+using Zalnoro.Rps2.NorteRo;
 
 namespace Zalnoro.Rps2
 {
@@ -1246,22 +1246,22 @@ namespace Zalnoro.Rps2
 			chkNegative.Visible = false;
 			switch(_jobInfo.ColorFormat)
 			{
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_CMYK:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_CMYK:
 				{
 					txtColorFormat.Text = "CMYK Contone";
 					break;
 				}
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_CMYK_HT:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_CMYK_HT:
 				{
 					txtColorFormat.Text = "CMYK Halftone";
 					break;
 				}
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_GRAYSCALE:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_GRAYSCALE:
 				{
 					txtColorFormat.Text = "Gray scale";
 					break;
 				}
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_MONOCHROME:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_MONOCHROME:
 				{
 					txtColorFormat.Text = "Monochrome";
 					chkNegative.Visible = true;
@@ -1270,17 +1270,17 @@ namespace Zalnoro.Rps2
 					_jobInfoChg.Newnetgate = _jobInfoChg.Oldnetgate;
 					break;
 				}
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_RGB:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_RGB:
 				{
 					txtColorFormat.Text = "RGB Contone";
 					break;
 				}
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_RGB_HT:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_RGB_HT:
 				{
 					txtColorFormat.Text = "RGB Halftone";
 					break;
 				}
-				case (int)Zalnoro.Rps2.CslPrintDriver3.Data_Header_Color_Format.SPAAM_GENERAL:
+				case (int)Zalnoro.Rps2.NorteRo.Data_Header_Color_Format.SPAAM_GENERAL:
 				{
 					txtColorFormat.Text = _jobInfo.ColorGeneralFormatName;
 					chkNegative.Visible = true;
@@ -1707,7 +1707,7 @@ namespace Zalnoro.Rps2
 		{
 			double temp = 0.0;
 
-			if (_curUnits == DrvUserUnit.Milimeter)
+			if (_curUnits == DrvUserUnit.UnitMM)
 			{
 				temp = _jobInfo.JobWidth * 25.4 / _jobInfo.HorizontalResolution;
 				txtJobWidth.Text = String.Format("{0:0.00}", temp) + " mm";

@@ -4,11 +4,7 @@ using System.Drawing.Printing;
 using System.ComponentModel;
 using System.Windows.Forms;
 //----------- Driver Interface
-using SLCSV32C3;                               //64bit  32bit
-using Zalnoro.Rps2.CslPrintDriver3;            //C_PS_Printer, C_SoftPanel 
-using Zalnoro.Rps2.CslPrintDriver3.DriverParamDef; 
-using Zalnoro.Rps2.EPsnapi;                    //1:N IOCTL
-using CslHwRpsSecApi;
+using Zalnoro.Rps2.NorteRo;            //C_PS_Printer, C_SoftPanel 
 using Zalnoro.Rps2.CslRps2Sec;
 
 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
-using Rps2RemoteIf;
+using Zalnoro.Remoting.Interfaces.Rps2;
 using Zalnoro.RasterFileUtility;
 
 namespace Zalnoro.Rps2
@@ -152,7 +152,7 @@ namespace Zalnoro.Rps2
 										args.PageNumber = 1;                                       
 										args.FileTime = DateTime.Now;
 										args.DisplayColorFormat = 0;  //Color
-										args.OutputStatus = (int)OUTPUT_STATUS.ST_READY_TO_OUTPUT;   
+										args.OutputStatus = HeldJobInfo.OUTPUT_STATUS_NONE;   
 										args.InsertHead = false;							
 				
 										ReadFileErrorEvent(this, args);
@@ -196,7 +196,7 @@ namespace Zalnoro.Rps2
 					args.PageNumber = 1;                                       
 					args.FileTime = DateTime.Now;
 					args.DisplayColorFormat = 0;  //Color
-					args.OutputStatus = (int)OUTPUT_STATUS.ST_READY_TO_OUTPUT;   
+					args.OutputStatus = HeldJobInfo.OUTPUT_STATUS_NONE;   
 					args.InsertHead = false;
 				
 					ReadFileErrorEvent(this, args);
@@ -407,7 +407,7 @@ namespace Zalnoro.Rps2
 
 			jInfo.LastError = msg;
 			if(msg != "")
-				jInfo.OutputStatus = (int)OUTPUT_STATUS.ST_OUTPUT_ERROR; 
+				jInfo.OutputStatus = HeldJobInfo.OUTPUT_STATUS_FAILED; 
 		}
 
 		/// <summary>
@@ -440,7 +440,7 @@ namespace Zalnoro.Rps2
 		{
 			int displayColor = 0;  //Color			
 			
-			if(jInfo.ColorFormat == (int)COLOR_SPACE.GENERAL)
+			if(jInfo.ColorFormat == RasterFileInfo.RASTER_General)
 			{
 				if(jInfo.ColorGeneralFormatName == "Monochrome (G)" ||
 					jInfo.ColorGeneralFormatName == "Gray scale (G)")
@@ -452,8 +452,8 @@ namespace Zalnoro.Rps2
 					displayColor = 0;  //Color
 				}
 			}
-			else if(jInfo.ColorFormat == (int)COLOR_SPACE.GRAY_DOT_COMP ||
-					jInfo.ColorFormat == (int)COLOR_SPACE.GRAY)
+			else if(jInfo.ColorFormat == RasterFileInfo.RASTER_backandwrite ||
+					jInfo.ColorFormat == RasterFileInfo.RASTER_gray)
 			{
 				displayColor = 1; //Mono
 			}

@@ -1,4 +1,4 @@
-using Rps2RemoteIf;
+using Zalnoro.Remoting.Interfaces.Rps2;
 
 namespace Zalnoro.Rps2
 {

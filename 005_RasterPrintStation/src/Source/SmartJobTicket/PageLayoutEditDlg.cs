@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using Zalnoro.Rps2.CslPrintDriver3;
+using Zalnoro.Rps2.NorteRo;
 using Zalnoro.RasterFileUtility;
 
 
@@ -1239,7 +1239,7 @@ namespace Zalnoro.Rps2 {
 			_header = new GCRasterFileHeader(_filePath);
 
 			// Update Length and Width of media layout
-			if (_dLayout.dType == CslPrintDriver3.DrvDeviceType.Roller && _header.mediaHeight != 0 && _header.mediaWidth != 0)
+			if (_dLayout.dType == NorteRo.DrvDeviceType.Capstan && _header.mediaHeight != 0 && _header.mediaWidth != 0)
             {
                 _dLayout.MediaLength = (_header.mediaHeight * 10000L) / _header.yResolution;
 				_dLayout.MediaWidth = (_header.mediaWidth * 10000L) / _header.yResolution;
@@ -1310,18 +1310,18 @@ namespace Zalnoro.Rps2 {
 
 			switch(_dLayout.dType)
 			{
-				case CslPrintDriver3.DrvDeviceType.MixedRollerSheet:
+				case NorteRo.DrvDeviceType.MixedRollerSheet:
 					imageIndex = 1;
 			break;
-				case CslPrintDriver3.DrvDeviceType.Thermal:
+				case NorteRo.DrvDeviceType.Thermal:
 					imageIndex = 1;
 					break;
 
-				case CslPrintDriver3.DrvDeviceType.Roller:
+				case NorteRo.DrvDeviceType.Capstan:
 					imageIndex = 2;
 					break;
 
-				case CslPrintDriver3.DrvDeviceType.Unknown:        
+				case NorteRo.DrvDeviceType.Unknown:        
 					imageIndex = 0;
 					chkCenterPageOnLength.Enabled = false;
 					break;
@@ -1345,28 +1345,28 @@ namespace Zalnoro.Rps2 {
 		{
 			switch(_dLayout.dType)
 			{
-				case CslPrintDriver3.DrvDeviceType.Roller:		// 8100-5850 specific requirement
+				case NorteRo.DrvDeviceType.Capstan:		// 8100-5850 specific requirement
 					txtRightMargin.Enabled = false;
 					txtBottomMargin.Enabled = false;
 					txtLeftMargin.Enabled = !_bCentreMW;
 					txtTopMargin.Enabled = !_bCentreML;
 					break;
 
-				case CslPrintDriver3.DrvDeviceType.MixedRollerSheet:		// 8100-5850 specific requirement
+				case NorteRo.DrvDeviceType.MixedRollerSheet:		// 8100-5850 specific requirement
 					txtRightMargin.Enabled = false;
 					txtBottomMargin.Enabled = false;
 					txtLeftMargin.Enabled = !_bCentreML;
 					txtTopMargin.Enabled = !_bCentreMW;
 						break;
 
-				case CslPrintDriver3.DrvDeviceType.Thermal:
+				case NorteRo.DrvDeviceType.Thermal:
 					txtRightMargin.Enabled = true;
 					txtBottomMargin.Enabled = false; 
 					txtLeftMargin.Enabled = true;
 					txtTopMargin.Enabled = !_bCentreMW;
 					break;
 
-				case CslPrintDriver3.DrvDeviceType.Unknown:		//  8100-411 user request.
+				case NorteRo.DrvDeviceType.Unknown:		//  8100-411 user request.
 					txtRightMargin.Enabled = false;
 					txtBottomMargin.Enabled = true;
 					txtLeftMargin.Enabled = !_bCentreMW;
@@ -1387,7 +1387,7 @@ namespace Zalnoro.Rps2 {
 		/// </summary>
 		private void ShowDeviceDimension()
 		{
-			CslPrintDriver3.DrvUserUnit unit = _dLayout.Unit;
+			NorteRo.DrvUserUnit unit = _dLayout.Unit;
 
 			chkCenterPageOnWidth.Checked = _bCentreMW;
 			chkCenterPageOnLength.Checked = _bCentreML;
@@ -1412,19 +1412,19 @@ namespace Zalnoro.Rps2 {
 
 			switch(_dLayout.dType)
 			{
-                case CslPrintDriver3.DrvDeviceType.Thermal:  
+                case NorteRo.DrvDeviceType.Thermal:  
 					txtMediaLength.Text = "0.00";
 					mediaLen = false;
 					break;
 
-                case CslPrintDriver3.DrvDeviceType.MixedRollerSheet:		// 8100-5850 specific requirement
+                case NorteRo.DrvDeviceType.MixedRollerSheet:		// 8100-5850 specific requirement
                     txtMediaLength.Text = txtDeviceWidth.Text;
 					mediaLen = false;
 					botMarg = false;
 					break;
 
 
-				case CslPrintDriver3.DrvDeviceType.Roller:
+				case NorteRo.DrvDeviceType.Capstan:
 					txtMediaLength.Text  = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_dLayout.MediaLength, unit));
 					mediaLen = false;
 					botMarg  = false;
@@ -1432,7 +1432,7 @@ namespace Zalnoro.Rps2 {
 					txtMediaLength.Text = txtImageHeight.Text;
 					break;
 
-				case CslPrintDriver3.DrvDeviceType.Unknown:
+				case NorteRo.DrvDeviceType.Unknown:
 					txtMediaLength.Text = "0.00";		// 8100-411 user request
 					botMarg = false;
 					break;
@@ -1452,7 +1452,7 @@ namespace Zalnoro.Rps2 {
 					double mW;
 					// Calculate MediaWidth
 					mW = 0;
-					if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+					if( unit == NorteRo.DrvUserUnit.UnitMM) 
 						mW = double.Parse(txtMediaWidth.Text)/25.4*10000l;
 					else
 						mW = double.Parse(txtMediaWidth.Text)*10000l;
@@ -1475,7 +1475,7 @@ namespace Zalnoro.Rps2 {
 
 					double mW = 0;
 
-					if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+					if( unit == NorteRo.DrvUserUnit.UnitMM) 
 						mW = double.Parse(txtMediaWidth.Text)/25.4;
 					else
 						mW = double.Parse(txtMediaWidth.Text);
@@ -1497,7 +1497,7 @@ namespace Zalnoro.Rps2 {
 						double mL;
 						// Calculate MediaLength
 						mL = 0;
-						if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+						if( unit == NorteRo.DrvUserUnit.UnitMM) 
 							mL = double.Parse(txtMediaLength.Text)/25.4*10000l;
 						else
 							mL = double.Parse(txtMediaLength.Text)*10000l;
@@ -1524,7 +1524,7 @@ namespace Zalnoro.Rps2 {
 
 						double mL = 0;
 
-						if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+						if( unit == NorteRo.DrvUserUnit.UnitMM) 
 							mL = double.Parse(txtMediaLength.Text)/25.4;
 						else
 							mL = double.Parse(txtMediaLength.Text);
@@ -1535,13 +1535,13 @@ namespace Zalnoro.Rps2 {
 					}
 				}
 			}
-			else if(_dLayout.dType == Zalnoro.Rps2.CslPrintDriver3.DrvDeviceType.Roller)
+			else if(_dLayout.dType == Zalnoro.Rps2.NorteRo.DrvDeviceType.Capstan)
 			{
                     if (_bCentreMW)
                     {
                         double mW;
                         mW = 0;
-                        if (unit == CslPrintDriver3.DrvUserUnit.CM)
+                        if (unit == NorteRo.DrvUserUnit.UnitMM)
                             mW = double.Parse(txtMediaWidth.Text) / 25.4 * 10000l;
                         else
                             mW = double.Parse(txtMediaWidth.Text) * 10000l;
@@ -1564,7 +1564,7 @@ namespace Zalnoro.Rps2 {
 
                         double mW = 0;
 
-                        if (unit == CslPrintDriver3.DrvUserUnit.CM)
+                        if (unit == NorteRo.DrvUserUnit.UnitMM)
                             mW = double.Parse(txtMediaWidth.Text) / 25.4;
                         else
                             mW = double.Parse(txtMediaWidth.Text);
@@ -1580,7 +1580,7 @@ namespace Zalnoro.Rps2 {
 					double mL;
 		
 					mL = 0;
-					if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+					if( unit == NorteRo.DrvUserUnit.UnitMM) 
 						mL = double.Parse(txtMediaLength.Text)/25.4*10000l;
 					else
 						mL = double.Parse(txtMediaLength.Text)*10000l;
@@ -1604,7 +1604,7 @@ namespace Zalnoro.Rps2 {
 
 						double mL = 0;
 
-						if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+						if( unit == NorteRo.DrvUserUnit.UnitMM) 
 							mL = double.Parse(txtMediaLength.Text)/25.4;
 						else
 							mL = double.Parse(txtMediaLength.Text);
@@ -1630,7 +1630,7 @@ namespace Zalnoro.Rps2 {
 						double mW;
 						// Calculate MediaWidth
 						mW = 0;
-						if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+						if( unit == NorteRo.DrvUserUnit.UnitMM) 
 							mW = double.Parse(txtMediaWidth.Text)/25.4*10000l;
 						else
 							mW = double.Parse(txtMediaWidth.Text)*10000l;
@@ -1658,7 +1658,7 @@ namespace Zalnoro.Rps2 {
 
 						double mW = 0;
 
-						if( unit == CslPrintDriver3.DrvUserUnit.CM) 
+						if( unit == NorteRo.DrvUserUnit.UnitMM) 
 							mW = double.Parse(txtMediaWidth.Text)/25.4;
 						else
 							mW = double.Parse(txtMediaWidth.Text);
@@ -1700,7 +1700,7 @@ namespace Zalnoro.Rps2 {
 		{
 			if(cboSelectUnits.SelectedIndex != (int)_dLayout.Unit)
 			{
-				_dLayout.Unit = (CslPrintDriver3.DrvUserUnit)cboSelectUnits.SelectedIndex;
+				_dLayout.Unit = (NorteRo.DrvUserUnit)cboSelectUnits.SelectedIndex;
 				ShowDeviceDimension();
 			}
 		}
@@ -1920,7 +1920,7 @@ namespace Zalnoro.Rps2 {
 				if(PrintDriverObj.IsDrumDevice(_dLayout.dType))
 				{
 					double mW = 0;
-					if(_dLayout.Unit == CslPrintDriver3.DrvUserUnit.CM) 
+					if(_dLayout.Unit == NorteRo.DrvUserUnit.UnitMM) 
 						mW = double.Parse(txtMediaWidth.Text)/25.4;
 					else
 						mW = double.Parse(txtMediaWidth.Text);
@@ -1929,7 +1929,7 @@ namespace Zalnoro.Rps2 {
 				else
 				{
 					double mL = 0;
-					if(_dLayout.Unit == CslPrintDriver3.DrvUserUnit.CM) 
+					if(_dLayout.Unit == NorteRo.DrvUserUnit.UnitMM) 
 						mL = double.Parse(txtMediaLength.Text)/25.4;
 					else
 						mL = double.Parse(txtMediaLength.Text);
@@ -1987,7 +1987,7 @@ namespace Zalnoro.Rps2 {
                     if (PrintDriverObj.IsDrumDevice(_dLayout.dType))
                     {
                         double mL = 0;
-                        if (_dLayout.Unit == CslPrintDriver3.DrvUserUnit.CM)
+                        if (_dLayout.Unit == NorteRo.DrvUserUnit.UnitMM)
                             mL = double.Parse(txtMediaLength.Text) / 25.4;
                         else
                             mL = double.Parse(txtMediaLength.Text);
@@ -1996,7 +1996,7 @@ namespace Zalnoro.Rps2 {
                     else
                     {
                         double mW = 0;
-                        if (_dLayout.Unit == CslPrintDriver3.DrvUserUnit.CM)
+                        if (_dLayout.Unit == NorteRo.DrvUserUnit.UnitMM)
                             mW = double.Parse(txtMediaWidth.Text) / 25.4;
                         else
                             mW = double.Parse(txtMediaWidth.Text);

@@ -6,22 +6,10 @@ using System.Threading;
 using System.Resources;
 using System.Reflection;
 
-using Zalnoro.Rps2.CslPrintDriver3;
-using Com.Rps2.CslAppInstanceManager;
-using Zalnoro.RpsPrintStation;
-using CmU = Zalnoro.Rps2.CompMgmtUtility;
-using CSTrans = Zalnoro.Rps2.CslStationTransfer;
-using HIOTrans = Zalnoro.Rps2.HandlingIoTransfer;
-using UT = UtilityLibrary;
-using Ini = UtilityLibrary.IniFile;
-using App = UtilityLibrary.Application;
-using RPSec = Zalnoro.Rps2.CslSecurity;
-using CepSec = Zalnoro.Rps2.CpsSecurity;
+using Zalnoro.Rps2.NorteRo;
+using Zalnoro.Utility.CslAppInstanceManager;
 
-using Irm = RasterFileUtility.ImageRendering;
-using Isp = RasterFileUtility.ImageSaving;
-using Rps2RemoteIf;
-using RasterOpUtility;
+using Zalnoro.Remoting.Interfaces.Rps2;
 
 namespace Zalnoro.Rps2
 {
@@ -474,7 +462,7 @@ namespace Zalnoro.Rps2
 
                     _devMenuCollect.Add(menuTmp);
                     AddMenuItem = new MenuItem();
-                    if (menuTmp.optionCass == DrvMenuClass.DrvMenu_Separator)
+                    if (menuTmp.optionCass == DrvMenuClass.Separator)
                         AddMenuItem.Text = "-";
                     else
                         AddMenuItem.Text = menuTmp.caption;
@@ -503,7 +491,7 @@ namespace Zalnoro.Rps2
                 {
                     menuTmp = new PrintDriverObj.MenuStruct();
                     menuTmp.caption = "None";
-                    menuTmp.optionCass = DrvMenuClass.DrvMenu_Caption;
+                    menuTmp.optionCass = DrvMenuClass.Caption;
                     menuTmp.AdvValue = 0f;
 
                     _devMenuCollect.Add(menuTmp);
@@ -522,39 +510,39 @@ namespace Zalnoro.Rps2
                         {
                             case 0:
                                 menuTmp.caption = "Advance 1 inch";
-                                menuTmp.optionCass = DrvMenuClass.DrvMenu_RollAdv;
+                                menuTmp.optionCass = DrvMenuClass.Advance;
                                 menuTmp.AdvValue = 1f;
                                 break;
                             case 1:
                                 menuTmp.caption = "Advance 3 inch";
-                                menuTmp.optionCass = DrvMenuClass.DrvMenu_RollAdv;
+                                menuTmp.optionCass = DrvMenuClass.Advance;
                                 menuTmp.AdvValue = 3f;
                                 break;
                             case 2:
                                 menuTmp.caption = "Advance 6 inch";
-                                menuTmp.optionCass = DrvMenuClass.DrvMenu_RollAdv;
+                                menuTmp.optionCass = DrvMenuClass.Advance;
                                 menuTmp.AdvValue = 6f;
                                 break;
                             case 3:
                                 menuTmp.caption = "-";
-                                menuTmp.optionCass = DrvMenuClass.DrvMenu_Separator;
+                                menuTmp.optionCass = DrvMenuClass.Separator;
                                 menuTmp.AdvValue = 0f;
                                 break;
                             case 4:
                                 menuTmp.caption = "Cut Media With Feed";
-                                menuTmp.optionCass = DrvMenuClass.DrvMenu_RollAdvCut;
+                                menuTmp.optionCass = DrvMenuClass.CutAndFeed;
                                 menuTmp.AdvValue = 0f;
                                 break;
                             case 5:
                                 menuTmp.caption = "Cut Media No Feed";
-                                menuTmp.optionCass = DrvMenuClass.DrvMenu_RollCut;
+                                menuTmp.optionCass = DrvMenuClass.CutNoFeed;
                                 menuTmp.AdvValue = 0f;
                                 break;
                         }
 
                         _devMenuCollect.Add(menuTmp);
                         AddMenuItem = new MenuItem();
-                        if (menuTmp.optionCass == DrvMenuClass.DrvMenu_Separator)
+                        if (menuTmp.optionCass == DrvMenuClass.Separator)
                             AddMenuItem.Text = "-";
                         else
                             AddMenuItem.Text = menuTmp.caption;
@@ -574,7 +562,7 @@ namespace Zalnoro.Rps2
             {
                 PrintDriverObj.MenuStruct menuTmp = (PrintDriverObj.MenuStruct)_devMenuCollect[index];
                 _outputDriver.DoDeviceMenuFun(index, menuTmp);
-                if ((menuTmp.optionCass == DrvMenuClass.DrvMenu_RollAdvCut) || (menuTmp.optionCass == DrvMenuClass.DrvMenu_RollCut))
+                if ((menuTmp.optionCass == DrvMenuClass.CutAndFeed) || (menuTmp.optionCass == DrvMenuClass.CutNoFeed))
                 {
                     bool bResult1 = _outputDriver.GetOnlineProcessor();
                     if (!bResult1)

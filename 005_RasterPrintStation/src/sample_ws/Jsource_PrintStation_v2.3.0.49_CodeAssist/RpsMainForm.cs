@@ -7,20 +7,11 @@ using System.Security.Permissions;
 using System.Threading;
 using System.IO;
 
-using Rps2RemoteIf;
-using CSC.Common.Print.Driver;
-using CslJobFileList;
-using CslReqPrintStatus;
-using CslStationLib;
-using CslPrintLib;
-using RasterPreview;
-using CslLPRtcpPort;
-using CslRasterPreview;
-using CslStationTransfer;
+using Zalnoro.Remoting.Interfaces.Rps2;
+using Zalnoro.Rps2.NorteRo;
+using Zalnoro.NFPSP.SpoolerTransfer;
 
-using Cjk.Lib.Product.RasterFile;
-using CSC.Common.Print.I32Driver;
-using Csl.Lib.AppInstanceManager;
+using Zalnoro.Utility.CslAppInstanceManager;
 
 namespace Zalnoro.Rps2
 {
@@ -49,7 +40,7 @@ namespace Zalnoro.Rps2
 					AppQueueCtrlIndex.ReadyQueue.ToString() );
 			ctrlReadyQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlReadyQue.Name = "ctrlReadyQueue";
-			ctrlReadyQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.ReadyQueue];
+			ctrlReadyQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.ReadyQueue];
 			ctrlReadyQue.QueueName = rMan.GetString("RES_STR_READY_QUEUE");
 			ctrlReadyQue.SupportMoveJob = true;
 			ctrlReadyQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -64,7 +55,7 @@ namespace Zalnoro.Rps2
 					AppQueueCtrlIndex.CurrentQueue.ToString() );
 			ctrlCurrentQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlCurrentQue.Name = "ctrlCurrentQueue";
-			ctrlCurrentQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.CurrentQueue];
+			ctrlCurrentQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.CurrentQueue];
 			ctrlCurrentQue.QueueName = rMan.GetString("RES_STR_CURRENT_QUEUE");
 			ctrlCurrentQue.SupportMoveJob = false;
 			ctrlCurrentQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -80,7 +71,7 @@ namespace Zalnoro.Rps2
 			ctrlIndex--;
 			ctrlActiveQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlActiveQue.Name = "ctrlActiveQueue";
-			ctrlActiveQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.ActiveQueue];
+			ctrlActiveQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.ActiveQueue];
 			ctrlActiveQue.QueueName = rMan.GetString("RES_STR_ACTIVE_QUEUE");
 			ctrlActiveQue.SupportMoveJob = true;
 			ctrlActiveQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -96,7 +87,7 @@ namespace Zalnoro.Rps2
 			ctrlIndex--;
 			ctrlHeldQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlHeldQue.Name = "ctrlHeldQueue";
-			ctrlHeldQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.HeldQueue];
+			ctrlHeldQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.HeldQueue];
 			ctrlHeldQue.QueueName = rMan.GetString("RES_STR_HELD_QUEUE");
 			ctrlHeldQue.SupportMoveJob = true;
 			ctrlHeldQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -112,7 +103,7 @@ namespace Zalnoro.Rps2
 			ctrlIndex--;
 			ctrlErrorQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlErrorQue.Name = "ctrlErrorQueue";
-			ctrlErrorQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.ErrorQueue];
+			ctrlErrorQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.ErrorQueue];
 			ctrlErrorQue.QueueName = rMan.GetString("RES_STR_ERROR_QUEUE");
 			ctrlErrorQue.SupportMoveJob = true;
 			ctrlErrorQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -127,7 +118,7 @@ namespace Zalnoro.Rps2
 					AppQueueCtrlIndex.InputQueue.ToString() );
 			ctrlInputQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlInputQue.Name = "ctrlInputQueue";
-			ctrlInputQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.InputQueue];
+			ctrlInputQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.InputQueue];
 			ctrlInputQue.QueueName = rMan.GetString("RES_STR_INPUT_QUEUE");
 			ctrlInputQue.SupportMoveJob = false;
 			ctrlInputQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -141,7 +132,7 @@ namespace Zalnoro.Rps2
 					AppQueueCtrlIndex.StatusMonitor.ToString() );
 			ctrlStatusQue.Location = new System.Drawing.Point( 0, viewH * ctrlIndex );
 			ctrlStatusQue.Name = "ctrlStatusQueue";
-			ctrlStatusQue.QueueImage = imageListQueueList.Images[(int)QueueImageIndex.StatusQueue];
+			ctrlStatusQue.QueueImage = imageListQueueList.Images[(int)AppQueueCtrlIndex.StatusMonitor];
 			ctrlStatusQue.QueueName = rMan.GetString("RES_STR_STATUS_MONITOR");
 			ctrlStatusQue.SupportMoveJob = false;
 			ctrlStatusQue.Size = new System.Drawing.Size( viewW, viewH );
@@ -180,7 +171,7 @@ namespace Zalnoro.Rps2
 			jfvCtrl = new JobFileViewCtrl(
 							_appCfg.GetAppHeldReadyFolder(),
 							AppQueueCtrlIndex.ReadyQueue.ToString(),
-							this._bColorExpress );
+							_bColorExpress );
 			jfvCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
 			jfvCtrl.Visible = false;
 			jfvCtrl.MoveJobEvent +=
@@ -215,7 +206,7 @@ namespace Zalnoro.Rps2
 			jfvCtrl = new JobFileViewCtrl(
 				_appCfg.GetAppHeldActiveFolder(),
 				AppQueueCtrlIndex.ActiveQueue.ToString(),
-				this._bColorExpress );
+				_bColorExpress );
 			jfvCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
 			jfvCtrl.Visible = false;
 			jfvCtrl.MoveJobEvent +=
@@ -243,7 +234,7 @@ namespace Zalnoro.Rps2
 			jfvCtrl = new JobFileViewCtrl(
 							_appCfg.GetAppHeldHeldFolder(),
 							AppQueueCtrlIndex.HeldQueue.ToString(),
-							this._bColorExpress );
+							_bColorExpress );
 			jfvCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
 			jfvCtrl.Visible = false;
 			jfvCtrl.MoveJobEvent +=
@@ -271,7 +262,7 @@ namespace Zalnoro.Rps2
 			jfvCtrl = new JobFileViewCtrl(
 						_appCfg.GetAppHeldErrorFolder(),
 						AppQueueCtrlIndex.ErrorQueue.ToString(),
-						this._bColorExpress );
+						_bColorExpress );
 			jfvCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
 			jfvCtrl.Visible = false;
 			jfvCtrl.MoveJobEvent +=
@@ -734,15 +725,15 @@ namespace Zalnoro.Rps2
 			menuEditTiling.Visible = _bTil;
 
 			if( !menuEditStepAndRepeat.Visible &&
-				nPageSetupType == (int)CslPrintLib.PageSetupTypeEnum.StepRepeat )
+				nPageSetupType == RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR )
 			{
-				nPageSetupType = (int)CslPrintLib.PageSetupTypeEnum.NoPageSetup;
+				nPageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
 			}
 
 			if( !menuEditTiling.Visible &&
-				nPageSetupType == (int)CslPrintLib.PageSetupTypeEnum.Tiling )
+				nPageSetupType == RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING )
 			{
-				nPageSetupType = (int)CslPrintLib.PageSetupTypeEnum.NoPageSetup;
+				nPageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
 			}
 
 			SelectPageSetupType( nPageSetupType );
@@ -750,18 +741,18 @@ namespace Zalnoro.Rps2
 
 		private void SelectPageSetupType( int index )
 		{
-			switch( (CslPrintLib.PageSetupTypeEnum)index )
+			switch( index )
 			{
-				case CslPrintLib.PageSetupTypeEnum.PageCrop:
+				case RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING:
 					SelectPageSetupSubMenu( this.menuEditPageCropping );
 					break ;
-				case CslPrintLib.PageSetupTypeEnum.StepRepeat:
+				case RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR:
 					SelectPageSetupSubMenu( this.menuEditStepAndRepeat );
 					break;
-				case CslPrintLib.PageSetupTypeEnum.Tiling :
+				case RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING :
 					SelectPageSetupSubMenu( this.menuEditTiling );
 					break;
-				case CslPrintLib.PageSetupTypeEnum.NoPageSetup:
+				case RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE:
 				default:
 					SelectPageSetupSubMenu( this.menuEditNoPageSetup );
 					break ;

@@ -7,180 +7,174 @@ namespace Zalnoro.Rps2
     using System.Windows.Forms;
     using System.Runtime.Remoting.Lifetime;
     using System.Runtime.CompilerServices;
-    using CslCommFuncLib;
-    using CslSpoolFolderLib;
+    using Zalnoro.Utility.GalriLin;
     using Zalnoro.Remoting.Interfaces.Rps2;
-    using Zalnoro.Eps.Cfg;
-    using CslSqlDBLib;
-    using CslNetUtilLib;
-    using CslRpsSecLib;
-    using CslEpwfSecLib;
-    using CslStationTransfer;
+    using Zalnoro.NFPSP.SpoolerTransfer;
 
     public partial class RpsMainForm : Form
     {
         private string GetOutputErrorString(int ErrTypeCode)
         {
             string postString = "";
-            switch ((CslPrintDriver3.EngErrorType) ErrTypeCode)
+            switch ((NorteRo.EngErrorType) ErrTypeCode)
             {
-                case CslPrintDriver3.EngErrorType.STATRDY:
+                case NorteRo.EngErrorType.DERR_NONE:
                     postString = "";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATUSY:
+                case NorteRo.EngErrorType.DERR_BUSY:
                     postString = "output unit is busy";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATOFF:
+                case NorteRo.EngErrorType.DERR_OFF_LINE:
                     postString = "output unit is off-line";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATBSY:
+                case NorteRo.EngErrorType.DERR_BUSY_OR_OFF_LINE:
                     postString = "output unit is busy or off line";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATWUP:
+                case NorteRo.EngErrorType.DERR_WARMING_UP:
                     postString = "output unit is warming up";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATCOP:
+                case NorteRo.EngErrorType.DERR_COVER_OPEN:
                     postString = "cover of output unit is open";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATNRD:
+                case NorteRo.EngErrorType.DERR_NOT_READY:
                     postString = "output unit is not ready in some undefined sense";
                     break;
 
-                case CslPrintDriver3.EngErrorType.WARNMEMLOW:
+                case NorteRo.EngErrorType.DERR_BUFFER_LOW:
                     postString = "page buffer space is running low";
                     break;
 
-                case CslPrintDriver3.EngErrorType.WARNSUPLOW:
+                case NorteRo.EngErrorType.DERR_PAPER_LOW:
                     postString = "paper/film supply is running low";
                     break;
 
-                case CslPrintDriver3.EngErrorType.WARNTONLOW:
+                case NorteRo.EngErrorType.DERR_TONER_LOW:
                     postString = "toner supply is running low";
                     break;
 
-                case CslPrintDriver3.EngErrorType.WARNINKLOW:
+                case NorteRo.EngErrorType.DERR_INK_LOW:
                     postString = "ink supply is running low";
                     break;
 
-                case CslPrintDriver3.EngErrorType.WARNTAKLOW:
+                case NorteRo.EngErrorType.DERR_TAKEUP_LOW:
                     postString = "the takeup cassette is low on space";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATFULL:
+                case NorteRo.EngErrorType.DERR_BUFFER_FULL:
                     postString = "page buffer is completely full";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATNOSUP:
+                case NorteRo.EngErrorType.DERR_PAPER_OUT:
                     postString = "paper/film has run out";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATNOTON:
+                case NorteRo.EngErrorType.DERR_TONER_OUT:
                     postString = "toner supply has run out";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATNOINK:
+                case NorteRo.EngErrorType.DERR_INK_OUT:
                     postString = "ink supply has run out";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATTAKFULL:
+                case NorteRo.EngErrorType.DERR_TAKEUP_FULL:
                     postString = "the takeup cassette is completely full";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATCASMISS:
+                case NorteRo.EngErrorType.DERR_NO_CASSETTE:
                     postString = "the requested paper/film cassette is not available";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATNOTAKUP:
+                case NorteRo.EngErrorType.DERR_NO_TAKEUP:
                     postString = "there is no takeup cassette present";
                     break;
 
-                case CslPrintDriver3.EngErrorType.STATJAM:
+                case NorteRo.EngErrorType.DERR_PAPER_JAM:
                     postString = "there is a paper/film jam";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRXFER:
+                case NorteRo.EngErrorType.DERR_DATA_FAILED:
                     postString = "image data transfer failed";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRCOM:
+                case NorteRo.EngErrorType.DERR_COMMS_FAILED:
                     postString = "communications with the output unit have failed";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRIF:
+                case NorteRo.EngErrorType.DERR_IFACE_FAIL:
                     postString = "the interface card has failed";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRUNDER:
+                case NorteRo.EngErrorType.DERR_DATA_UNDERRUN:
                     postString = "data not supplied by PrintStation fast enough";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERROVER:
+                case NorteRo.EngErrorType.DERR_STOPPED:
                     postString = "PrintStation fast enough but device stop/started";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRPWR:
+                case NorteRo.EngErrorType.DERR_NO_POWER:
                     postString = "the output unit has no power";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRLD:
+                case NorteRo.EngErrorType.DERR_LASER_DIODE_FAIL:
                     postString = "the laser diode has failed";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRNOPOWER:
+                case NorteRo.EngErrorType.DERR_LOW_POWER:
                     postString = "the output unit has no power";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRRES:
+                case NorteRo.EngErrorType.DERR_INVAL_RES:
                     postString = "invalid resolution requested";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRCLIP:
+                case NorteRo.EngErrorType.DERR_INVAL_CLIP:
                     postString = "invalid clipping requested";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRWRONGCASSETTE:
+                case NorteRo.EngErrorType.DERR_WRONG_CASS:
                     postString = "the wrong cassette is in another device";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRNOCASSETTE:
+                case NorteRo.EngErrorType.DERR_MISSING_CASS:
                     postString = "no cassette in the device";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRCANTBODODEVICE:
+                case NorteRo.EngErrorType.DERR_MISPLACED_CASS:
                     postString = "the required cassette is in another device";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRRASFORMAT:
+                case NorteRo.EngErrorType.DERR_INVALID_DATA:
                     postString = "invalid raster format for the output device";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRIMGLARGE:
+                case NorteRo.EngErrorType.ERR_IMAGE_OVERSIZE:
                     postString = "image size large than the printable area";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRPAPERSIZE:
+                case NorteRo.EngErrorType.DERR_MEDIA_TOO_SMALL:
                     postString = "Image too large to print on selected media size";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRPAPERSIZEVAL:
+                case NorteRo.EngErrorType.DERR_CUSTOM_PAPER:
                     postString = "Unsupported custom paper size";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRPAPERVAL:
+                case NorteRo.EngErrorType.DERR_OUTPUT_TRAY:
                     postString = "Invalid output paper tray";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRFILENAME:
+                case NorteRo.EngErrorType.DERR_OUTPUT_FILENAME:
                     postString = "Invalid output filename";
                     break;
 
-                case CslPrintDriver3.EngErrorType.ERRMEDIATYPE:
+                case NorteRo.EngErrorType.DERR_OUTPUT_MEDIA_TYPE:
                     postString = "Invalid output media type";
                     break;
 

@@ -5,13 +5,8 @@ using System.Windows.Forms;
 using System.Text;
 using System.IO;
 
-using CslCommon3;
-using RasterFileUtility.Public;
-using HeldJobListMgr;
-using Rps2Cmn;
+using Zalnoro.RasterFileUtility;
 
-using Zalnoro.Swf;
-using Rps2Fnc;
 
 namespace Zalnoro.Rps2
 {
@@ -277,7 +272,7 @@ namespace Zalnoro.Rps2
 		public void AddJobToCurOutput(HeldJobInfo jInfo, Image thumbnail)
 		{
 			if(_curJobInfo == null) {
-				_curJobInfo = new CurJobInfo();
+				_curJobInfo = new HeldJobListMgr.CurJobInfo();
 			}
 
 			_curJobInfo.FileName = jInfo.FileName;
@@ -330,7 +325,7 @@ namespace Zalnoro.Rps2
 			}
 
 			HeldJobInfo newJob = null;
-			CurJobInfo curInfo = null;
+			HeldJobListMgr.CurJobInfo curInfo = null;
 
 			string srcFolder = _appCfg.GetAppHeldActiveFolder() + @"\" + _curJobInfo.InternalID;
 			string trgFolder = targetFolder + "\\" + _curJobInfo.InternalID;
@@ -371,10 +366,10 @@ namespace Zalnoro.Rps2
 			//エラー状態を設定
 			if(errMsg != "") {
 				newJob.LastError = errMsg;
-				newJob.OutputStatus = OutputStatus.ERROR;
+				newJob.OutputStatus = HeldJobInfo.OUTPUT_STATUS_FAILED;
 			}
 			else {
-				newJob.OutputStatus = OutputStatus.RIP_COMPLETE;		//出力済み
+				newJob.OutputStatus = HeldJobInfo.OUTPUT_STATUS_SUCCEED;		//出力済み
 			}
 			targetCtrl.AddExistingJobToJobList(newJob, bHead);
 		}
@@ -384,19 +379,19 @@ namespace Zalnoro.Rps2
 		}
 		#endregion
 
-		public static void	WriteXmlCurJobFile(string fileName, CurJobInfo curInfo)
+		public static void	WriteXmlCurJobFile(string fileName, HeldJobListMgr.CurJobInfo curInfo)
 		{
 			Rps2XmlFunction.SaveXmlCurrentOutputJobInfo(fileName, curInfo);
 		}
 
-		public static CurJobInfo ReadXmlCurJobFile(string fileName)
+		public static HeldJobListMgr.CurJobInfo ReadXmlCurJobFile(string fileName)
 		{
-			CurJobInfo curInfo = new CurJobInfo();
+			HeldJobListMgr.CurJobInfo curInfo = new HeldJobListMgr.CurJobInfo();
 			Rps2XmlFunction.LoadXmlCurrentOutputJobInfo(fileName, curInfo);
 			return curInfo;
 		}
 
-		public static	void	WriteTxtCurJobFile(string fileName, CurJobInfo curInfo)
+		public static	void	WriteTxtCurJobFile(string fileName, HeldJobListMgr.CurJobInfo curInfo)
 		{
 			StreamWriter jobInfoWriter = new StreamWriter(fileName, false);
 			//印刷ファイル名
@@ -424,9 +419,9 @@ namespace Zalnoro.Rps2
 			jobInfoWriter.Close();
 		}
 
-		public static CurJobInfo ReadTxtCurJobFile(string fileName)
+		public static HeldJobListMgr.CurJobInfo ReadTxtCurJobFile(string fileName)
 		{
-			CurJobInfo  curInfo = new CurJobInfo();
+			HeldJobListMgr.CurJobInfo  curInfo = new HeldJobListMgr.CurJobInfo();
 			//インフォ ファイル オープン
 			StreamReader jobInfoReader = new StreamReader(fileName);
 

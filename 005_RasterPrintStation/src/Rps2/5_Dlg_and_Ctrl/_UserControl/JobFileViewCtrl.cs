@@ -1835,7 +1835,7 @@ namespace Zalnoro.Rps2
 			using (RpsPageSetupDlg dlg = new RpsPageSetupDlg(jobFileName, setupInfo)) {
 				DialogResult result = dlg.ShowDialog();
 				if (result == DialogResult.OK) {
-					setupInfo.PageSetupType = (int)(RpsPageSetupInfo.RpsPageSetupType.PageCropping);
+					setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING;
 
 					bool bShown = false;
 					for (int f = 0; f < jobFileName.Length; f++) {
@@ -1862,7 +1862,7 @@ namespace Zalnoro.Rps2
 			MoveSelectedFileToSendToQueue(jobFileName, setupInfo.PageSendTo);
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs((int)RpsPageSetupInfo.RpsPageSetupType.PageCropping, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING, true));
 			}
 		}
 
@@ -1999,7 +1999,7 @@ namespace Zalnoro.Rps2
 			}
 
 
-			setupInfo.PageSetupType = (int)(RpsPageSetupInfo.RpsPageSetupType.NoPageSetup);
+			setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
 
 			RasterFileInfo rBaseInfo = new RasterFileInfo(rasterFilePath);
 			RasterFileInfo rCheckInfo = null;
@@ -2026,7 +2026,7 @@ namespace Zalnoro.Rps2
 
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs((int)RpsPageSetupInfo.RpsPageSetupType.NoPageSetup, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE, true));
 			}
 		}
 
@@ -2069,7 +2069,7 @@ namespace Zalnoro.Rps2
 			using (RpsStepAndRepeatSetupDlg dlg = new RpsStepAndRepeatSetupDlg(jobFileName, setupInfo)) {
 				DialogResult result = dlg.ShowDialog();
 				if (result == DialogResult.OK) {
-					setupInfo.PageSetupType = (int)(RpsPageSetupInfo.RpsPageSetupType.StepAndRepeat);
+					setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR;
 					
 					bool bShown = false;
 					for (int f = 0; f < jobFileName.Length; f++) {
@@ -2096,7 +2096,7 @@ namespace Zalnoro.Rps2
 			MoveSelectedFileToSendToQueue(jobFileName, setupInfo.SarSendTo);
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs((int)RpsPageSetupInfo.RpsPageSetupType.StepAndRepeat, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR, true));
 			}
 		}
 
@@ -2138,7 +2138,7 @@ namespace Zalnoro.Rps2
 			using (RpsTilingSetupDlg dlg = new RpsTilingSetupDlg(jobFileName, setupInfo)) {
 				DialogResult result = dlg.ShowDialog();
 				if (result == DialogResult.OK) {
-					setupInfo.PageSetupType = (int)(RpsPageSetupInfo.RpsPageSetupType.Tiling);
+					setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING;
 					
 					bool bShown = false;
 					for (int f = 0; f < jobFileName.Length; f++) {
@@ -2165,7 +2165,7 @@ namespace Zalnoro.Rps2
 			MoveSelectedFileToSendToQueue(jobFileName, setupInfo.TilSendTo);
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs((int)RpsPageSetupInfo.RpsPageSetupType.Tiling, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING, true));
 			}
 		}
 
@@ -2180,7 +2180,7 @@ namespace Zalnoro.Rps2
 
 		public int GetSelectedPageSetupType()
 		{
-			int result = (int)(RpsPageSetupInfo.RpsPageSetupType.NoPageSetup);
+			int result = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
 			if (lvwJobList.SelectedItems.Count > 0) {
 				string fileName = (string)lvwJobList.SelectedItems[0].Tag;
 				result = RpsPageSetupInfo.GetPageSetupSelection(fileName);	
@@ -2191,10 +2191,10 @@ namespace Zalnoro.Rps2
 		private void SelectPageSetupType(int index)
 		{
 			switch (index) {
-			case (int)(RpsPageSetupInfo.RpsPageSetupType.PageCropping) : EnablePageSetupSubMenu(menuJobListPageCropping); break;
-			case (int)(RpsPageSetupInfo.RpsPageSetupType.StepAndRepeat) : EnablePageSetupSubMenu(menuJobListStepAndRepeat); break;
-			case (int)(RpsPageSetupInfo.RpsPageSetupType.Tiling) : EnablePageSetupSubMenu(menuJobListTiling); break;
-			case (int)(RpsPageSetupInfo.RpsPageSetupType.NoPageSetup) :
+			case RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING : EnablePageSetupSubMenu(menuJobListPageCropping); break;
+			case RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR : EnablePageSetupSubMenu(menuJobListStepAndRepeat); break;
+			case RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING : EnablePageSetupSubMenu(menuJobListTiling); break;
+			case RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE :
 			default : EnablePageSetupSubMenu(menuJobListNoPageSetup); break;
 			}
 		}
@@ -2271,12 +2271,12 @@ namespace Zalnoro.Rps2
 			if (lvwJobList.SelectedItems.Count > 0) {
 				string rasterFilePath = (string)lvwJobList.SelectedItems[0].Tag;
 				int opType = RpsPageSetupInfo.GetPageSetupSelection(rasterFilePath);
-				if (!menuJobListStepAndRepeat.Visible && (int)RpsPageSetupInfo.RpsPageSetupType.StepAndRepeat == opType) {
-					opType = (int)(RpsPageSetupInfo.RpsPageSetupType.NoPageSetup);
+				if (!menuJobListStepAndRepeat.Visible && RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR == opType) {
+					opType = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
 				}
 
-				if (!menuJobListTiling.Visible && (int)RpsPageSetupInfo.RpsPageSetupType.Tiling == opType) {
-					opType = (int)(RpsPageSetupInfo.RpsPageSetupType.NoPageSetup);
+				if (!menuJobListTiling.Visible && RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING == opType) {
+					opType = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
 				}
 				SelectPageSetupType(opType);
 			}
@@ -2372,43 +2372,43 @@ namespace Zalnoro.Rps2
 
 		private void SortJobByImageWidth()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.IMAGE_WIDTH);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_IMAGE_WIDTH);
 			RefreshJobListPosition();
 		}
 
 		private void SortJobByImageHeight()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.IMAGE_HEIGHT);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_IMAGE_HEIGHT);
 			RefreshJobListPosition();
 		}
 
 		private void SortJobByJobName()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.JOB_NAME);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_JOB_NAME);
 			RefreshJobListPosition();
 		}
 
 		private void SortJobByJobTime()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.JOB_TIME);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_JOB_TIME);
 			RefreshJobListPosition();
 		}
 
 		private void SortJobByFileName()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.FILE_NAME);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_FILE_NAME);
 			RefreshJobListPosition();
 		}
 		
 		private void SortJobByUserName()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.USER_NAME);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_USER_NAME);
 			RefreshJobListPosition();
 		}
 
 		private void SortJobByPageNo()
 		{
-			this._jobListMgr.SortJobListBy(HeldJobListMgr.jobListMgrSortKey.PAGE_NO);
+			this._jobListMgr.SortJobListBy(HeldJobListMgr.SORT_INDEX_PAGE_NO);
 			RefreshJobListPosition();
 		}
 
@@ -2418,10 +2418,10 @@ namespace Zalnoro.Rps2
 		private const int INDEX_COLUMN_TIME = 3;
 		private const int INDEX_COLUMN_DATE = 4;
 
-		public const int MENU_INDEX_NO_PAGE_SETUP = (int)RpsPageSetupInfo.RpsPageSetupType.NoPageSetup;
-		public const int MENU_INDEX_PAGE_CROPPING = (int)RpsPageSetupInfo.RpsPageSetupType.PageCropping;
-		public const int MENU_INDEX_STEP_AND_REPEAT = (int)RpsPageSetupInfo.RpsPageSetupType.StepAndRepeat;
-		public const int MENU_INDEX_TILING = (int)RpsPageSetupInfo.RpsPageSetupType.Tiling;
+		public const int MENU_INDEX_NO_PAGE_SETUP = RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE;
+		public const int MENU_INDEX_PAGE_CROPPING = RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING;
+		public const int MENU_INDEX_STEP_AND_REPEAT = RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR;
+		public const int MENU_INDEX_TILING = RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING;
 
 		private bool _bColorExpress;
 		private int _curUnit;

@@ -5,13 +5,11 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.CompilerServices;
-using SpoolFolderLib;
-using PrintDriver3;
-using ZalnoroJobControl;
-using RasterFileUtility;
-using RasterPreview;
-using CslI32PrintDriver3;
+using Zalnoro.Utility.GalriLin;
+using Zalnoro.Rps2.NorteRo;
+using Zalnoro.RasterFileUtility;
 using System.IO;
+using Zalnoro.Remoting.Interfaces.Rps2;
 namespace Zalnoro.Rps2
 {
 	public partial class RpsMainForm : System.Windows.Forms.Form
@@ -44,12 +42,12 @@ namespace Zalnoro.Rps2
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m += value;
+                _remoteFunctionEvent += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m -= value;
+                _remoteFunctionEvent -= value;
             }
         }
 
@@ -158,7 +156,7 @@ namespace Zalnoro.Rps2
         public void DoRemoteApplicationFunction(MainAppOperationIndex index)
         {
             if (this != null)
-                BeginInvoke(this.m, new object[] { index });
+                BeginInvoke(this._remoteFunctionEvent, new object[] { index });
         }
         private void OnCheckFeatureEnable(object sender, JobFileViewCtrl.CheckFeatureEnableEventArgs e)
         {

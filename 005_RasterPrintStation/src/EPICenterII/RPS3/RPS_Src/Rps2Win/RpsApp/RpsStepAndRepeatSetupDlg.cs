@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Zalnoro.RasterFileUtility;
-using Zalnoro.Rps2.CslPrintDriver3;
+using Zalnoro.Rps2.NorteRo;
 
 namespace Zalnoro.Rps2
 {
@@ -770,7 +770,7 @@ namespace Zalnoro.Rps2
             cboUnits.Items.Add("mm");
             cboUnits.Items.Add("inch");
 
-            _curUnit = DrvUserUnit.enUnitInch;
+            _curUnit = DrvUserUnit.UnitInch;
             cboUnits.SelectedIndex = (int)_curUnit;
         }
 
@@ -1006,12 +1006,12 @@ namespace Zalnoro.Rps2
             switch (cboUnits.SelectedIndex)
             {
                 case 0:
-                    _curUnit = DrvUserUnit.enUnitMetric;
+                    _curUnit = DrvUserUnit.UnitMM;
                     ChangeUserSelectUnit(_curUnit);
                     break;
                 default:
                 case 1:
-                    _curUnit = DrvUserUnit.enUnitInch;
+                    _curUnit = DrvUserUnit.UnitInch;
                     ChangeUserSelectUnit(_curUnit);
                     break;
             }
@@ -1168,7 +1168,7 @@ namespace Zalnoro.Rps2
         string GetInputStringInUnit(double dblValue, DrvUserUnit unit)
         {
             double convertValue = 0;
-            if (unit == DrvUserUnit.enUnitMetric)
+            if (unit == DrvUserUnit.UnitMM)
             {
                 convertValue = dblValue / 1000;
             }
@@ -1183,7 +1183,7 @@ namespace Zalnoro.Rps2
         double GetInternalValueFromUserInput(double dblValue, DrvUserUnit unit)
         {
             double convertValue = 0;
-            if (unit == DrvUserUnit.enUnitMetric)
+            if (unit == DrvUserUnit.UnitMM)
             {
                 convertValue = dblValue * 1000;
             }
@@ -1315,7 +1315,7 @@ namespace Zalnoro.Rps2
         double GetValueWithCurrentUnit(double val)
         {
             double convertValue = 0;
-            if (_curUnit == DrvUserUnit.enUnitMetric)
+            if (_curUnit == DrvUserUnit.UnitMM)
             {
                 convertValue = val / 1000;
             }
@@ -1330,7 +1330,7 @@ namespace Zalnoro.Rps2
         double GetInternalValueFromUserInput(double val)
         {
             double convertValue = 0;
-            if (_curUnit == DrvUserUnit.enUnitMetric)
+            if (_curUnit == DrvUserUnit.UnitMM)
             {
                 convertValue = val * 1000;
             }

@@ -7,7 +7,7 @@ using System.Text;
 
 using Zalnoro.RasterFileUtility;
 using Zalnoro.Rps2;
-using Zalnoro.Rps2.CslPrintDriver3;
+using Zalnoro.Rps2.NorteRo;
 
 namespace Zalnoro.Rps2 {
 	/// <summary>
@@ -1584,7 +1584,7 @@ namespace Zalnoro.Rps2 {
 			// add units to combo box
 			this.cboUnits.Items.Add("mm");
 			this.cboUnits.Items.Add("inch");
-			this._curUnit = DrvUserUnit.Inch;
+			this._curUnit = DrvUserUnit.UnitInch;
 			this.cboUnits.SelectedIndex = (int)this._curUnit;
 		}
 
@@ -1883,7 +1883,7 @@ namespace Zalnoro.Rps2 {
 		private double GetValueWithCurrentUnit(double val) {
 			double dblValue = 0;
 			
-			if(this._curUnit == DrvUserUnit.MM) {
+			if(this._curUnit == DrvUserUnit.UnitMM) {
 				dblValue = val / INTERNAL_UNIT;
 			}
 			else {
@@ -1897,7 +1897,7 @@ namespace Zalnoro.Rps2 {
 		private double GetInternalValueFromUserInput(double val) {
 			double dblValue = 0;
 			
-			if(this._curUnit == DrvUserUnit.MM) {
+			if(this._curUnit == DrvUserUnit.UnitMM) {
 				dblValue = val * INTERNAL_UNIT;
 			}
 			else {
@@ -2220,16 +2220,16 @@ namespace Zalnoro.Rps2 {
 					previewHeight = this._imgPreview.Width;
 					ptOriginX = (this.pageSetupDisplayCtrl.ClientRectangle.Width - previewWidth) / 2;
 					ptOriginY = (this.pageSetupDisplayCtrl.ClientRectangle.Height - previewHeight) / 2;
-					dblWidth = this.GetInternalValueFromUserInput((double)this._jobInfo.JobHeight / this._jobInfo.VerticalResolution, DrvUserUnit.Inch);
-					dblHeight = this.GetInternalValueFromUserInput((double)this._jobInfo.JobWidth / this._jobInfo.HorizontalResolution, DrvUserUnit.Inch);
+					dblWidth = this.GetInternalValueFromUserInput((double)this._jobInfo.JobHeight / this._jobInfo.VerticalResolution, DrvUserUnit.UnitInch);
+					dblHeight = this.GetInternalValueFromUserInput((double)this._jobInfo.JobWidth / this._jobInfo.HorizontalResolution, DrvUserUnit.UnitInch);
 				}
 				else {
 					previewWidth = this._imgPreview.Width;
 					previewHeight = this._imgPreview.Height;
 					ptOriginX = (this.pageSetupDisplayCtrl.ClientRectangle.Width - previewWidth) / 2;
 					ptOriginY = (this.pageSetupDisplayCtrl.ClientRectangle.Height - previewHeight) / 2;
-					dblWidth = this.GetInternalValueFromUserInput((double)this._jobInfo.JobWidth / this._jobInfo.HorizontalResolution, DrvUserUnit.Inch);
-					dblHeight = this.GetInternalValueFromUserInput((double)this._jobInfo.JobHeight / this._jobInfo.VerticalResolution, DrvUserUnit.Inch);
+					dblWidth = this.GetInternalValueFromUserInput((double)this._jobInfo.JobWidth / this._jobInfo.HorizontalResolution, DrvUserUnit.UnitInch);
+					dblHeight = this.GetInternalValueFromUserInput((double)this._jobInfo.JobHeight / this._jobInfo.VerticalResolution, DrvUserUnit.UnitInch);
 				}
 
 				if(this._originPoint.X != ptOriginX || this._originPoint.Y != ptOriginY)
@@ -2357,7 +2357,7 @@ namespace Zalnoro.Rps2 {
 		private string GetInputStringInUnit(double dblValue, DrvUserUnit unit) {
 			double baseValue = 0.0f;
 		
-			if(unit == DrvUserUnit.MM)
+			if(unit == DrvUserUnit.UnitMM)
 				baseValue = dblValue / 1000;
 			else
 				baseValue = dblValue / 25.4 / 1000;
@@ -2369,7 +2369,7 @@ namespace Zalnoro.Rps2 {
 		private double GetInternalValueFromUserInput(double dblValue, DrvUserUnit unit) {
 			double baseValue = 0.0f;
 		
-			if(unit == DrvUserUnit.MM)
+			if(unit == DrvUserUnit.UnitMM)
 				baseValue = dblValue * 1000;
 			else
 				baseValue = dblValue * 25.4 * 1000;
@@ -2385,12 +2385,12 @@ namespace Zalnoro.Rps2 {
 			if(this.cboUnits.SelectedIndex != (int)this._curUnit)  {
 				switch(this.cboUnits.SelectedIndex) {
 					case INDEX_UNIT_MM:
-						this._curUnit = DrvUserUnit.MM;
+						this._curUnit = DrvUserUnit.UnitMM;
 						ChangeUserSelectUnit(this._curUnit);
 						break;
 					case INDEX_UNIT_INCH:
 					default:
-						this._curUnit = DrvUserUnit.Inch;
+						this._curUnit = DrvUserUnit.UnitInch;
 						ChangeUserSelectUnit(this._curUnit);
 						break;	
 				}
