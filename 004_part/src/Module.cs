@@ -75,19 +75,19 @@ internal partial class Module
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SpoolerGetCurTransferSize(CSpoolerTransfer* p0);
+    public static unsafe partial int SpoolerGetCurTransferSize(CSpoolerTransfer* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SpoolerGetStatus(CSpoolerTransfer* p0);
+    public static unsafe partial int SpoolerGetStatus(CSpoolerTransfer* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SpoolerCancelTransferFile(CSpoolerTransfer* p0);
+    public static unsafe partial int SpoolerCancelTransferFile(CSpoolerTransfer* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void SpoolerClearTargetAddress(CSpoolerTransfer* p0);
+    public static unsafe partial void SpoolerClearTargetAddress(CSpoolerTransfer* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -103,7 +103,7 @@ internal partial class Module
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SpoolerAddTargetAddress(CSpoolerTransfer* p0, ATL.CComBSTR* p1, int p2);
+    public static unsafe partial int SpoolerAddTargetAddress(CSpoolerTransfer* p0, ATL.CComBSTR* p1, int p2);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -120,7 +120,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Runtime.CompilerServices.SpecialName]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CSpoolerTransfer* SpoolerConstruct(CSpoolerTransfer* p0, CCallbackInterface* p1);
+    public static unsafe partial CSpoolerTransfer* SpoolerConstruct(CSpoolerTransfer* p0, CCallbackInterface* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -136,7 +136,7 @@ internal partial class Module
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SpoolerTransferFile(CSpoolerTransfer* p0, ATL.CComBSTR* p1);
+    public static unsafe partial int SpoolerTransferFile(CSpoolerTransfer* p0, ATL.CComBSTR* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -327,6 +327,7 @@ namespace Zalnoro.NFPSP.SpoolerTransfer
         {
             pTransferObj = (CSpoolerTransfer*)0;
             m_SyncControl = SyncControl;
+            pTransferObj = NewTransferObj();
         }
 
         public unsafe uint GetCurTransferSize()
