@@ -135,7 +135,7 @@ namespace Zalnoro.Utility.GalriLin
 
 			this.fileSysWatcher.BeginInit();
 			this.fileSysWatcher.NotifyFilter = System.IO.NotifyFilters.FileName;
-			this.fileSysWatcher.Path = this.m_PollingFullPath;
+			this.fileSysWatcher.Path = Path.GetFullPath(this.m_PollingFullPath);
 			this.fileSysWatcher.Filter = realFilter;
 			this.fileSysWatcher.IncludeSubdirectories = bPollingSubPath;
 			this.fileSysWatcher.EndInit();
@@ -199,7 +199,7 @@ namespace Zalnoro.Utility.GalriLin
 
 			this.fileSysWatcher.BeginInit();
 			this.fileSysWatcher.NotifyFilter = System.IO.NotifyFilters.FileName;
-			this.fileSysWatcher.Path = this.m_PollingFullPath;
+			this.fileSysWatcher.Path = Path.GetFullPath(this.m_PollingFullPath);
 			this.fileSysWatcher.Filter = "";
 			this.fileSysWatcher.IncludeSubdirectories = bPollingSubPath;
 			this.fileSysWatcher.EndInit();
