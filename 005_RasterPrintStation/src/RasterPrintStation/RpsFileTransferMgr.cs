@@ -174,6 +174,7 @@ namespace Zalnoro.Rps2
                                         {
                                             DoTransferByFileCopy(true);
                                         }
+                                        return;
                                     }
                                     else
                                     {
@@ -1344,9 +1345,9 @@ namespace Zalnoro.Rps2
                     rasterHeader.rightMargin = GetValueInPixel(
                         userDefinedSetting.RightMargin, rasterHeader.xResolution, userDefinedSetting.SelectUnits);
                     rasterHeader.topMargin = GetValueInPixel(
-                        userDefinedSetting.TopMargin, rasterHeader.xResolution, userDefinedSetting.SelectUnits);
+                        userDefinedSetting.TopMargin, rasterHeader.yResolution, userDefinedSetting.SelectUnits);
                     rasterHeader.bottomMargin = GetValueInPixel(
-                        userDefinedSetting.BottomMargin, rasterHeader.xResolution, userDefinedSetting.SelectUnits);
+                        userDefinedSetting.BottomMargin, rasterHeader.yResolution, userDefinedSetting.SelectUnits);
                 }
                 rasterHeader.WriteRasterFileHeader();
             }
