@@ -171,7 +171,7 @@ namespace Zalnoro.Rps2.NorteRo
             _abort = true;
         }
 
-        public int CloseOutput(bool openEndJob)
+        public int CloseOutput()
         {
             lock (_closed)
             {

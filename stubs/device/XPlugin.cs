@@ -152,7 +152,7 @@ namespace Zalnoro.Rps2.NorteRo
 
         public static int CloseOutputFile(PluginDriver* p, int b)
         {
-            return GetDevice(p).CloseOutput(b == 1);
+            return GetDevice(p).CloseOutput();
         }
 
         public static int I32DriverGetCurrentCassNoInRIPThread(PluginDriver* p)

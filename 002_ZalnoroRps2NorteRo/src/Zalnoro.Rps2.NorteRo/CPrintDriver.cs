@@ -127,7 +127,7 @@ namespace Zalnoro.Rps2.NorteRo
 
         public int CloseOutputFile(bool bOpenEndJob, bool bAbort)
         {
-            return (GetDevice() == null) ? 0 : Plugin.CloseOutput(bOpenEndJob);
+            return (GetDevice() == null) ? 0 : Plugin.CloseOutput();
         }
 
         public int DeviceLastError
