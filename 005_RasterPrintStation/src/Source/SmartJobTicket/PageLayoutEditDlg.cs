@@ -1242,7 +1242,7 @@ namespace Zalnoro.Rps2 {
 			if (_dLayout.dType == NorteRo.DrvDeviceType.Capstan && _header.mediaHeight != 0 && _header.mediaWidth != 0)
             {
                 _dLayout.MediaLength = (_header.mediaHeight * 10000L) / _header.yResolution;
-				_dLayout.MediaWidth = (_header.mediaWidth * 10000L) / _header.yResolution;
+				_dLayout.MediaWidth = (_header.mediaWidth * 10000L) / _header.xResolution;
 			}
 
 			if (!_pagelayoutChg.Changed)
