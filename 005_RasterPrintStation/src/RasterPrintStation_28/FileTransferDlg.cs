@@ -127,7 +127,7 @@ namespace Zalnoro.Rps2
 				cboMoveFileTo.Items.Add( rm.GetString("RES_STR_HELD_QUEUE") );
 				cboMoveFileTo.Items.Add( rm.GetString("RES_STR_ERROR_QUEUE") );
 				_intSendFileTo = (int)RpsMainForm.AppQueueCtrlIndex.HeldQueue;
-				cboMoveFileTo.SelectedIndex = _intSendFileTo;
+				cboMoveFileTo.SelectedIndex = _intSendFileTo - 1;	// items: Ready, Active, Held, Error (no Current)
 
 				_copyData = new byte[_copyBufSize];
 			}
@@ -1431,7 +1431,7 @@ namespace Zalnoro.Rps2
 
     private void cboMoveFileTo_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      _intSendFileTo = cboMoveFileTo.SelectedIndex;
+      _intSendFileTo = cboMoveFileTo.SelectedIndex == 0 ? 0 : cboMoveFileTo.SelectedIndex + 1;
     }
 
   }

@@ -106,11 +106,16 @@ namespace Zalnoro.Rps2
             {
                 StartSpoolFolderInput();
             }
+            else
+            {
+                StartTcpIpInput();
+            }
         }
 
         public void StopInput()
         {
             _bStarted = false;
+            StopTcpIpInput();
             if (_spoolFolder != null)
             {
                 _spoolFolder.StopPolling();
