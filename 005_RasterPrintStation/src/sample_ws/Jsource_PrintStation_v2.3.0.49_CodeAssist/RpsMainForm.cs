@@ -620,7 +620,7 @@ namespace Zalnoro.Rps2
 						break;
 
 						// Status Monitor
-					case 9:
+					case 11:
 						{
 							QueueViewCtrl q = (QueueViewCtrl)_queueViewCtrls[(int)AppQueueCtrlIndex.StatusMonitor];
 							SetQueueCtrlSelected( q.QueueName );
@@ -628,7 +628,7 @@ namespace Zalnoro.Rps2
 						break;
 
 						// Input Queue
-					case 11:
+					case 9:
 						{
 							QueueViewCtrl q = (QueueViewCtrl)_queueViewCtrls[(int)AppQueueCtrlIndex.InputQueue];
 							SetQueueCtrlSelected( q.QueueName );
