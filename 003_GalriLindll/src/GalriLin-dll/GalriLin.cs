@@ -113,7 +113,7 @@ namespace Zalnoro.Utility.GalriLin
 			m_PollingFullPath = SpoolerFullPath;
 			if (!m_PollingFullPath.EndsWith(@"\")) 
 			{
-				m_PollingFullPath += @"\";
+				m_PollingFullPath += Path.DirectorySeparatorChar;
 			}
 			m_SyncControl = SyncControl;
 			m_EventMask = EventMask;
@@ -186,7 +186,7 @@ namespace Zalnoro.Utility.GalriLin
 			m_PollingFullPath = SpoolerFullPath;
 			if (!m_PollingFullPath.EndsWith(@"\")) 
 			{
-				m_PollingFullPath += @"\";
+				m_PollingFullPath += Path.DirectorySeparatorChar;
 			}
 			
 			this.m_WaitingSecond = waitingSecond;
