@@ -1,0 +1,2 @@
+# PGBFileInfo.cs imports "CslPGBFun.Dll"
+ALIASES += libCslPGBFun.Dll
