@@ -184,7 +184,7 @@ public class MainWindowTests
 				Click(f, "menuEditSelectAll");
 				Assert.Equal(3, active.SelectedItems.Count);
 				Click(f, "menuEditSelectNone");
-				Assert.Equal(0, active.SelectedItems.Count);
+				Assert.Empty(active.SelectedItems);
 
 				active.Items[2].Selected = true;
 				Click(f, "menuEditMoveToTop");
@@ -208,6 +208,29 @@ public class MainWindowTests
 				Assert.Equal(new[] { "C" }, Names(active));
 				Assert.False(Directory.Exists(Path.Combine(App.GetAppHeldActiveFolder(), "J000A")));
 				Assert.Equal("Active Queue 1 *", Tile(f, 2));
+			}
+			finally { f.Close(); }
+		}
+	}
+
+	// a job list drags its queue index; the queue tiles that take jobs move the dragged (selected) jobs to their queue
+	[Fact]
+	public void QueueTile_DropMovesSelectedJobs()
+	{
+		Open();
+		MakeJob(App.GetAppHeldActiveFolder(), "J000A", "A");
+		using (Dialogs d = new Dialogs(null))
+		{
+			RpsMainForm f = Show();
+			try
+			{
+				Click(f, "menuViewActiveQueue");
+				JobList(f, 2).Items[0].Selected = true;
+				MethodInfo drop = typeof(QueueViewCtrl).GetMethod("OnQueueDragDrop", Any);
+				foreach (int tile in new[] { 1, 2, 6, 4 })	// Current, Active itself, Status Monitor: refused; Error takes it
+					drop.Invoke(Views(f)[tile], new object[] { null, new DragEventArgs(new DataObject("ActiveQueue"), 1, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+				Assert.Equal(new[] { "Active Queue 0 *", "Error Queue 1" }, new[] { Tile(f, 2), Tile(f, 4) });
+				Assert.True(File.Exists(Path.Combine(App.GetAppHeldErrorFolder(), "J000A", "J000A.ras")));
 			}
 			finally { f.Close(); }
 		}
