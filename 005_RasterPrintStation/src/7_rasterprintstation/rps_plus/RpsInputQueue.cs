@@ -14,7 +14,7 @@ namespace Zalnoro.Rps2
     /// </summary>
     public partial class RpsInputQueue
     {
-        #region event declaration
+        #region types and event declaration
         public enum InputTypeEnum { SpoolFolder, TcpIp }
         public enum FileTypeEnum { TIFF, NFR, NFR_1BIT, PGB, UNKNOWN }
 
@@ -121,24 +121,19 @@ namespace Zalnoro.Rps2
 
         /// <summary>
         /// Tells the job file formats apart from the file itself:
-        /// NFR (a raster file header), PGB (a pagebuffer header), anything else (TIFF too) UNKNOWN.
+        /// NFR (a raster file header), PGB (a pagebuffer header), anything else UNKNOWN
+        /// (TIFF input among it: RpsFileTransferMgr converts UNKNOWN files as TIFFs).
         /// </summary>
         public static FileTypeEnum GetRasterFileType(string path)
         {
-            try
+            if (GCRasterFileHeader.ReadRasterFileHeader(path) != null)
             {
-                if (GCRasterFileHeader.ReadRasterFileHeader(path) != null)
-                {
-                    return FileTypeEnum.NFR;
-                }
-                if (PGBFileInfo.Csl_GetPGBFileInfo(new PGBFileInfo.PGBFileHeader(), path,
-                    Path.GetDirectoryName(Application.ExecutablePath)) == 1)
-                {
-                    return FileTypeEnum.PGB;
-                }
+                return FileTypeEnum.NFR;
             }
-            catch (Exception)
+            if (PGBFileInfo.Csl_GetPGBFileInfo(new PGBFileInfo.PGBFileHeader(), path,
+                Path.GetDirectoryName(Application.ExecutablePath)) == 1)
             {
+                return FileTypeEnum.PGB;
             }
             return FileTypeEnum.UNKNOWN;
         }
@@ -146,10 +141,6 @@ namespace Zalnoro.Rps2
         #region private functions
         private void StartSpoolFolderInput()
         {
-            if (!Directory.Exists(SpoolFolder))
-            {
-                Directory.CreateDirectory(SpoolFolder);
-            }
             _spoolFolder = new TalvilixSpoolFolder();
             _spoolFolder.SpoolFolderEvent += new TalvilixSpoolFolder.SpoolFolderEventHandler(OnSpoolFolderEvent);
             _spoolFolder.StartPolling(SpoolFolder, "", false, SpoolingEvent.FileAdded, _syncCtrl);
