@@ -106,11 +106,11 @@ namespace Zalnoro.Rps2
                 parentFolder = Path.GetDirectoryName(e.OutputFile);
                 queueFolder = Directory.GetParent(parentFolder).FullName;
 
-                if (queueFolder == _appCfg.GetAppHeldReadyFolder())
+                if (queueFolder == Path.GetFullPath(_appCfg.GetAppHeldReadyFolder()))
                 {
                     ((JobFileViewCtrl)_queueJobListCtrls[0]).AddNewJobToJobList(e.OutputFile);
                 }
-                else if (queueFolder == _appCfg.GetAppHeldActiveFolder())
+                else if (queueFolder == Path.GetFullPath(_appCfg.GetAppHeldActiveFolder()))
                 {
                     ((JobFileViewCtrl)_queueJobListCtrls[2]).AddNewJobToJobList(e.OutputFile);
                 }
