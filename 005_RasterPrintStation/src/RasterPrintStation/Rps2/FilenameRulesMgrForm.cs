@@ -62,30 +62,30 @@ namespace Zalnoro.Rps2
 			this.SuspendLayout();
 
 			AddLabel("Rule sets:", 8, 8);
-			AddControl(this.lstRuleSets, "lstRuleSets", 8, 26, 150, 200);
+			AddControl(this.lstRuleSets, "lstRuleSets", 8, 26, 160, 200);
 			this.lstRuleSets.SelectedIndexChanged += new System.EventHandler(this.lstRuleSets_SelectedIndexChanged);
 			AddLabel("Rule set name:", 8, 232);
-			AddControl(this.txtRuleSetName, "txtRuleSetName", 8, 250, 150, 20);
+			AddControl(this.txtRuleSetName, "txtRuleSetName", 8, 250, 160, 20);
 			AddButton(this.btnAddRuleSet, "btnAddRuleSet", "Add", 8, new System.EventHandler(this.btnAddRuleSet_Click));
-			AddButton(this.btnRenameRuleSet, "btnRenameRuleSet", "Rename", 59, new System.EventHandler(this.btnRenameRuleSet_Click));
-			AddButton(this.btnDeleteRuleSet, "btnDeleteRuleSet", "Delete", 110, new System.EventHandler(this.btnDeleteRuleSet_Click));
+			AddButton(this.btnRenameRuleSet, "btnRenameRuleSet", "Rename", 62, new System.EventHandler(this.btnRenameRuleSet_Click));
+			AddButton(this.btnDeleteRuleSet, "btnDeleteRuleSet", "Delete", 116, new System.EventHandler(this.btnDeleteRuleSet_Click));
 
-			AddLabel("Rules:", 170, 8);
-			AddControl(this.lvwRules, "lvwRules", 170, 26, 342, 200);
+			AddLabel("Rules:", 180, 8);
+			AddControl(this.lvwRules, "lvwRules", 180, 26, 332, 200);
 			this.lvwRules.View = System.Windows.Forms.View.Details;
 			this.lvwRules.FullRowSelect = true;
 			this.lvwRules.HideSelection = false;
 			this.lvwRules.MultiSelect = false;
-			this.lvwRules.Columns.Add("Filename rule", 220, System.Windows.Forms.HorizontalAlignment.Left);
+			this.lvwRules.Columns.Add("Filename rule", 210, System.Windows.Forms.HorizontalAlignment.Left);
 			this.lvwRules.Columns.Add("Colour name", 116, System.Windows.Forms.HorizontalAlignment.Left);
 			this.lvwRules.SelectedIndexChanged += new System.EventHandler(this.lvwRules_SelectedIndexChanged);
-			AddLabel("Filename rule:", 170, 232);
-			AddControl(this.txtRule, "txtRule", 170, 250, 200, 20);
+			AddLabel("Filename rule:", 180, 232);
+			AddControl(this.txtRule, "txtRule", 180, 250, 190, 20);
 			AddLabel("Colour name:", 378, 232);
 			AddControl(this.txtColorName, "txtColorName", 378, 250, 134, 20);
-			AddButton(this.btnAddRule, "btnAddRule", "Add", 170, new System.EventHandler(this.btnAddRule_Click));
-			AddButton(this.btnChangeRule, "btnChangeRule", "Change", 221, new System.EventHandler(this.btnChangeRule_Click));
-			AddButton(this.btnDeleteRule, "btnDeleteRule", "Delete", 272, new System.EventHandler(this.btnDeleteRule_Click));
+			AddButton(this.btnAddRule, "btnAddRule", "Add", 180, new System.EventHandler(this.btnAddRule_Click));
+			AddButton(this.btnChangeRule, "btnChangeRule", "Change", 234, new System.EventHandler(this.btnChangeRule_Click));
+			AddButton(this.btnDeleteRule, "btnDeleteRule", "Delete", 288, new System.EventHandler(this.btnDeleteRule_Click));
 			// 
 			// btnOK
 			// 
@@ -140,7 +140,7 @@ namespace Zalnoro.Rps2
 
 		private void AddButton(Button btn, string name, string text, int x, System.EventHandler click)
 		{
-			AddControl(btn, name, x, 276, 48, 20);
+			AddControl(btn, name, x, 276, 52, 20);
 			btn.Text = text;
 			btn.Click += click;
 		}

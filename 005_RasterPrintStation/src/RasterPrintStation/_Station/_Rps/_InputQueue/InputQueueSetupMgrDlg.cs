@@ -67,11 +67,11 @@ namespace Zalnoro.Rps2
 			this.lvwQueues.FullRowSelect = true;
 			this.lvwQueues.HideSelection = false;
 			this.lvwQueues.MultiSelect = false;
-			this.lvwQueues.Columns.Add("Queue name", 110, System.Windows.Forms.HorizontalAlignment.Left);
-			this.lvwQueues.Columns.Add("Input", 170, System.Windows.Forms.HorizontalAlignment.Left);
-			this.lvwQueues.Columns.Add("File type", 50, System.Windows.Forms.HorizontalAlignment.Left);
-			this.lvwQueues.Columns.Add("Go to", 80, System.Windows.Forms.HorizontalAlignment.Left);
-			this.lvwQueues.Columns.Add("Enabled", 26, System.Windows.Forms.HorizontalAlignment.Left);
+			this.lvwQueues.Columns.Add("Queue name", 100, System.Windows.Forms.HorizontalAlignment.Left);
+			this.lvwQueues.Columns.Add("Input", 150, System.Windows.Forms.HorizontalAlignment.Left);
+			this.lvwQueues.Columns.Add("File type", 60, System.Windows.Forms.HorizontalAlignment.Left);
+			this.lvwQueues.Columns.Add("Go to", 76, System.Windows.Forms.HorizontalAlignment.Left);
+			this.lvwQueues.Columns.Add("Enabled", 50, System.Windows.Forms.HorizontalAlignment.Left);
 			this.lvwQueues.DoubleClick += new System.EventHandler(this.btnEdit_Click);
 			this.Controls.Add(this.lvwQueues);
 

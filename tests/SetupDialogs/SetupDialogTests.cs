@@ -1,0 +1,293 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Zalnoro.Rps2;
+using Zalnoro.RasterFileUtility;
+
+// The Setup menu's dialogs, driven as the operator does: a timer clicks through the modal dialogs they open.
+public class SetupDialogTests : IDisposable
+{
+	readonly ApplicationConfig _appCfg = new ApplicationConfig();
+	readonly string _spool = Path.Combine(Path.GetTempPath(), "rps_spool_" + Guid.NewGuid().ToString("N"));
+	readonly List<string> _msgs = new List<string>();
+	PrintDriverObj.OutputDeviceConfig _devCfg;
+	PrintDriverObj.DevicePageLayout _layout;
+
+	public SetupDialogTests()
+	{
+		_appCfg.CreateAppDefaultFolder();
+		File.Delete(_appCfg.GetInputQueueConfigFile());
+		Directory.Delete(_appCfg.GetConfigInputUserFolder(), true);
+		foreach (string file in Directory.GetFiles(_appCfg.GetConfigRulesFolder()))
+			File.Delete(file);
+		ArrayList sets = new ArrayList();	// the rule sets InputQueueSetupDlg lists
+		sets.Add(new AppData { Id = "FilenameRuleSet1", Name = "Harlequin TIFFs" });
+		FilenameRule.SaveXmlFilenameRuleSets(_appCfg.GetFilenameRuleConfigFile(), sets);
+		Directory.CreateDirectory(_spool);
+		_devCfg.DeviceName = "Film Roll 24";
+		_layout.MediaWidth = 240000;	// 24 x 36 inch
+		_layout.MediaLength = 360000;
+		_layout.dType = Zalnoro.Rps2.NorteRo.DrvDeviceType.Capstan;
+	}
+
+	public void Dispose() { Directory.Delete(_spool, true); }
+
+	// the queue manager as RpsMainForm sets it up
+	RpsInputQueueMgr NewQueueMgr()
+	{
+		RpsInputQueueMgr mgr = new RpsInputQueueMgr(_appCfg, _devCfg, _layout);
+		mgr.ConfigFileName = _appCfg.GetInputQueueConfigFile();
+		mgr.FilenameRuleCfgFile = _appCfg.GetFilenameRuleConfigFile();
+		mgr.ReadyFolder = _appCfg.GetAppHeldReadyFolder();
+		mgr.ActiveFolder = _appCfg.GetAppHeldActiveFolder();
+		mgr.InputFolder = _appCfg.GetAppHeldInputFolder();
+		mgr.LoadInputQueueConfig();
+		mgr.CreateDefaultSpoolQueue();
+		return mgr;
+	}
+
+	void ShowMgrDlg(RpsInputQueueMgr mgr)
+	{
+		using (InputQueueSetupMgrDlg dlg = new InputQueueSetupMgrDlg(mgr, _appCfg, _devCfg, _layout, false, false))
+			dlg.ShowDialog();
+	}
+
+	static Tuple<string, Action<Form>> On(string formType, Action<Form> act) { return Tuple.Create(formType, act); }
+
+	// runs show (a modal dialog) while a timer plays the steps: each waits until a form of its type is the top
+	// open form, then acts on it (posted, so that the modal dialogs it opens run their own loop)
+	static void Drive(Action show, params Tuple<string, Action<Form>>[] steps)
+	{
+		int next = 0;
+		DateTime end = DateTime.Now.AddSeconds(30);
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+		timer.Interval = 50;
+		timer.Tick += delegate
+		{
+			if (Application.OpenForms.Count == 0)
+				return;
+			Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+			if (DateTime.Now > end)
+				top.Close();	// a step never came: unwind, failing below
+			else if (next < steps.Length && top.GetType().Name == steps[next].Item1)
+				top.BeginInvoke(steps[next++].Item2, top);
+		};
+		timer.Start();
+		try { show(); }
+		finally { timer.Dispose(); }
+		Assert.Equal(steps.Length, next);
+	}
+
+	static Control Find(Form f, string name) { return f.Controls.Find(name, true)[0]; }
+	static void Set(Form f, string name, string text) { Find(f, name).Text = text; }
+	static void Click(Form f, string name) { ((Button)Find(f, name)).PerformClick(); }
+	static void Check(Form f, string name) { ((CheckBox)Find(f, name)).Checked = true; }
+	static void Select(Form f, int index) { ((ListView)Find(f, "lvwQueues")).Items[index].Selected = true; }
+
+	// a message box the dialog shows: its text is kept, the box closed (Mono's MessageBoxForm)
+	Action<Form> CloseMsg(Action then = null)
+	{
+		return f => {
+			_msgs.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+			if (then != null) then();
+			f.Close();
+		};
+	}
+
+	static string MakeRas(string path, int xRes, int yRes)
+	{
+		using (FileStream fs = File.Create(path))
+		{
+			fs.Write(Encoding.ASCII.GetBytes("NFR\0"), 0, 4);
+			fs.SetLength(GCRasterFileHeader.HEADER_SIZE + 64);
+		}
+		GCRasterFileHeader h = new GCRasterFileHeader(path);
+		h.imageWidth = 16; h.imageHeight = 4; h.xResolution = xRes; h.yResolution = yRes;
+		h.RasterColorType = RasterFileInfo.RASTER_backandwrite;
+		h.WriteRasterFileHeader();
+		return path;
+	}
+
+	[Fact]
+	public void AddQueue_OnNewSpoolFolder_FileDroppedThereIsTaken()
+	{
+		RpsInputQueueMgr mgr = NewQueueMgr();
+		Drive(() => ShowMgrDlg(mgr),
+			On("InputQueueSetupMgrDlg", f => Click(f, "btnAdd")),
+			On("InputQueueSetupDlg", f => {
+				Set(f, "txtQueueName", "Plates");
+				Set(f, "txtSpoolFolder", _spool);
+				((ComboBox)Find(f, "cboGoTo")).SelectedIndex = 0;	// Ready Queue
+				Click(f, "btnOk"); }),
+			On("InputQueueSetupMgrDlg", f => Click(f, "btnOK")));
+
+		// Start Input as the form does it (StartAllInput reads inquemgr.cfg)
+		using (Form form = new Form())
+		{
+			IntPtr handle = form.Handle;
+			mgr.NewInputJobEvent += delegate { };
+			mgr.InputProgressEvent += delegate { };
+			mgr.InputFinishEvent += delegate { };
+			mgr.StartAllInput(form, false, 0);
+			string name = "plate_" + Guid.NewGuid().ToString("N") + ".ras";
+			File.Move(MakeRas(Path.Combine(_spool, "..", name), 100, 100), Path.Combine(_spool, name));
+			string[] taken = { };
+			for (DateTime end = DateTime.Now.AddSeconds(20); taken.Length == 0 && DateTime.Now < end; Thread.Sleep(20))
+			{
+				Application.DoEvents();
+				taken = Directory.GetFiles(_appCfg.GetAppHeldReadyFolder(), name, SearchOption.AllDirectories);
+			}
+			mgr.StopAllInput();
+			Assert.Single(taken);
+			Assert.False(File.Exists(Path.Combine(_spool, name)));
+		}
+	}
+
+	[Fact]
+	public void EditAndDeleteQueue_SavedForNextStart()
+	{
+		RpsInputQueueMgr mgr = NewQueueMgr();	// its default SpoolFolder queue
+		mgr.Add(new RpsInputQueue { QueueID = mgr.GetNewInputQueueID(), QueueName = "Film", SpoolFolder = _spool });
+		mgr.SaveInputQueueConfig();
+
+		Drive(() => ShowMgrDlg(mgr),
+			On("InputQueueSetupMgrDlg", f => { Select(f, 1); Click(f, "btnEdit"); }),
+			On("InputQueueSetupDlg", f => {
+				Set(f, "txtQueueName", "Film 2");
+				((CheckBox)Find(f, "chkEnable")).Checked = false;
+				Click(f, "btnOk"); }),
+			On("InputQueueSetupMgrDlg", f => { Select(f, 0); Click(f, "btnDelete"); Click(f, "btnOK"); }));
+
+		RpsInputQueue queue = Assert.Single(NewQueueMgr().Cast<RpsInputQueue>());
+		Assert.Equal(new object[] { "Film 2", false, _spool }, new object[] { queue.QueueName, queue.Enable, queue.SpoolFolder });
+	}
+
+	[Fact]
+	public void QueueSetupMistakes_ShowMessage_ChangeNothing()
+	{
+		RpsInputQueueMgr mgr = NewQueueMgr();
+		string saved = File.ReadAllText(_appCfg.GetInputQueueConfigFile());
+
+		Drive(() => ShowMgrDlg(mgr),
+			On("InputQueueSetupMgrDlg", f => Click(f, "btnAdd")),
+			On("InputQueueSetupDlg", f => Click(f, "btnOk")),
+			On("MessageBoxForm", CloseMsg()),
+			On("InputQueueSetupDlg", f => {
+				Set(f, "txtQueueName", "Plates");
+				Set(f, "txtSpoolFolder", _spool + "_missing");
+				Click(f, "btnOk"); }),
+			On("MessageBoxForm", CloseMsg()),
+			On("InputQueueSetupDlg", f => Click(f, "btnCancel")),
+			On("InputQueueSetupMgrDlg", f => { Select(f, 0); Click(f, "btnDelete"); Click(f, "btnCancel"); }));
+
+		Assert.Equal(new[] { "The queue name cannot be blank!", "The spool folder does not exist!" }, _msgs);
+		Assert.Equal("SpoolFolder", Assert.Single(mgr.Cast<RpsInputQueue>()).QueueName);
+		Assert.Equal(saved, File.ReadAllText(_appCfg.GetInputQueueConfigFile()));
+	}
+
+	[Fact]
+	public void DefaultLayout_OfQueue_IsWrittenIntoItsJobs()
+	{
+		RpsInputQueueMgr mgr = NewQueueMgr();
+		Drive(() => ShowMgrDlg(mgr),
+			On("InputQueueSetupMgrDlg", f => { Select(f, 0); Click(f, "btnEdit"); }),
+			On("InputQueueSetupDlg", f => {
+				((TabControl)Find(f, "tcInputSetup")).SelectedIndex = 2;
+				Check(f, "chkUserDefinedSettings");
+				Check(f, "chkDefaultLayout");
+				Click(f, "btnPageLayout"); }),
+			On("DefaultPageLayoutEditDlg", f => {
+				((ComboBox)Find(f, "cboSelectUnits")).SelectedIndex = 1;	// inches
+				Set(f, "txtLeftMargin", "1");
+				Set(f, "txtTopMargin", "2");
+				Click(f, "btnOK"); }),
+			On("InputQueueSetupDlg", f => Click(f, "btnOk")),
+			On("InputQueueSetupMgrDlg", f => Click(f, "btnOK")));
+
+		RpsInputQueue queue = NewQueueMgr()[0];
+		Assert.True(queue.UserDefinedDeviceSettings && queue.EnableDefaultLayout);
+		// what RpsFileTransferMgr does to each job of the queue, at 100 x 200 dpi
+		string ras = MakeRas(Path.Combine(_spool, "page.ras"), 100, 200);
+		new RpsFileTransferMgr().UpdateRasterFileHeader(ras, _appCfg.GetConfigInputUserFolder() + "\\" + queue.QueueID + "\\UserDef.cfg");
+		GCRasterFileHeader h = new GCRasterFileHeader(ras);
+		Assert.Equal(new[] { 100, 0, 400, 0 }, new[] { h.leftMargin, h.rightMargin, h.topMargin, h.bottomMargin });
+	}
+
+	[Fact]
+	public void DefaultLayout_MarginsBeyondMedia_Refused_UnlessCentred()
+	{
+		InputQueueUserDefinedSetting setting = new InputQueueUserDefinedSetting { LeftMargin = 5 };
+		int leftAtMsg = -1;
+		using (DefaultPageLayoutEditDlg dlg = new DefaultPageLayoutEditDlg(_layout, setting))
+			Drive(() => dlg.ShowDialog(),
+				On("DefaultPageLayoutEditDlg", f => {
+					Set(f, "txtLeftMargin", "300");	// 610 mm across 609.6 mm media
+					Set(f, "txtRightMargin", "310");
+					Click(f, "btnOK"); }),
+				On("MessageBoxForm", CloseMsg(() => leftAtMsg = setting.LeftMargin)),
+				On("DefaultPageLayoutEditDlg", f => {
+					((CheckBox)Find(f, "chkCenterPageOnWidth")).Checked = true;	// no margins across
+					Click(f, "btnOK"); }));
+
+		Assert.Equal(new[] { "The margins leave no room for the page on the media of the output device!" }, _msgs);
+		Assert.Equal(5, leftAtMsg);
+		Assert.Equal(new object[] { true, 300, "mm" }, new object[] { setting.CenterOnWidth, setting.LeftMargin, setting.SelectUnits });
+	}
+
+	List<string> ShowRuleSets()
+	{
+		List<string> seen = new List<string>();
+		using (FilenameRulesMgrForm dlg = new FilenameRulesMgrForm(_appCfg.GetConfigRulesFolder()))
+			Drive(() => dlg.ShowDialog(), On("FilenameRulesMgrForm", f => {
+				ListBox sets = (ListBox)Find(f, "lstRuleSets");
+				for (int i = 0; i < sets.Items.Count; i++)
+				{
+					sets.SelectedIndex = i;
+					seen.Add(sets.Items[i] + ":");
+					foreach (ListViewItem rule in ((ListView)Find(f, "lvwRules")).Items)
+						seen.Add(rule.Text + "=" + rule.SubItems[1].Text);
+				}
+				Click(f, "btnCancel"); }));
+		return seen;
+	}
+
+	[Fact]
+	public void AddRuleSetAndRule_SeenOnReopen()
+	{
+		using (FilenameRulesMgrForm dlg = new FilenameRulesMgrForm(_appCfg.GetConfigRulesFolder()))
+			Drive(() => dlg.ShowDialog(), On("FilenameRulesMgrForm", f => {
+				Set(f, "txtRuleSetName", "Agfa TIFFs");
+				Click(f, "btnAddRuleSet");
+				Set(f, "txtRule", "*_C.tif");
+				Set(f, "txtColorName", "Cyan");
+				Click(f, "btnAddRule");
+				Click(f, "btnOK"); }));
+
+		Assert.Equal(new[] { "Harlequin TIFFs:", "Agfa TIFFs:", "*_C.tif=Cyan" }, ShowRuleSets());
+	}
+
+	[Fact]
+	public void RuleMistakes_ShowMessage_ChangeNothing()
+	{
+		using (FilenameRulesMgrForm dlg = new FilenameRulesMgrForm(_appCfg.GetConfigRulesFolder()))
+			Drive(() => dlg.ShowDialog(),
+				On("FilenameRulesMgrForm", f => { Set(f, "txtRuleSetName", ""); Click(f, "btnAddRuleSet"); }),
+				On("MessageBoxForm", CloseMsg()),
+				On("FilenameRulesMgrForm", f => { Set(f, "txtRuleSetName", "Harlequin TIFFs"); Click(f, "btnAddRuleSet"); }),
+				On("MessageBoxForm", CloseMsg()),
+				On("FilenameRulesMgrForm", f => { Set(f, "txtRule", " "); Click(f, "btnAddRule"); }),
+				On("MessageBoxForm", CloseMsg()),
+				On("FilenameRulesMgrForm", f => Click(f, "btnOK")));
+
+		Assert.Equal(new[] { "The rule set name cannot be blank!", "A rule set of this name already exists!",
+			"The filename rule cannot be blank!" }, _msgs);
+		Assert.Equal(new[] { "Harlequin TIFFs:" }, ShowRuleSets());
+	}
+}
