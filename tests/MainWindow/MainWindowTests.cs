@@ -236,6 +236,33 @@ public class MainWindowTests
 		}
 	}
 
+	// Start Input: a file spooled into the default spool queue is listed in the Input Queue until it is moved into the Active queue
+	[Fact]
+	public void InputQueueView_ListsSpooledFileUntilTransferred()
+	{
+		Open();
+		foreach (string file in Directory.GetFiles(App.GetAppSpoolFolder())) File.Delete(file);
+		File.Delete(App.GetInputQueueConfigFile());	// the default spool queue is made again
+		using (Dialogs d = new Dialogs(null))
+		{
+			RpsMainForm f = Show();
+			try
+			{
+				InputFileViewCtrl input = (InputFileViewCtrl)Lists(f)[5];
+				List<int> counts = new List<int>();
+				input.JobNumberEvent += delegate(object s, JobFileViewCtrl.JobNumberEventArgs e) { counts.Add(e.JobNumber); };
+				Click(f, "menuApplicationStartInput");
+				MakeJob(App.GetAppHeldTempFolder(), "S0001", "Spooled");
+				File.Move(Path.Combine(App.GetAppHeldTempFolder(), "S0001", "S0001.ras"), Path.Combine(App.GetAppSpoolFolder(), "S0001.ras"));
+				Pump(() => JobList(f, 2).Items.Count == 1 && counts.Count == 2);
+				Assert.Equal(new[] { 1, 0 }, counts.ToArray());
+				Assert.Equal("Input Queue 0", Tile(f, 5));
+				Click(f, "menuApplicationStopInput");
+			}
+			finally { f.Close(); }
+		}
+	}
+
 	[Fact]
 	public void LanguageMenu_WritesLangConfig_ReloadsStrings()
 	{
