@@ -1832,8 +1832,9 @@ namespace Zalnoro.Rps2
 
 
 			setupInfo.PageSendTo = RpsPageSetupInfo.GetRpsQueueNameFromQueueIndexStr(this.QueueIndex);
+			DialogResult result;
 			using (RpsPageSetupDlg dlg = new RpsPageSetupDlg(jobFileName, setupInfo)) {
-				DialogResult result = dlg.ShowDialog();
+				result = dlg.ShowDialog();
 				if (result == DialogResult.OK) {
 					setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING;
 
@@ -1862,7 +1863,7 @@ namespace Zalnoro.Rps2
 			MoveSelectedFileToSendToQueue(jobFileName, setupInfo.PageSendTo);
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING, result == DialogResult.OK));
 			}
 		}
 
@@ -2066,8 +2067,9 @@ namespace Zalnoro.Rps2
 
 
 			setupInfo.SarSendTo = RpsPageSetupInfo.GetRpsQueueNameFromQueueIndexStr(this.QueueIndex);
+			DialogResult result;
 			using (RpsStepAndRepeatSetupDlg dlg = new RpsStepAndRepeatSetupDlg(jobFileName, setupInfo)) {
-				DialogResult result = dlg.ShowDialog();
+				result = dlg.ShowDialog();
 				if (result == DialogResult.OK) {
 					setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR;
 					
@@ -2096,7 +2098,7 @@ namespace Zalnoro.Rps2
 			MoveSelectedFileToSendToQueue(jobFileName, setupInfo.SarSendTo);
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR, result == DialogResult.OK));
 			}
 		}
 
@@ -2135,8 +2137,9 @@ namespace Zalnoro.Rps2
 			}
 
 			setupInfo.TilSendTo = RpsPageSetupInfo.GetRpsQueueNameFromQueueIndexStr(this.QueueIndex);
+			DialogResult result;
 			using (RpsTilingSetupDlg dlg = new RpsTilingSetupDlg(jobFileName, setupInfo)) {
-				DialogResult result = dlg.ShowDialog();
+				result = dlg.ShowDialog();
 				if (result == DialogResult.OK) {
 					setupInfo.PageSetupType = RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING;
 					
@@ -2165,7 +2168,7 @@ namespace Zalnoro.Rps2
 			MoveSelectedFileToSendToQueue(jobFileName, setupInfo.TilSendTo);
 
 			if (DoPageSetupEvent != null) {
-				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING, true));
+				DoPageSetupEvent(this, new DoPageSetupEventArgs(RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING, result == DialogResult.OK));
 			}
 		}
 

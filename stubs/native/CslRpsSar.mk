@@ -1,0 +1,1 @@
+ALIASES += CslRpsSar.Dll

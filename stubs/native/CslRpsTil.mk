@@ -1,0 +1,1 @@
+ALIASES += CslRpsTil.Dll
