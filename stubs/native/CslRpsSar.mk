@@ -1,1 +1,1 @@
-ALIASES += CslRpsSar.Dll
+ALIASES += libCslRpsSar.Dll

@@ -1,1 +1,1 @@
-ALIASES += CslRpsTil.Dll
+ALIASES += libCslRpsTil.Dll
