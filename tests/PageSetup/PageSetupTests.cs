@@ -13,9 +13,14 @@ using Zalnoro.RasterFileUtility;
 public class PageSetupTests : IDisposable
 {
 	readonly string _dir = Path.Combine(Path.GetTempPath(), "rps_ps_" + Guid.NewGuid().ToString("N"));
+	readonly System.Collections.Generic.List<Timer> _timers = new System.Collections.Generic.List<Timer>();
 	Exception _err;
 
-	public void Dispose() { Directory.Delete(_dir, true); }
+	public void Dispose()
+	{
+		foreach (Timer t in _timers) t.Dispose();
+		Directory.Delete(_dir, true);
+	}
 
 	// a job page of w x h pixels at 100 dpi as the input side leaves it: header, raster rows, thumbnail.
 	// gray: pixel (x, y) = x + 2y; monochrome: rows of the same bytes
@@ -48,6 +53,7 @@ public class PageSetupTests : IDisposable
 	{
 		Timer t = new Timer();
 		int ticks = 0;
+		_timers.Add(t);
 		t.Interval = 20;
 		t.Tick += delegate
 		{
@@ -113,6 +119,7 @@ public class PageSetupTests : IDisposable
 	{
 		string ras = MakeRas("Ready/job1/page1.ras", 100, 50, RasterFileInfo.RASTER_gray);
 		JobFileViewCtrl ctrl = new JobFileViewCtrl(Path.Combine(_dir, "Ready"), RpsMainForm.AppQueueCtrlIndex.ReadyQueue.ToString(), false);
+		ctrl.CreateControl();
 		ctrl.DoSelectAllInJobList();
 		string dest = null;
 		bool ok = false;
@@ -147,6 +154,7 @@ public class PageSetupTests : IDisposable
 	{
 		string ras = MakeRas("Ready/job1/page1.ras", 100, 50, RasterFileInfo.RASTER_gray);
 		JobFileViewCtrl ctrl = new JobFileViewCtrl(Path.Combine(_dir, "Ready"), RpsMainForm.AppQueueCtrlIndex.ReadyQueue.ToString(), false);
+		ctrl.CreateControl();
 		ctrl.DoSelectAllInJobList();
 		string dest = null;
 		bool? ok = null;
