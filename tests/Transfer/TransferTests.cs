@@ -24,7 +24,34 @@ public class TransferTests : IDisposable
 		return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 	}
 
-	static void Click(object form, string button) { ((Button)Field(form, button)).PerformClick(); }
+	// clicked from the message loop, so that a timer may drive the modal dialog it opens
+	static void Click(object form, string button)
+	{
+		Button b = (Button)Field(form, button);
+		b.BeginInvoke(new MethodInvoker(b.PerformClick));
+	}
+
+	// the dialog shown last (the modal one on top)
+	static Form Top()
+	{
+		Form top = null;
+		foreach (Form f in Application.OpenForms) if (f.Visible) top = f;
+		return top;
+	}
+
+	// closes the message boxes shown (Mono's MessageBoxForm), keeping their texts
+	static Timer MessageBoxes(ArrayList texts)
+	{
+		Timer timer = new Timer();
+		timer.Interval = 50;
+		timer.Tick += delegate
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f.GetType().Name == "MessageBoxForm") { texts.Add(Field(f, "msgbox_text")); f.Close(); break; }
+		};
+		timer.Start();
+		return timer;
+	}
 
 	static int FreePort()
 	{
@@ -60,7 +87,7 @@ public class TransferTests : IDisposable
 		int port = FreePort();
 		ApplicationConfig appCfg = new ApplicationConfig();
 		appCfg.CreateAppDefaultFolder();
-		RpsInputQueueMgr mgr = new RpsInputQueueMgr(appCfg, PrintDriverObj.MakeOutputDeviceDefault(appCfg), new PrintDriverObj.DevicePageLayout());
+		RpsInputQueueMgr mgr = new RpsInputQueueMgr(appCfg, new PrintDriverObj.OutputDeviceConfig(), new PrintDriverObj.DevicePageLayout());
 		mgr.ConfigFileName = Path.Combine(_dir, "inquemgr.cfg");
 		mgr.ReadyFolder = appCfg.GetAppHeldReadyFolder();
 		mgr.ActiveFolder = appCfg.GetAppHeldActiveFolder();
@@ -86,9 +113,14 @@ public class TransferTests : IDisposable
 				((RadioButton)Field(dlg, "rbtnIpAddress")).Checked = true;
 				((TextBox)Field(dlg, "txtTargetAddress")).Text = "127.0.0.1";
 				((TextBox)Field(dlg, "txtTargetPort")).Text = port.ToString();
-				Click(dlg, "btnStart");
 				string[] found = new string[0];
-				PumpUntil(() => (found = Directory.GetFiles(appCfg.GetAppHeldReadyFolder(), name, SearchOption.AllDirectories)).Length == 1);
+				ArrayList shown = new ArrayList();
+				using (MessageBoxes(shown))
+				{
+					Click(dlg, "btnStart");
+					PumpUntil(() => shown.Count > 0 || (found = Directory.GetFiles(appCfg.GetAppHeldReadyFolder(), name, SearchOption.AllDirectories)).Length == 1);
+				}
+				Assert.Empty(shown);
 				Assert.Equal(200000, new FileInfo(found[0]).Length);
 				Assert.Equal("HeldQueue", sentQueue);	// the default of "Move sent jobs to"
 				Directory.Delete(Path.GetDirectoryName(found[0]), true);
@@ -118,12 +150,14 @@ public class TransferTests : IDisposable
 	public void StationList_AddedStation_IsSavedAndReadBack()
 	{
 		int step = 0;
+		Stopwatch sw = Stopwatch.StartNew();
 		Timer timer = new Timer();
 		timer.Interval = 50;
 		timer.Tick += delegate
 		{
-			Form top = Form.ActiveForm;
-			if (step == 0 && top is FileTransferDlg) { step = 1; Click(top, "btnStationNameMgr"); }
+			Form top = Top();
+			if (sw.ElapsedMilliseconds > 20000) top.Close();
+			else if (step == 0 && top is FileTransferDlg) { step = 1; Click(top, "btnStationNameMgr"); }
 			else if (step == 1 && top is FileTransferNameListDlg) { step = 2; Click(top, "btnAdd"); }
 			else if (step == 2 && top is FileTransferNameEditDlg)
 			{
@@ -141,7 +175,7 @@ public class TransferTests : IDisposable
 			dlg.ShowDialog();
 			timer.Stop();
 			Assert.Equal(5, step);
-			Assert.Equal("Loop", ((ComboBox)Field(dlg, "cboStationName")).Text);
+			Assert.Equal(new object[] { "Loop" }, new ArrayList(((ComboBox)Field(dlg, "cboStationName")).Items).ToArray());
 		}
 		ArrayList list = new ArrayList();
 		Assert.True(Rps2XmlFunction.LoadXmlFileTransferNameList(_cfg, list));
@@ -153,26 +187,20 @@ public class TransferTests : IDisposable
 	public void SendToRefusingAddress_ShowsCannotConnect()
 	{
 		int port = FreePort();
-		string shown = null;
-		Timer timer = new Timer();
-		timer.Interval = 50;
-		timer.Tick += delegate
-		{
-			foreach (Form f in Application.OpenForms)
-				if (f.GetType().Name == "MessageBoxForm") { shown = (string)Field(f, "msgbox_text"); f.Close(); break; }
-		};
+		ArrayList shown = new ArrayList();
 		using (FileTransferDlg dlg = new FileTransferDlg(new ArrayList { Job("page1.ras") }))
 		{
 			dlg.Show();
 			((RadioButton)Field(dlg, "rbtnIpAddress")).Checked = true;
 			((TextBox)Field(dlg, "txtTargetAddress")).Text = "127.0.0.1";
 			((TextBox)Field(dlg, "txtTargetPort")).Text = port.ToString();
-			timer.Start();
-			Click(dlg, "btnStart");
-			PumpUntil(() => shown != null && ((Button)Field(dlg, "btnStart")).Enabled);
-			timer.Stop();
+			using (MessageBoxes(shown))
+			{
+				Click(dlg, "btnStart");
+				PumpUntil(() => shown.Count > 0 && ((Button)Field(dlg, "btnStart")).Enabled);
+			}
 		}
-		Assert.Equal("Cannot connect to 127.0.0.1:" + port, shown);
+		Assert.Equal(new object[] { "Cannot connect to 127.0.0.1:" + port }, shown.ToArray());
 	}
 
 	[Fact]
@@ -189,10 +217,14 @@ public class TransferTests : IDisposable
 		using (TcpClient c = station.AcceptTcpClient())
 		{
 			byte[] buf = new byte[100];
+			c.ReceiveTimeout = 10000;
 			Assert.Equal(5, c.GetStream().Read(buf, 0, buf.Length));	// "\x02RPS\n": receive a job
 			Assert.Equal(SpoolerStatus.InOutput, transfer.GetStatus());
 
-			Assert.True(transfer.CancelTransferFile());
+			bool cancelled = false;
+			System.Threading.Thread cancel = new System.Threading.Thread(() => cancelled = transfer.CancelTransferFile());
+			cancel.Start();
+			Assert.True(cancel.Join(10000) && cancelled);
 
 			Assert.Equal(0, c.GetStream().Read(buf, 0, buf.Length));	// the sender hung up
 			Assert.Equal(SpoolerStatus.InIdle, transfer.GetStatus());
