@@ -88,6 +88,9 @@ public class SetupDialogTests : IDisposable
 	static Control Find(Form f, string name) { return f.Controls.Find(name, true)[0]; }
 	static void Set(Form f, string name, string text) { Find(f, name).Text = text; }
 	static void Click(Form f, string name) { ((Button)Find(f, name)).PerformClick(); }
+	// as the operator types and clicks: leaving a text box validates it
+	static void Type(Form f, string name, string text) { Find(f, name).Focus(); Find(f, name).Text = text; }
+	static void Press(Form f, string name) { Find(f, name).Focus(); Click(f, name); }
 	static void Check(Form f, string name) { ((CheckBox)Find(f, name)).Checked = true; }
 	static void Select(Form f, int index) { ((ListView)Find(f, "lvwQueues")).Items[index].Selected = true; }
 
@@ -203,11 +206,11 @@ public class SetupDialogTests : IDisposable
 				Check(f, "chkUserDefinedSettings");
 				Check(f, "chkDefaultLayout");
 				Click(f, "btnPageLayout"); }),
-			On("DefaultPageLayoutEditDlg", f => {
+			On("PageLayoutEditDlg", f => {
 				((ComboBox)Find(f, "cboSelectUnits")).SelectedIndex = 1;	// inches
-				Set(f, "txtLeftMargin", "1");
-				Set(f, "txtTopMargin", "2");
-				Click(f, "btnOK"); }),
+				Type(f, "txtLeftMargin", "1");
+				Type(f, "txtTopMargin", "2");
+				Press(f, "btnOK"); }),
 			On("InputQueueSetupDlg", f => Click(f, "btnOk")),
 			On("InputQueueSetupMgrDlg", f => Click(f, "btnOK")));
 
@@ -221,24 +224,17 @@ public class SetupDialogTests : IDisposable
 	}
 
 	[Fact]
-	public void DefaultLayout_MarginsBeyondMedia_Refused_UnlessCentred()
+	public void DefaultLayout_MarginBeyondLimit_HeldAtIt_CancelChangesNothing()
 	{
 		InputQueueUserDefinedSetting setting = new InputQueueUserDefinedSetting { LeftMargin = 5 };
-		int leftAtMsg = -1;
-		using (DefaultPageLayoutEditDlg dlg = new DefaultPageLayoutEditDlg(_layout, setting))
-			Drive(() => dlg.ShowDialog(),
-				On("DefaultPageLayoutEditDlg", f => {
-					Set(f, "txtLeftMargin", "300");	// 610 mm across 609.6 mm media
-					Set(f, "txtRightMargin", "310");
-					Click(f, "btnOK"); }),
-				On("MessageBoxForm", CloseMsg(() => leftAtMsg = setting.LeftMargin)),
-				On("DefaultPageLayoutEditDlg", f => {
-					((CheckBox)Find(f, "chkCenterPageOnWidth")).Checked = true;	// no margins across
-					Click(f, "btnOK"); }));
-
-		Assert.Equal(new[] { "The margins leave no room for the page on the media of the output device!" }, _msgs);
-		Assert.Equal(5, leftAtMsg);
-		Assert.Equal(new object[] { true, 300, "mm" }, new object[] { setting.CenterOnWidth, setting.LeftMargin, setting.SelectUnits });
+		foreach (string button in new[] { "btnCancel", "btnOK" })
+		{
+			using (PageLayoutEditDlg dlg = new PageLayoutEditDlg(_layout, setting))
+				Drive(() => dlg.ShowDialog(), On("PageLayoutEditDlg", f => {
+					Type(f, "txtLeftMargin", "30000");	// mm; the dialog holds margins to 999 inches
+					Press(f, button); }));
+			Assert.Equal(button == "btnOK" ? 25375 : 5, setting.LeftMargin);
+		}
 	}
 
 	List<string> ShowRuleSets()

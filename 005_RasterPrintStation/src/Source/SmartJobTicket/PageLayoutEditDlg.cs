@@ -41,6 +41,7 @@ namespace Zalnoro.Rps2 {
 		private int				_topM;
 		private int				_bottomM;
 		private bool			_isDefaultLayout;
+		private InputQueueUserDefinedSetting _userSetting;
 
 
 		private System.Windows.Forms.Label lblPageSize;
@@ -94,6 +95,11 @@ namespace Zalnoro.Rps2 {
 			InitializeComponent();
 			_dLayout = dLayout;
 			_isDefaultLayout = true;
+			_userSetting = userSetting;
+
+			InitDefaultLayoutDialogItem();
+			picAccuregLogo.Visible = false;
+			pnlImageSize.Visible = false;
 		}
 
 		public PageLayoutEditDlg(PrintDriverObj outputDriver, string filePath, ClsJobPageLayoutChg pagelayoutChg, bool deviceLayout) {
@@ -1295,6 +1301,27 @@ namespace Zalnoro.Rps2 {
 			ShowDeviceDimension();
 		}
 
+		// the default layout of an input queue: units, centring and margins of its user defined setting
+		private void InitDefaultLayoutDialogItem()
+		{
+			_dLayout.Unit = (_userSetting.SelectUnits == DefaultSelectUnitMM)? NorteRo.DrvUserUnit.UnitMM : NorteRo.DrvUserUnit.UnitInch;
+
+			InitSelectUnits();
+			InitDeviceLayoutType();
+
+			_leftM = (int)PrintDriverObj.FromUserUnit(_userSetting.LeftMargin, _dLayout.Unit);
+			_rightM = (int)PrintDriverObj.FromUserUnit(_userSetting.RightMargin, _dLayout.Unit);
+			_topM = (int)PrintDriverObj.FromUserUnit(_userSetting.TopMargin, _dLayout.Unit);
+			_bottomM = (int)PrintDriverObj.FromUserUnit(_userSetting.BottomMargin, _dLayout.Unit);
+
+			_bCentreMW = chkCenterPageOnWidth.Enabled && _userSetting.CenterOnWidth;
+			_bCentreML = chkCenterPageOnLength.Enabled && _userSetting.CenterOnHeight;
+
+			UpdateMarginStatus();
+
+			ShowDeviceDimension();
+		}
+
         private void InitSelectUnits()
         {
             // add mm and inch as options
@@ -1391,6 +1418,20 @@ namespace Zalnoro.Rps2 {
 
 			chkCenterPageOnWidth.Checked = _bCentreMW;
 			chkCenterPageOnLength.Checked = _bCentreML;
+
+			if(_isDefaultLayout)
+			{
+				// no job: the device's media and the margins as set
+				txtDeviceWidth.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_dLayout.DeviceWidth, unit));
+				txtDeviceLength.Text  = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_dLayout.DeviceLength, unit));
+				txtMediaWidth.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_dLayout.MediaWidth, unit));
+				txtMediaLength.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_dLayout.MediaLength, unit));
+				txtTopMargin.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_topM, unit));
+				txtBottomMargin.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_bottomM, unit));
+				txtLeftMargin.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_leftM, unit));
+				txtRightMargin.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_rightM, unit));
+				return;
+			}
 
 			double temp;
 
@@ -1707,7 +1748,9 @@ namespace Zalnoro.Rps2 {
 
 		protected override void OnClosing(CancelEventArgs e) 
 		{
-			if(!e.Cancel)
+			if(!e.Cancel && _isDefaultLayout && DialogResult == System.Windows.Forms.DialogResult.OK)
+				e.Cancel = !SaveUserDefinedSettings();
+			if(!e.Cancel && !_isDefaultLayout)
 			{
 				if (DialogResult == System.Windows.Forms.DialogResult.OK )
 				{
@@ -1813,7 +1856,16 @@ namespace Zalnoro.Rps2 {
 
 		private bool SaveUserDefinedSettings() 
 		{
-            return false;
+			// whole numbers in the units chosen, as RpsFileTransferMgr reads them back
+			NorteRo.DrvUserUnit unit = _dLayout.Unit;
+			_userSetting.SelectUnits = (unit == NorteRo.DrvUserUnit.UnitMM)? DefaultSelectUnitMM : DefaultSelectUnitInches;
+			_userSetting.CenterOnWidth = _bCentreMW;
+			_userSetting.CenterOnHeight = _bCentreML;
+			_userSetting.TopMargin = (int)Math.Round(PrintDriverObj.ToUserUnit(_topM, unit));
+			_userSetting.BottomMargin = (int)Math.Round(PrintDriverObj.ToUserUnit(_bottomM, unit));
+			_userSetting.LeftMargin = (int)Math.Round(PrintDriverObj.ToUserUnit(_leftM, unit));
+			_userSetting.RightMargin = (int)Math.Round(PrintDriverObj.ToUserUnit(_rightM, unit));
+            return true;
 		}
 
 		#endregion
@@ -1912,7 +1964,7 @@ namespace Zalnoro.Rps2 {
 
 			txtTopMargin.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_topM, _dLayout.Unit));
 
-			if(!txtBottomMargin.Enabled)
+			if(!txtBottomMargin.Enabled && !_isDefaultLayout)
 			{
 				double temp = (double)_header.imageHeight;
 					temp *=10000.0/((double)_header.yResolution);
@@ -1979,7 +2031,7 @@ namespace Zalnoro.Rps2 {
 
 			txtLeftMargin.Text = String.Format("{0:0.00}",PrintDriverObj.ToUserUnit(_leftM, _dLayout.Unit));
 
-			if(!txtRightMargin.Enabled)
+			if(!txtRightMargin.Enabled && !_isDefaultLayout)
 			{
                     double temp = (double)_header.imageWidth;
                     temp *= 10000.0 / ((double)_header.xResolution);

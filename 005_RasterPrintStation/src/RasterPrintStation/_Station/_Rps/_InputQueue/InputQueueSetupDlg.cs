@@ -1238,7 +1238,7 @@ namespace Zalnoro.Rps2
 
 		private void btnPageLayout_Click(object sender, System.EventArgs e)
 		{
-		   using (DefaultPageLayoutEditDlg dlg = new DefaultPageLayoutEditDlg(_dLayout, _userSetting))
+		   using (PageLayoutEditDlg dlg = new PageLayoutEditDlg(_dLayout, _userSetting))
 			   dlg.ShowDialog();
 		}
 
