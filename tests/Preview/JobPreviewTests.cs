@@ -1,0 +1,107 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using Zalnoro.Rps2;
+using Zalnoro.RasterFileUtility;
+
+public class JobPreviewTests : IDisposable
+{
+	const int W = 1000, H = 800;
+	readonly string _jobFolder = Path.Combine(new ApplicationConfig().GetAppHeldReadyFolder(), Guid.NewGuid().ToString("N"));
+
+	public JobPreviewTests() { Directory.CreateDirectory(_jobFolder); }
+	public void Dispose() { Directory.Delete(_jobFolder, true); }
+
+	// gray ink of pixel (x, y) of the test rasters, and its colour on screen
+	static int Ink(int x, int y) { return (x + 3 * y) % 251; }
+	static Color Shown(int x, int y) { int v = 255 - Ink(x, y); return Color.FromArgb(v, v, v); }
+
+	static object F(object o, string name)
+	{
+		return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Call(object o, string method, object arg)
+	{
+		typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { arg });
+	}
+
+	static void Pump()
+	{
+		for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
+	}
+
+	// a W x H 8-bit gray page, written as the program writes headers
+	string MakeRas()
+	{
+		string path = Path.Combine(_jobFolder, "page1.ras");
+		byte[] rows = new byte[W * H];
+		for (int y = 0; y < H; y++)
+			for (int x = 0; x < W; x++)
+				rows[y * W + x] = (byte)Ink(x, y);
+		using (FileStream fs = File.Create(path))
+		{
+			fs.Write(Encoding.ASCII.GetBytes("NFR\0"), 0, 4);
+			fs.SetLength(GCRasterFileHeader.HEADER_SIZE);
+			fs.Seek(0, SeekOrigin.End);
+			fs.Write(rows, 0, rows.Length);
+		}
+		GCRasterFileHeader h = new GCRasterFileHeader(path);
+		h.jobName = "Poster"; h.imageWidth = W; h.imageHeight = H; h.xResolution = h.yResolution = 100;
+		h.RasterColorType = RasterFileInfo.RASTER_gray;
+		h.WriteRasterFileHeader();
+		return path;
+	}
+
+	// as JobFileViewCtrl.DoShowJobPreview opens it
+	JobPreviewDlg Open(string file)
+	{
+		JobPreviewDlg dlg = new JobPreviewDlg(Path.GetDirectoryName(file));
+		dlg.SetPreviewFile(0, file);
+		dlg.Show();
+		Pump();
+		return dlg;
+	}
+
+	[Fact]
+	public void RasJob_Preview_Scroll_ReducedViewPickMovesMainView()
+	{
+		JobPreviewDlg dlg = Open(MakeRas());
+		try
+		{
+			Control view = (Control)F(dlg, "ctrlDisplay");
+			Bitmap bmp = (Bitmap)F(dlg, "_viewBmp");
+			Assert.Equal(view.Size, bmp.Size);		// full resolution: one image pixel per screen pixel
+			Assert.Equal(Shown(5, 7), bmp.GetPixel(5, 7));
+
+			((ScrollBar)F(dlg, "hScrollBar1")).Value = 100;
+			((ScrollBar)F(dlg, "vScrollBar1")).Value = 50;
+			Assert.Equal(Shown(100 + 5, 50 + 7), ((Bitmap)F(dlg, "_viewBmp")).GetPixel(5, 7));
+
+			((MenuItem)F(dlg, "menuPreviewReduced")).PerformClick();
+			Pump();
+			Form reduced = (Form)F(dlg, "_dlgReduced");
+			int ratio = (int)F(reduced, "_ratio");
+			Assert.Equal(new Size(W / ratio, H / ratio), ((Bitmap)F(reduced, "_storeBmp")).Size);
+
+			// Ctrl held + double click at (150, 130) of the overview
+			Control overview = (Control)F(reduced, "ctrlDisplay");
+			Call(overview, "OnKeyDown", new KeyEventArgs(Keys.ControlKey));
+			Call(overview, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 150, 130, 0));
+			Call(overview, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 150, 130, 0));
+			Call(overview, "OnDoubleClick", EventArgs.Empty);
+
+			// the picked point is now the main view's centre
+			bmp = (Bitmap)F(dlg, "_viewBmp");
+			Assert.Equal(Shown(150 * ratio, 130 * ratio), bmp.GetPixel(view.Width / 2, view.Height / 2));
+		}
+		finally
+		{
+			dlg.Close();
+		}
+	}
+}
