@@ -104,4 +104,59 @@ public class JobPreviewTests : IDisposable
 			dlg.Close();
 		}
 	}
+
+	[Fact]
+	public void ClosePreview_RaisesClosePreviewEvent_ClosesReducedView()
+	{
+		JobPreviewDlg dlg = Open(MakeRas());
+		int closed = 0;
+		dlg.ClosePreviewEvent += delegate { closed++; };
+		((MenuItem)F(dlg, "menuPreviewReduced")).PerformClick();
+		Form reduced = (Form)F(dlg, "_dlgReduced");
+
+		((MenuItem)F(dlg, "menuPreviewClose")).PerformClick();
+		Pump();
+
+		Assert.Equal(1, closed);
+		Assert.True(reduced.IsDisposed);
+	}
+
+	[Fact]
+	public void PgbJob_Preview_And_ReducedView()
+	{
+		// "PGB\0", jobName[256], the header's 22 ints (stubs/native/CslPGBFun.c), then 1-bit rows: ink where Ink(x, y) > 125
+		string path = Path.Combine(_jobFolder, "page1.pgb");
+		int dataWidth = (W + 7) / 8;
+		using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+		{
+			w.Write(Encoding.ASCII.GetBytes("PGB\0"));
+			w.Write(new byte[256]);
+			foreach (int i in new int[] { 100, 100, 0, 0, 0, 0, 0, 0, 0, W, H, dataWidth, 1, 0, 0, 1, 0, 0, 0, 0, 0, 1 })
+				w.Write(i);
+			byte[] row = new byte[dataWidth];
+			for (int y = 0; y < H; y++)
+			{
+				Array.Clear(row, 0, dataWidth);
+				for (int x = 0; x < W; x++)
+					if (Ink(x, y) > 125) row[x / 8] |= (byte)(0x80 >> (x % 8));
+				w.Write(row);
+			}
+		}
+		JobPreviewDlg dlg = Open(path);
+		try
+		{
+			Bitmap bmp = (Bitmap)F(dlg, "_viewBmp");
+			for (int x = 0; x < 60; x++)
+				Assert.Equal(Ink(x, 9) > 125 ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255), bmp.GetPixel(x, 9));
+
+			((MenuItem)F(dlg, "menuPreviewReduced")).PerformClick();
+			Form reduced = (Form)F(dlg, "_dlgReduced");
+			int ratio = (int)F(reduced, "_ratio");
+			Assert.Equal(new Size(W / ratio, H / ratio), ((Bitmap)F(reduced, "_storeBmp")).Size);
+		}
+		finally
+		{
+			dlg.Close();
+		}
+	}
 }
