@@ -11,10 +11,16 @@ using Zalnoro.RasterFileUtility;
 public class JobPreviewTests : IDisposable
 {
 	const int W = 1000, H = 800;
-	readonly string _jobFolder = Path.Combine(new ApplicationConfig().GetAppHeldReadyFolder(), Guid.NewGuid().ToString("N"));
+	readonly string _queue = Path.Combine(Path.GetTempPath(), "rps_prev_" + Guid.NewGuid().ToString("N"), "Held", "Ready");
+	readonly string _jobFolder;
+	Form _host;
 
-	public JobPreviewTests() { Directory.CreateDirectory(_jobFolder); }
-	public void Dispose() { Directory.Delete(_jobFolder, true); }
+	public JobPreviewTests() { _jobFolder = Path.Combine(_queue, "job1"); Directory.CreateDirectory(_jobFolder); }
+	public void Dispose()
+	{
+		if (_host != null) _host.Dispose();
+		Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(_queue)), true);
+	}
 
 	// gray ink of pixel (x, y) of the test rasters, and its colour on screen
 	static int Ink(int x, int y) { return (x + 3 * y) % 251; }
@@ -35,8 +41,8 @@ public class JobPreviewTests : IDisposable
 		for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
 	}
 
-	// a W x H 8-bit gray page, written as the program writes headers
-	string MakeRas()
+	// a W x H 8-bit gray page with a thumbnail, written as the program writes headers
+	void MakeRas()
 	{
 		string path = Path.Combine(_jobFolder, "page1.ras");
 		byte[] rows = new byte[W * H];
@@ -49,12 +55,26 @@ public class JobPreviewTests : IDisposable
 			fs.SetLength(GCRasterFileHeader.HEADER_SIZE);
 			fs.Seek(0, SeekOrigin.End);
 			fs.Write(rows, 0, rows.Length);
+			using (Bitmap thumb = new Bitmap(10, 8)) thumb.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
 		}
 		GCRasterFileHeader h = new GCRasterFileHeader(path);
 		h.jobName = "Poster"; h.imageWidth = W; h.imageHeight = H; h.xResolution = h.yResolution = 100;
-		h.RasterColorType = RasterFileInfo.RASTER_gray;
+		h.RasterColorType = RasterFileInfo.RASTER_gray; h.ThumbNailPtr = GCRasterFileHeader.HEADER_SIZE + W * H;
 		h.WriteRasterFileHeader();
-		return path;
+	}
+
+	// the Ready queue's list, its job selected, Preview as the menus call it
+	JobFileViewCtrl PreviewFromQueue()
+	{
+		MakeRas();
+		JobFileViewCtrl ctrl = new JobFileViewCtrl(_queue, RpsMainForm.AppQueueCtrlIndex.ReadyQueue.ToString(), false);
+		_host = new Form();
+		_host.Controls.Add(ctrl);
+		_host.Show();
+		((ListView)F(ctrl, "lvwJobList")).Items[0].Selected = true;
+		ctrl.DoShowJobPreview();
+		Pump();
+		return ctrl;
 	}
 
 	// as JobFileViewCtrl.DoShowJobPreview opens it
@@ -70,7 +90,7 @@ public class JobPreviewTests : IDisposable
 	[Fact]
 	public void RasJob_Preview_Scroll_ReducedViewPickMovesMainView()
 	{
-		JobPreviewDlg dlg = Open(MakeRas());
+		JobPreviewDlg dlg = (JobPreviewDlg)F(PreviewFromQueue(), "_dlgPreview");
 		try
 		{
 			Control view = (Control)F(dlg, "ctrlDisplay");
@@ -106,18 +126,21 @@ public class JobPreviewTests : IDisposable
 	}
 
 	[Fact]
-	public void ClosePreview_RaisesClosePreviewEvent_ClosesReducedView()
+	public void ClosePreview_ListKnowsItClosed_ReducedViewCloses()
 	{
-		JobPreviewDlg dlg = Open(MakeRas());
+		JobFileViewCtrl ctrl = PreviewFromQueue();
+		JobPreviewDlg dlg = (JobPreviewDlg)F(ctrl, "_dlgPreview");
+		Assert.True((bool)F(ctrl, "_bShowPreview"));
 		int closed = 0;
-		dlg.ClosePreviewEvent += delegate { closed++; };
+		ctrl.ClosePreviewEvent += delegate { closed++; };
 		((MenuItem)F(dlg, "menuPreviewReduced")).PerformClick();
 		Form reduced = (Form)F(dlg, "_dlgReduced");
 
 		((MenuItem)F(dlg, "menuPreviewClose")).PerformClick();
 		Pump();
 
-		Assert.Equal(1, closed);
+		Assert.Equal(1, closed);		// the main form's handler clears its _bPreviewShown
+		Assert.False((bool)F(ctrl, "_bShowPreview"));
 		Assert.True(reduced.IsDisposed);
 	}
 
