@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using FileFormatConvertDLL;
 
 namespace Zalnoro.Rps2
 {
@@ -20,12 +21,15 @@ namespace Zalnoro.Rps2
 		private System.Windows.Forms.CheckBox chkDisableOP;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
+		private System.Windows.Forms.Button btnOptions;
 
 		private ApplicationConfig _appCfg;
 		private PrintDriverObj _driver;
 		private ArrayList _driverPaths = new ArrayList();
 		private PrintDriverObj.GeneralConfig _generalConfig;
 		private PrintDriverObj.OutputDeviceConfig _outputDevConfig;
+		private int _suspendInput = FileFormatConvertDll.GetFileConvertThreadSuspend();
+		private int _inputPriority = FileFormatConvertDll.GetFileConvertThreadPriority();
 
 		public OutputDeviceSetupDlg(ApplicationConfig appCfg, bool bColorExpress)
 		{
@@ -73,6 +77,7 @@ namespace Zalnoro.Rps2
 			this.chkDisableOP = new System.Windows.Forms.CheckBox();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
+			this.btnOptions = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 
 			AddRow("Output driver:", this.cboDriver, "cboDriver", 16);
@@ -112,6 +117,15 @@ namespace Zalnoro.Rps2
 			this.btnCancel.Size = new System.Drawing.Size(56, 20);
 			this.btnCancel.Text = "Cancel";
 			this.Controls.Add(this.btnCancel);
+			// 
+			// btnOptions
+			// 
+			this.btnOptions.Location = new System.Drawing.Point(16, 200);
+			this.btnOptions.Name = "btnOptions";
+			this.btnOptions.Size = new System.Drawing.Size(80, 20);
+			this.btnOptions.Text = "Options...";
+			this.btnOptions.Click += new System.EventHandler(this.btnOptions_Click);
+			this.Controls.Add(this.btnOptions);
 			// 
 			// OutputDeviceSetupDlg
 			// 
@@ -165,6 +179,21 @@ namespace Zalnoro.Rps2
 			}
 		}
 
+		// the input options of the file format engine (decomcfg.ini), which the main window reads after OK
+		private void btnOptions_Click(object sender, System.EventArgs e)
+		{
+			using (ConfigRpsOptionsDlg dlg = new ConfigRpsOptionsDlg())
+			{
+				dlg.SuspendInput = _suspendInput;
+				dlg.InputPriority = _inputPriority;
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+				{
+					_suspendInput = dlg.SuspendInput;
+					_inputPriority = dlg.InputPriority;
+				}
+			}
+		}
+
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			if (cboDriver.SelectedIndex >= 0)
@@ -185,6 +214,8 @@ namespace Zalnoro.Rps2
 
 			Rps2XmlFunction.SaveXmlGeneralConfig(_appCfg.GetConfigStationGeneral(), _generalConfig);
 			Rps2XmlFunction.SaveXmlOutputDeviceConfig(_appCfg.GetConfigStationOutput(), _outputDevConfig);
+			WinAPIFun.WritePrivateProfileString("Config", "SuspendThreadMode", _suspendInput.ToString(), _appCfg.GetApplicationFolder() + "\\decomcfg.ini");
+			WinAPIFun.WritePrivateProfileString("Config", "PriThreadMode", _inputPriority.ToString(), _appCfg.GetApplicationFolder() + "\\decomcfg.ini");
 		}
 
 		protected override void OnClosed(System.EventArgs e)

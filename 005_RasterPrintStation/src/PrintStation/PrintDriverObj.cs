@@ -185,9 +185,9 @@ namespace Zalnoro.Rps2
             }
             if (_bDriverReady)
             {
-                ReadDeviceLayout();
                 _curDriverName = driverName;
                 _errDriverName = "";
+                ReadDeviceLayout();
             }
             else
             {
