@@ -648,6 +648,7 @@ namespace Zalnoro.Rps2
 
         private void SetOutputProgress(int percent)
         {
+            ((CurOutputViewCtrl)_queueJobListCtrls[1]).SetCurrentOutputProgress(percent);
             if ((percent < 0) || (percent > 100))
             {
                 prgCurrentOutput.Value = 0;
@@ -668,7 +669,7 @@ namespace Zalnoro.Rps2
                 catch { }
                 txtCurJobName.Visible = false;
             }
-            else if ((txtCurJobName.Visible == false) || (txtCurJobName.Text != _curPageSetupJobName))
+            else if ((txtCurJobName.Visible == false) || (txtCurJobName.Text != _curOutputJobName))
             {
                 txtCurJobName.Text = _curOutputJobName;
                 txtCurJobName.Visible = true;

@@ -451,10 +451,25 @@ namespace Zalnoro.Rps2
 
 		public void RefreshCurrentOutputView(int percent)
 		{
+			if(_curJobInfo != null) {
+				txtJobInfo.Text = "Job Name : " + _curJobInfo.JobName + Environment.NewLine
+					+ "File Name : " + _curJobInfo.FileName + Environment.NewLine
+					+ "User : " + _curJobInfo.User + Environment.NewLine
+					+ "Page : " + _curJobInfo.Page.ToString() + Environment.NewLine
+					+ "Copies : " + _curJobInfo.nCopies.ToString();
+			}
+			if(_imgThumbnail != null) {
+				if(_graThumbnail == null) {
+					_graThumbnail = pnlThumbnail.CreateGraphics();
+				}
+				_graThumbnail.DrawImage(_imgThumbnail, 0, 0, pnlThumbnail.Width, pnlThumbnail.Height);
+			}
+			DoRefreshOutputView(percent);
 		}
 
 		public void SetCurrentOutputProgress(int percent)
 		{
+			DoRefreshOutputView(percent);
 		}
 		
 		//--------------------------------------------------------------
@@ -501,6 +516,10 @@ namespace Zalnoro.Rps2
 
 		private void pnlCurOutputProgress_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
+			if(_percent > 0) {
+				e.Graphics.FillRectangle(Brushes.DarkBlue, 0, 0, (_percent * pnlCurOutputProgress.ClientSize.Width) / 100, 20);
+				e.Graphics.DrawString(_percent.ToString() + "%", this.Font, Brushes.White, 0, 2);
+			}
 		}
 
 
