@@ -6,6 +6,7 @@ dotnet build RasterPrintStation.slnx -nologo -v q
 run=tests/out/run
 rm -rf "$run" && mkdir -p "$run"
 cp -r bin/. "$run"/
-cp -r ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/. "$run"/
+pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+cp -r "$pkgs"/xunit.runner.console/2.9.3/tools/net472/. "$run"/
 cd "$run"
 xvfb-run -a env MONO_IOMAP=all mono xunit.console.exe RpsTests.dll -noappdomain -parallel none "$@"
