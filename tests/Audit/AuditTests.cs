@@ -66,12 +66,33 @@ public class AuditTests : IDisposable
 	static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
 	static void Press(Form f, string button) { ((Button)Get(f, button)).PerformClick(); }
 
+	static void Pump(Func<bool> done, int seconds)
+	{
+		DateTime end = DateTime.Now.AddSeconds(seconds);
+		while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+	}
+
 	void Show()
 	{
 		_f = new RpsMainForm();
 		_f.Show();
-		DateTime end = DateTime.Now.AddSeconds(20);
-		while (!_f.Text.Contains(" - ") && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+		Pump(() => _f.Text.Contains(" - "), 20);
+	}
+
+	// the start-up screen closes itself, also when the start-up message (invalid device) was up longer than the screen's time
+	[Fact]
+	public void SplashScreen_ClosesItself_AfterALongStartUpMessage()
+	{
+		PrintDriverObj.OutputDeviceConfig dev = PrintDriverObj.MakeOutputDeviceDefault(App);
+		dev.DriverName = "Missing.I32";
+		dev.DriverFullPath = App.GetAppDevicesFolder() + "\\Missing.I32";
+		Rps2XmlFunction.SaveXmlOutputDeviceConfig(_devCfg, dev);
+		_answer = delegate { Pump(() => false, 4); };
+		Show();
+		Assert.Single(_answered);
+		Func<bool> splashGone = () => { foreach (Form m in Application.OpenForms) if (m is SplashScreenForm) return false; return true; };
+		Pump(splashGone, 5);
+		Assert.True(splashGone());
 	}
 
 	// Setup > Output Device > Options: the input options (ConfigRpsOptionsDlg) reach the file format engine,

@@ -83,6 +83,8 @@ namespace Zalnoro.Rps2
 
 		private void timerClose_Tick(object sender, System.EventArgs e)
 		{
+			if (!Enabled)
+				return;	// a modal dialog is up (Mono disables the other forms and ignores their Close): try again
 			timerClose.Enabled = false;
 			Close();
 		}
