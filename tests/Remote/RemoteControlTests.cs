@@ -18,7 +18,7 @@ using Zalnoro.RasterFileUtility;
 // Remote control of the main window (behind the licence gate) by another process over .NET Remoting.
 public class RemoteControlTests
 {
-	// the other program: talks to the station only through IRpsV2RemoteObject, polling what the station does asynchronously
+	// the other program: talks to the station only through IRpsV2RemoteObject; each action answers whether it was done
 	const string Client = @"using System; using System.Threading; using Zalnoro.Remoting.Interfaces.Rps2;
 	class RemoteClient {
 		static IRpsV2RemoteObject r;
@@ -27,11 +27,11 @@ public class RemoteControlTests
 			System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(new System.Runtime.Remoting.Channels.Tcp.TcpClientChannel(), false);
 			r = (IRpsV2RemoteObject)Activator.GetObject(typeof(IRpsV2RemoteObject), ""tcp://127.0.0.1:1234/RpsV2RemoteObject.soap"");
 			Console.Write(r.GetActiveQueJobNum() + "" "");
-			r.StartInput(); Wait(() => r.IsInputStarted());
+			Console.Write(r.StartInput() + "" "" + r.StartInput() + "" "" + r.IsInputStarted() + "" "");	// the second is refused: already started
 			Wait(() => r.GetActiveQueJobNum() == 1);
-			r.StopInput(); Wait(() => !r.IsInputStarted());
-			r.StartOutput(); Wait(() => r.IsOutputStarted());
-			r.StopOutput(); Wait(() => !r.IsOutputStarted());
+			Console.Write(r.StopInput() + "" "" + r.IsInputStarted() + "" "");
+			Console.Write(r.StartOutput() + "" "" + r.IsOutputStarted() + "" "");
+			Console.Write(r.StopOutput() + "" "" + r.IsOutputStarted() + "" "");
 		} }";
 
 	[Fact]
@@ -67,7 +67,7 @@ public class RemoteControlTests
 				if (f.IsInputStarted() && !spooled) { Spool(app, "R0001"); spooled = true; }	// a job arrives while input runs
 				return client.HasExited;
 			});
-			Assert.Equal("0 True True True True True ", client.StandardOutput.ReadToEnd());
+			Assert.Equal("0 True False True True True False True True True False ", client.StandardOutput.ReadToEnd());
 		}
 		finally
 		{

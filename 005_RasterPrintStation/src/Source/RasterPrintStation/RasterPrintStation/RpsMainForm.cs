@@ -156,7 +156,7 @@ namespace Zalnoro.Rps2
         public void DoRemoteApplicationFunction(MainAppOperationIndex index)
         {
             if (this != null)
-                BeginInvoke(this._remoteFunctionEvent, new object[] { index });
+                Invoke(this._remoteFunctionEvent, new object[] { index });
         }
         private void OnCheckFeatureEnable(object sender, JobFileViewCtrl.CheckFeatureEnableEventArgs e)
         {
