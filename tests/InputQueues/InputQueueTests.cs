@@ -101,7 +101,7 @@ public class InputQueueTests : IDisposable
 	}
 
 	// an 8-bit CMYK (contone) TIFF
-	static void WriteTiff(string path, int width, int height, int xRes, int yRes)
+	internal static void WriteTiff(string path, int width, int height, int xRes, int yRes)
 	{
 		int[,] tags = { { 256, 4, width }, { 257, 4, height }, { 258, 3, 8 }, { 262, 3, 5 }, { 273, 4, 150 }, { 277, 3, 4 },
 			{ 279, 4, width * height * 4 }, { 282, 5, 134 }, { 283, 5, 142 }, { 296, 3, 2 } };
@@ -117,7 +117,7 @@ public class InputQueueTests : IDisposable
 	}
 
 	// a 1-bit pagebuffer (.pgb) page: "PGB\0", jobName[256], the PGBFileHeader ints, the rows
-	static void WritePgb(string path, string jobName, int width, int height, int res)
+	internal static void WritePgb(string path, string jobName, int width, int height, int res)
 	{
 		MemoryStream ms = new MemoryStream();
 		BinaryWriter w = new BinaryWriter(ms);

@@ -223,6 +223,60 @@ public class SetupDialogTests : IDisposable
 		Assert.Equal(new[] { 100, 0, 400, 0 }, new[] { h.leftMargin, h.rightMargin, h.topMargin, h.bottomMargin });
 	}
 
+	// Setup > Input Queue > edit the default queue: file type, target queue, user defined settings with an exposure
+	void SetUpQueue(RpsInputQueueMgr mgr, int fileType, int goTo, string exposure)
+	{
+		Drive(() => ShowMgrDlg(mgr),
+			On("InputQueueSetupMgrDlg", f => { Select(f, 0); Click(f, "btnEdit"); }),
+			On("InputQueueSetupDlg", f => {
+				((ComboBox)Find(f, "cboFileType")).SelectedIndex = fileType;
+				((ComboBox)Find(f, "cboGoTo")).SelectedIndex = goTo;
+				Check(f, "chkUserDefinedSettings");
+				Set(f, "txtExposure", exposure);
+				Click(f, "btnOk"); }),
+			On("InputQueueSetupMgrDlg", f => Click(f, "btnOK")));
+	}
+
+	// input started as the form does it; true once the job (its name) is in the queue folder with the exposure
+	static bool TakeJob(RpsInputQueueMgr mgr, Action spool, string queueFolder, string jobName, int exposure)
+	{
+		using (Form form = new Form())
+		{
+			IntPtr handle = form.Handle;
+			mgr.StartAllInput(form, false, 0);
+			spool();
+			bool taken = false;
+			for (DateTime end = DateTime.Now.AddSeconds(30); !taken && DateTime.Now < end; Thread.Sleep(20))
+			{
+				Application.DoEvents();
+				taken = Directory.GetFiles(queueFolder, "*.ras", SearchOption.AllDirectories)
+					.Select(f => new GCRasterFileHeader(f)).Any(h => h.jobName == jobName && h.exposure == exposure);
+			}
+			mgr.StopAllInput();
+			return taken;
+		}
+	}
+
+	[Fact]
+	public void ConvertingQueue_SetUpAgainAfterAJob_NextJobTakenWithTheNewSettings()
+	{
+		RpsInputQueueMgr mgr = NewQueueMgr();
+		mgr.NewInputJobEvent += delegate { };
+		mgr.InputProgressEvent += delegate { };
+		mgr.InputFinishEvent += delegate { };
+		string id = Guid.NewGuid().ToString("N"), spool = _appCfg.GetAppSpoolFolder();
+		SetUpQueue(mgr, 0, 0, "80");	// TIFF into the Ready queue
+		Assert.True(TakeJob(mgr, () => InputQueueTests.WriteTiff(Path.Combine(spool, "t" + id + ".tif"), 8, 4, 100, 100),
+			_appCfg.GetAppHeldReadyFolder(), "t" + id, 80));
+
+		SetUpQueue(mgr, 2, 1, "60");	// PGB into the Active queue
+		InputQueueUserDefinedSetting setting = new InputQueueUserDefinedSetting();
+		Assert.True(InputQueueUserDefinedSetting.LoadXmlUserDefinedSetting(_appCfg.GetConfigInputUserFolder() + "\\" + mgr[0].QueueID + "\\UserDef.cfg", setting));
+		Assert.Equal(60, setting.Exposure);
+		Assert.True(TakeJob(mgr, () => InputQueueTests.WritePgb(Path.Combine(spool, "p" + id + ".pgb"), "p" + id, 64, 32, 300),
+			_appCfg.GetAppHeldActiveFolder(), "p" + id, 60));
+	}
+
 	[Fact]
 	public void DefaultLayout_MarginBeyondLimit_HeldAtIt_CancelChangesNothing()
 	{

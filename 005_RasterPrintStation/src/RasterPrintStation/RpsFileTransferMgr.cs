@@ -1314,6 +1314,7 @@ namespace Zalnoro.Rps2
 
             StreamReader tempReader = new StreamReader(setFilePath);
             tempReader.Read(xmlConfigData, 0, xmlFileBufferSize);
+            tempReader.Close();
 
             String xmlConfigContent = new String(xmlConfigData);
 
