@@ -318,14 +318,16 @@ public class PageSetupTests : IDisposable
 	}
 
 	[Fact]
-	public void ColorManager_AddEditDelete_SavedInColorTable_DuplicateRefused()
+	public void ColorManager_AddEditDelete_SavedInColorTable_DuplicateRefused_DialogsDisposed()
 	{
 		Directory.CreateDirectory(_dir);
 		string msg = null;
+		int disposed = 0;
 		Action<string, decimal, bool> add = delegate(string name, decimal cyan, bool ok)
 		{
 			OnDialog<AddCustomColorForm>(a =>
 			{
+				a.Disposed += delegate { disposed++; };
 				Ctl<TextBox>(a, "txtColorName").Text = name;
 				Ctl<NumericUpDown[]>(a, "numValues")[0].Value = cyan;
 				if (!ok) OnMessageBox(text => msg = text);
@@ -353,8 +355,10 @@ public class PageSetupTests : IDisposable
 
 		using (EditCustomColorTableForm dlg = new EditCustomColorTableForm(_dir))
 			dlg.ShowDialog();
+		for (int i = 0; i < 3; i++) { GC.Collect(); GC.WaitForPendingFinalizers(); }	// Mono's finalizers lay out forms left undisposed
 
 		Check();
+		Assert.Equal(4, disposed);	// each colour dialog is disposed once closed, none is left to the finalizers
 		Assert.Equal("The color \"Gold\" already exists in the color table.", msg);
 		Assert.Equal(new[] { "40.00 0.00 0.00 0.00 (Gold)" }, File.ReadAllLines(Path.Combine(_dir, "CslColorTable.tbe")));
 	}

@@ -415,7 +415,7 @@ namespace Zalnoro.Rps2
 		}
 		private void butAdd_Click(object sender, System.EventArgs e)
 		{
-			AddCustomColorForm afc = new AddCustomColorForm(ColorTable, null);
+			using (AddCustomColorForm afc = new AddCustomColorForm(ColorTable, null))
 			if( DialogResult.OK == afc.ShowDialog(this) )
 			{
 				ColorTableStruct cs = afc.ResultColorStruct;
@@ -431,7 +431,7 @@ namespace Zalnoro.Rps2
 			{
 				string currentName = listViewCustomColor.SelectedItems[0].Text;
 				ColorTableStruct cs = (ColorTableStruct)ColorTable[currentName];
-				AddCustomColorForm afc = new AddCustomColorForm(ColorTable, cs);
+				using (AddCustomColorForm afc = new AddCustomColorForm(ColorTable, cs))
 				if( DialogResult.OK == afc.ShowDialog(this) )
 				{
 					ColorTableStruct newcs = afc.ResultColorStruct;
@@ -518,7 +518,7 @@ namespace Zalnoro.Rps2
 				cs.colorName = colorName;
 				cs.C = cs.M = cs.Y = cs.K;
 
-				AddCustomColorForm afc = new AddCustomColorForm(ColorTable, cs);
+				using (AddCustomColorForm afc = new AddCustomColorForm(ColorTable, cs))
 				if( DialogResult.OK == afc.ShowDialog(parent) )
 				{
 					ColorTableStruct newcs = afc.ResultColorStruct;
@@ -528,7 +528,7 @@ namespace Zalnoro.Rps2
 			}
 			else
 			{
-				AddCustomColorForm afc = new AddCustomColorForm(ColorTable, cs);
+				using (AddCustomColorForm afc = new AddCustomColorForm(ColorTable, cs))
 				if( DialogResult.OK == afc.ShowDialog(parent) )
 				{
 					ColorTableStruct newcs = afc.ResultColorStruct;
