@@ -319,4 +319,33 @@ public class OutputTests : IDisposable
 		Assert.Empty(Directory.GetFiles(App.GetAppHeldTempFolder(), "*.ras"));
 		Assert.Empty(_seen);
 	}
+	// Edit > Page Setup > Tiling with no tile picked (the .psi holds none): at each Start Output the tiling error aborts
+	// the output and the job goes back to the Active queue
+	[Fact]
+	public void TiledJobWithNoTile_AbortedBackToActive_StartedTwice()
+	{
+		string ras = MakeJob("J0001", "Poster", 1, 100);
+		Show("None.PRT");
+		Click("menuViewActiveQueue");
+		((ListView)Get(List(2), "lvwJobList")).Items[0].Selected = true;
+		System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+		ok.Tick += delegate { foreach (Form m in Application.OpenForms) if (m is RpsTilingSetupDlg) { ok.Dispose(); ((Button)Get(m, "btnOK")).PerformClick(); return; } };
+		Click("menuEditTiling");
+		RpsPageSetupInfo psi = new RpsPageSetupInfo();
+		Assert.True(RpsPageSetupInfo.LoadXmlPageSetupSetting(Path.ChangeExtension(ras, ".psi"), psi));
+		Assert.Equal(new[] { RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING, 0 }, new[] { psi.PageSetupType, psi.GetTotalTileNumber() });
+		MethodInfo tick = typeof(RpsMainForm).GetMethod("timerOutput_Tick", Any);
+		for (int start = 0; start < 2; start++)
+		{
+			StartOutput();
+			for (int i = 0; i < 10 && Flag("_bPageSetupEnabled"); i++) tick.Invoke(_f, new object[] { null, null });
+			Assert.Equal(new[] { "Poster" }, Queue(2));
+			Assert.False(Flag("_bOutputStarted") || Flag("_bPageSetupEnabled"));
+		}
+		Assert.True(File.Exists(ras));
+		Assert.Empty(Queue(3));
+		Assert.Empty(Queue(4));
+		Assert.Empty(Device());
+		Assert.Equal(2, Log().Split(new[] { "ERR - Tiling Error: Abort Current Output!" }, StringSplitOptions.None).Length - 1);
+	}
 }
