@@ -100,11 +100,11 @@ public class InputQueueTests : IDisposable
 		File.Move(part, path);
 	}
 
-	// an 8-bit CMYK (contone) TIFF
-	internal static void WriteTiff(string path, int width, int height, int xRes, int yRes)
+	// an 8-bit CMYK (contone) TIFF, or with one sample a grey separation
+	internal static void WriteTiff(string path, int width, int height, int xRes, int yRes, int samples = 4)
 	{
-		int[,] tags = { { 256, 4, width }, { 257, 4, height }, { 258, 3, 8 }, { 262, 3, 5 }, { 273, 4, 150 }, { 277, 3, 4 },
-			{ 279, 4, width * height * 4 }, { 282, 5, 134 }, { 283, 5, 142 }, { 296, 3, 2 } };
+		int[,] tags = { { 256, 4, width }, { 257, 4, height }, { 258, 3, 8 }, { 262, 3, samples == 4 ? 5 : 1 }, { 273, 4, 150 }, { 277, 3, samples },
+			{ 279, 4, width * height * samples }, { 282, 5, 134 }, { 283, 5, 142 }, { 296, 3, 2 } };
 		MemoryStream ms = new MemoryStream();
 		BinaryWriter w = new BinaryWriter(ms);
 		w.Write(Encoding.ASCII.GetBytes("II*\0")); w.Write(8);
@@ -112,7 +112,7 @@ public class InputQueueTests : IDisposable
 		for (int i = 0; i < 10; i++) { w.Write((short)tags[i, 0]); w.Write((short)tags[i, 1]); w.Write(1); w.Write(tags[i, 2]); }
 		w.Write(0);
 		w.Write(xRes); w.Write(1); w.Write(yRes); w.Write(1);
-		w.Write(new byte[width * height * 4]);
+		w.Write(new byte[width * height * samples]);
 		File.WriteAllBytes(path, ms.ToArray());
 	}
 
@@ -190,6 +190,37 @@ public class InputQueueTests : IDisposable
 		Assert.Equal(new object[] { "Flyer", 64, 32, 300, 300 },
 			new object[] { info.JobName, info.ImageWidth, info.ImageHeight, info.XResolution, info.YResolution });
 		Assert.True(Pump(delegate { return !File.Exists(Spool("page.pgb")); }, 5));
+	}
+
+	// Setup > Filename Rules saves a rule set, Setup > Input Queue picks it for a TIFF queue: each separation's job
+	// carries the colour name of the first rule (by priority) its file name matches
+	[Fact]
+	public void TiffQueueWithRuleSet_TakesSeparations_EachWithItsColourName()
+	{
+		ArrayList sets = new ArrayList();
+		sets.Add(new AppData { Id = "FilenameRuleSet2", Name = "Posters" });
+		FilenameRule.SaveXmlFilenameRuleSets(_appCfg.GetFilenameRuleConfigFile(), sets);
+		ArrayList rules = new ArrayList();
+		foreach (string[] r in new[] { new[] { "*_C.tif", "Cyan" }, new[] { "*_Orange.tif", "Orange" }, new[] { "poster_?.tif", "Process" } })
+			rules.Add(new FilenameRule { FilenameRuleStr = r[0], ColorName = r[1] });
+		FilenameRule.SaveXmlFilenameRules(_appCfg.GetConfigRulesFolder() + "\\FilenameRuleSet2.fxf", rules);
+		_mgr[0].FileType = RpsInputQueue.FileTypeEnum.TIFF;
+		_mgr[0].UserDefinedDeviceSettings = true;
+		_mgr[0].FilenameRuleName = "Posters";
+		_mgr.SaveInputQueueConfig();
+		_mgr.StartAllInput(_form, false, 0);
+		WriteTiff(Spool("poster_C.tif"), 8, 4, 100, 100, 1);
+		WriteTiff(Spool("poster_Orange.tif"), 8, 4, 100, 100, 1);
+
+		Assert.True(Pump(delegate { return _finished.Count == 2; }, 30));
+		Assert.Empty(_inputErrors);
+		string[] colours = new string[2];
+		foreach (string outFile in _finished)
+		{
+			RasterFileInfo info = new RasterFileInfo(outFile);
+			colours[info.JobName == "poster_C" ? 0 : 1] = info.JobName + "=" + info.ColorName;
+		}
+		Assert.Equal(new[] { "poster_C=Cyan", "poster_Orange=Orange" }, colours);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the file format conversion engine DLL (FileFormatConvert): carries a TIFF, PGB or raster file's
-// raster into a raster job file (.ras) with a thumbnail, in a worker thread that reports its progress.
+// raster into a raster job file (.ras) with a thumbnail, in a worker thread that reports its progress; a file whose
+// name matches a rule of the colour-ID rule object (cRuleLib) gets that rule's colour name.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -9,6 +10,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Zalnoro.CSLTiffDecoder;
+using CSLColorIdRuleEngineDLL;
 using Zalnoro.RasterFileUtility;
 using Zalnoro.Rps2;
 
@@ -200,6 +202,9 @@ namespace FileFormatConvertDLL
                     header.noCopies = src.noCopies;
                     header.NewPageHeaderInfo = src.NewPageHeaderInfo;
                 }
+                string ruleColor = CslColorIdRuleDll.ColorIdObjGetColorName(p.cRuleLib, Path.GetFileName(p.filePath));
+                if (ruleColor != "")
+                    header.colorName = ruleColor;
                 header.WriteRasterFileHeader();
                 if (!Step(obj, 90))
                 {

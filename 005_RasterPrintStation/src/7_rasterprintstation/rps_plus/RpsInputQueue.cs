@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Zalnoro.RasterFileUtility;
 using Zalnoro.Utility.GalriLin;
 using Zalnoro.CSLTiffDecoder;
+using CSLColorIdRuleEngineDLL;
 
 namespace Zalnoro.Rps2
 {
@@ -102,6 +104,7 @@ namespace Zalnoro.Rps2
             _syncCtrl = syncCtrl;
             _inputFolder = inputFolder;
             _bStarted = true;
+            ColorIdHandle = CreateColorIdRule(ruleCfgFile);
             if (InputType == InputTypeEnum.SpoolFolder)
             {
                 StartSpoolFolderInput();
@@ -144,6 +147,30 @@ namespace Zalnoro.Rps2
         }
 
         #region private functions
+        /// <summary>
+        /// The colour-ID rule object of the queue's filename rule set (named in the rule sets file), 0 when none.
+        /// </summary>
+        private int CreateColorIdRule(string ruleCfgFile)
+        {
+            ArrayList ruleSets = new ArrayList();
+            if (FilenameRuleName == "" || !File.Exists(ruleCfgFile))
+            {
+                return 0;
+            }
+            FilenameRule.LoadXmlFilenameRuleSets(ruleCfgFile, ruleSets);
+            foreach (AppData ruleSet in ruleSets)
+            {
+                string ruleFile = Path.GetDirectoryName(ruleCfgFile) + "\\" + ruleSet.Description;
+                if (ruleSet.Name == FilenameRuleName && File.Exists(ruleFile))
+                {
+                    ArrayList rules = new ArrayList();
+                    FilenameRule.LoadXmlFilenameRules(ruleFile, rules);
+                    return CslColorIdRuleDll.ColorIdObjCreate(rules);
+                }
+            }
+            return 0;
+        }
+
         private void StartSpoolFolderInput()
         {
             _spoolFolder = new TalvilixSpoolFolder();
