@@ -36,7 +36,6 @@ namespace Zalnoro.Utility.CslAppInstanceManager
 
         public ClsAppInstanceManager()
         {
-            instanceSignalHandlers = null;
         }
 
         unsafe static void* hEvent = null;
