@@ -303,6 +303,9 @@ namespace Zalnoro.Utility.GalriLin
 						catch (System.IO.IOException) 
 						{
 						}
+						catch (System.UnauthorizedAccessException) 
+						{
+						}
 					}
 				}
 			}
