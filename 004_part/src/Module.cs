@@ -386,7 +386,7 @@ namespace Zalnoro.NFPSP.SpoolerTransfer
             object[] invokeParams = new object[1];
             //Build parameter list
             invokeParams[0] = progress;
-            if (m_SyncControl != null)
+            if (m_SyncControl != null && m_TransferProgress != null)
             {
                 //Raise event synchronized to the control.
                 m_SyncControl.BeginInvoke(m_TransferProgress, invokeParams);
@@ -406,7 +406,7 @@ namespace Zalnoro.NFPSP.SpoolerTransfer
             invokeParams[0] = IPAddress;
             invokeParams[1] = IPPort;
             invokeParams[2] = ErrorCode;
-            if (m_SyncControl != null)
+            if (m_SyncControl != null && m_NetworkError != null)
             {
                 //Raise event synchronized to the control
                 m_SyncControl.BeginInvoke(m_NetworkError, invokeParams);
@@ -420,7 +420,7 @@ namespace Zalnoro.NFPSP.SpoolerTransfer
 
         public void FireFinishTransfer()
         {
-            if (m_SyncControl != null)
+            if (m_SyncControl != null && m_FinishTransfer != null)
             {
                 //Raise event synchronized to the control.
                 m_SyncControl.BeginInvoke(m_FinishTransfer, null);
