@@ -86,7 +86,7 @@ namespace Zalnoro.Rps2
                     }
                     else
                     {
-                        filePath = _folder + "\\" + (fileName != null ? fileName : cmd[1]);
+                        filePath = _folder + "\\" + (fileName != null ? fileName : Path.GetFileName(cmd[1]));
                         using (FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None))
                             Copy(ns, fs, count);
                     }
