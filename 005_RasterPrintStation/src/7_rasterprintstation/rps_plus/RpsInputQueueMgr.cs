@@ -627,7 +627,14 @@ namespace Zalnoro.Rps2
             {
                 InputErrorEvent(this, e);
             }
-            _workingName = "";
+            ArrayList al =  ArrayList.Synchronized(this._workingList);
+            lock(this)
+            {
+                _workingName = "";
+                if(al.Count > 0)
+                { 	al.RemoveAt(0);
+                }
+            }
         }
 
         public void PauseTheInputProcess()
