@@ -24,7 +24,7 @@ namespace Zalnoro.Rps2
                 IComparable xval = (IComparable)property.GetValue(x, null);
                 object yval = property2.GetValue(y, null);
 
-                int retval = xval.CompareTo(yval);
+                int retval = xval == null ? (yval == null ? 0 : -1) : xval.CompareTo(yval);
                 if (retval != 0)
                 {
                     if (Descending[i])
