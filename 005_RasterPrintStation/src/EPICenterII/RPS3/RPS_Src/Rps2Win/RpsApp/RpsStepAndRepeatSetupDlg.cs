@@ -1354,7 +1354,7 @@ namespace Zalnoro.Rps2
 
             if (_dblSheetWidth < (_dblJobWidth - _intMinCheck))
             {
-                MessageBox.Show(this, "The Sheet Width cannot be smaller than the Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (bFocus) MessageBox.Show(this, "The Sheet Width cannot be smaller than the Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (bFocus)
                 {
                     numSheetWidth.Focus();
@@ -1364,7 +1364,7 @@ namespace Zalnoro.Rps2
 
             if (_dblSheetHeight < (_dblJobHeight - _intMinCheck))
             {
-                MessageBox.Show(this, "The Sheet Height cannot be smaller than the Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (bFocus) MessageBox.Show(this, "The Sheet Height cannot be smaller than the Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (bFocus)
                 {
                     numSheetHeight.Focus();
@@ -1378,7 +1378,7 @@ namespace Zalnoro.Rps2
                     (_dblHorizontalRepeat - 1) * _dblHorizontalGap);
                 if (dblStepAndRepeatWidth > (_dblSheetWidth + _intMinCheck))
                 {
-                    MessageBox.Show(this, "The Horizontal Repeat exceeds the Sheet Width!",
+                    if (bFocus) MessageBox.Show(this, "The Horizontal Repeat exceeds the Sheet Width!",
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (bFocus)
                     {
@@ -1392,7 +1392,7 @@ namespace Zalnoro.Rps2
                     (_dblVerticalRepeat - 1) * _dblVerticalGap);
                 if (dblStepAndRepeatHeight > (_dblSheetHeight + _intMinCheck))
                 {
-                    MessageBox.Show(this, "The Vertical Repeat exceeds the Sheet Height!",
+                    if (bFocus) MessageBox.Show(this, "The Vertical Repeat exceeds the Sheet Height!",
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (bFocus)
                     {
@@ -1408,7 +1408,7 @@ namespace Zalnoro.Rps2
                 {
                     if (_dblAutoWidth < (_dblJobWidth - _intMinCheck))
                     {
-                        MessageBox.Show(this, "The Automatic Setup Width cannot be smaller than the Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (bFocus) MessageBox.Show(this, "The Automatic Setup Width cannot be smaller than the Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if (bFocus)
                         {
                             tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_SAR;
@@ -1419,7 +1419,7 @@ namespace Zalnoro.Rps2
 
                     if (_dblAutoHeight < (_dblJobHeight - _intMinCheck))
                     {
-                        MessageBox.Show(this, "The Automatic Setup Height cannot be smaller than the Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (bFocus) MessageBox.Show(this, "The Automatic Setup Height cannot be smaller than the Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if (bFocus)
                         {
                             tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_SAR;
@@ -1430,7 +1430,7 @@ namespace Zalnoro.Rps2
 
                     if (_dblAutoWidth < (dblActualHorizontalOffset + _dblJobWidth - _intMinCheck))
                     {
-                        MessageBox.Show(this, "The Automatic Setup Width cannot be smaller than the sum of Job Width and Horizontal Offset!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (bFocus) MessageBox.Show(this, "The Automatic Setup Width cannot be smaller than the sum of Job Width and Horizontal Offset!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if (bFocus)
                         {
                             tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_SAR;
@@ -1441,7 +1441,7 @@ namespace Zalnoro.Rps2
 
                     if (_dblAutoHeight < (dblActualVerticalOffset + _dblJobHeight - _intMinCheck))
                     {
-                        MessageBox.Show(this, "The Automatic Setup Height cannot be smaller than the sum of Job Height and Vertical Offset!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (bFocus) MessageBox.Show(this, "The Automatic Setup Height cannot be smaller than the sum of Job Height and Vertical Offset!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if (bFocus)
                         {
                             tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_SAR;
@@ -1456,7 +1456,7 @@ namespace Zalnoro.Rps2
             {
                 if (_dblMarkLength == 0)
                 {
-                    MessageBox.Show(this, "Mark Length cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (bFocus) MessageBox.Show(this, "Mark Length cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (bFocus)
                     {
                         tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_MARK;
@@ -1466,7 +1466,7 @@ namespace Zalnoro.Rps2
                 }
                 else if (_dblMarkLength > 100000)
                 {
-                    MessageBox.Show(this, "Mark Length value cannot exceed 100 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (bFocus) MessageBox.Show(this, "Mark Length value cannot exceed 100 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (bFocus)
                     {
                         tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_MARK;
@@ -1477,7 +1477,7 @@ namespace Zalnoro.Rps2
 
                 if (_dblMarkLineWidth == 0)
                 {
-                    MessageBox.Show(this, "Mark Line Width cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (bFocus) MessageBox.Show(this, "Mark Line Width cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (bFocus)
                     {
                         tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_MARK;
@@ -1487,7 +1487,7 @@ namespace Zalnoro.Rps2
                 }
                 else if (_dblMarkLineWidth > 5000)
                 {
-                    MessageBox.Show(this, "Mark Line Width value cannot exceed 5 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (bFocus) MessageBox.Show(this, "Mark Line Width value cannot exceed 5 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (bFocus)
                     {
                         tabControlStepAndRepeat.SelectedIndex = TAB_INDEX_MARK;
