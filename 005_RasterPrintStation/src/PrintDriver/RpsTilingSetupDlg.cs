@@ -1811,7 +1811,7 @@ namespace Zalnoro.Rps2
 			{
 				if (_dblMarkLength == 0)
 				{
-					MessageBox.Show(this, "Mark Length cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					if (bFocus) MessageBox.Show(this, "Mark Length cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 					if (bFocus)
 					{
@@ -1823,7 +1823,7 @@ namespace Zalnoro.Rps2
 				else if (_dblMarkLength > 100 * INTERNAL_UNIT)
 				{
 					// validate value (0 - 100 mm)
-					MessageBox.Show(this, "Mark Length value cannot exceed 100 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					if (bFocus) MessageBox.Show(this, "Mark Length value cannot exceed 100 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 					if (bFocus)
 					{
@@ -1835,7 +1835,7 @@ namespace Zalnoro.Rps2
 
 				if (_dblMarkLineWidth == 0)
 				{
-					MessageBox.Show(this, "Mark Line Width cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					if (bFocus) MessageBox.Show(this, "Mark Line Width cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 					if (bFocus)
 					{
@@ -1847,7 +1847,7 @@ namespace Zalnoro.Rps2
 				else if (_dblMarkLineWidth > 5 * INTERNAL_UNIT)
 				{
 					// validate value (0 - 5 mm)
-					MessageBox.Show(this, "Mark Line Width value cannot exceed 5 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					if (bFocus) MessageBox.Show(this, "Mark Line Width value cannot exceed 5 mm!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 					if (bFocus)
 					{
@@ -1869,7 +1869,7 @@ namespace Zalnoro.Rps2
 		{
 			if (_dblVerticalLine1 < 0)
 			{
-				MessageBox.Show(this, "The Vertical Line 1 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Line 1 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1880,7 +1880,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalLine1 > _dblJobWidth + _intMinCheck)
 			{
-				MessageBox.Show(this, "The Vertical Line 1 value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Line 1 value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1891,7 +1891,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalLine2 < 0)
 			{
-				MessageBox.Show(this, "The Vertical Line 2 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Line 2 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1902,7 +1902,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalLine2 > _dblJobWidth + _intMinCheck)
 			{
-				MessageBox.Show(this, "The Vertical Line 2 value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Line 2 value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1913,7 +1913,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalLine2 < _dblVerticalLine1)
 			{
-				MessageBox.Show(this, "The Vertical Line 2 value cannot be less than Vertical Line 1 value!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Line 2 value cannot be less than Vertical Line 1 value!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1925,7 +1925,7 @@ namespace Zalnoro.Rps2
 
 			if (_dblHorizontalLine1 < 0)
 			{
-				MessageBox.Show(this, "The Horizontal Line 1 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Line 1 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1936,7 +1936,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalLine1 > _dblJobHeight + _intMinCheck)
 			{
-				MessageBox.Show(this, "The Horizontal Line 1 value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Line 1 value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1947,7 +1947,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalLine2 < 0)
 			{
-				MessageBox.Show(this, "The Horizontal Line 2 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Line 2 value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1958,7 +1958,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalLine2 > _dblJobHeight + _intMinCheck)
 			{
-				MessageBox.Show(this, "The Horizontal Line 2 value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Line 2 value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1969,7 +1969,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalLine2 < _dblHorizontalLine1)
 			{
-				MessageBox.Show(this, "The Horizontal Line 2 value cannot be less than Horizontal Line 1 value!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Line 2 value cannot be less than Horizontal Line 1 value!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1981,7 +1981,7 @@ namespace Zalnoro.Rps2
 
 			if (_dblHorizontalOverlap < 0)
 			{
-				MessageBox.Show(this, "The Horizontal Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -1992,7 +1992,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalOverlap > _dblJobWidth + _intMinCheck)
 			{
-				MessageBox.Show(this, "The Horizontal Overlap value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Overlap value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2004,7 +2004,7 @@ namespace Zalnoro.Rps2
 
 			if (_dblVerticalOverlap < 0)
 			{
-				MessageBox.Show(this, "The Vertical Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2015,7 +2015,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalOverlap > _dblJobHeight + _intMinCheck)
 			{
-				MessageBox.Show(this, "The Vertical Overlap value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Overlap value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2036,7 +2036,7 @@ namespace Zalnoro.Rps2
 		{
 			if (_dblTileWidth <= 0)
 			{
-				MessageBox.Show(this, "The Tile Width value cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Tile Width value cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2047,7 +2047,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblTileWidth > _dblJobWidth)
 			{
-				MessageBox.Show(this, "The Tile Width value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Tile Width value cannot be greater than Job Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2058,7 +2058,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalOverlap < 0)
 			{
-				MessageBox.Show(this, "The Horizontal Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2069,7 +2069,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblHorizontalOverlap > _dblTileWidth/2)
 			{
-				MessageBox.Show(this, "The Horizontal Overlap value cannot be greater than half of Tile Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Horizontal Overlap value cannot be greater than half of Tile Width!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2090,7 +2090,7 @@ namespace Zalnoro.Rps2
 		{
 			if (_dblTileHeight <= 0)
 			{
-				MessageBox.Show(this, "The Tile Height value cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Tile Height value cannot be zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2101,7 +2101,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblTileHeight > _dblJobHeight)
 			{
-				MessageBox.Show(this, "The Tile Height value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Tile Height value cannot be greater than Job Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2112,7 +2112,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalOverlap < 0)
 			{
-				MessageBox.Show(this, "The Vertical Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Overlap value cannot be less than zero!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
@@ -2123,7 +2123,7 @@ namespace Zalnoro.Rps2
 			}
 			if (_dblVerticalOverlap > _dblTileHeight/2)
 			{
-				MessageBox.Show(this, "The Vertical Overlap value cannot be greater than half of Tile Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				if (bFocus) MessageBox.Show(this, "The Vertical Overlap value cannot be greater than half of Tile Height!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				if (bFocus)
 				{
