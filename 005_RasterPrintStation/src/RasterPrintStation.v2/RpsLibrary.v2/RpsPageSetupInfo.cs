@@ -1054,7 +1054,7 @@ namespace Zalnoro.Rps2
 			int total = pageSetup.GetTotalTileNumber();
 			for (int i = 0; i < total; i++)
 			{
-				tmpTileInfo = pageSetup.GetTileInfo(i + 1);
+				tmpTileInfo = (TileInfo)pageSetup._tilTileInfoList[i];
 				
 				rootNode = xmlDoc.CreateNode(XmlNodeType.Element, tagTilTileInfoItem, "");
 				pageSetupSetting.AppendChild(rootNode);			
