@@ -107,8 +107,8 @@ namespace Zalnoro.Rps2
 				string file = (string)item.Tag;
 				if (bCfgFileExist)
 					WriteCfgFile(GetCfgFileName(file));
-				else
-					WriteConfigBlock(file);
+				else if (!WriteConfigBlock(file))
+					WriteCfgFile(GetCfgFileName(file));
 			}
 		}
 
