@@ -1385,7 +1385,18 @@ namespace Zalnoro.Rps2
 						}
 						else
 						{
-							_jobInfoChg.NewCopies = int.Parse(txtNumberOfCopies.Text);
+							try
+							{
+								_jobInfoChg.NewCopies = int.Parse(txtNumberOfCopies.Text);
+							}
+							catch(FormatException)
+							{
+								_jobInfoChg.NewCopies = _jobInfoChg.OldCopies;
+							}
+							catch(OverflowException)
+							{
+								_jobInfoChg.NewCopies = _jobInfoChg.OldCopies;
+							}
 							if(_jobInfoChg.NewCopies == 0)
 								_jobInfoChg.NewCopies = 1;
 						}
@@ -1393,7 +1404,18 @@ namespace Zalnoro.Rps2
 						_jobInfoChg.NewMirror = chkMirror.Checked;
 						if(txtExposure.Text != "")
 						{
-							_jobInfoChg.NewExposure = int.Parse(txtExposure.Text);
+							try
+							{
+								_jobInfoChg.NewExposure = int.Parse(txtExposure.Text);
+							}
+							catch(FormatException)
+							{
+								_jobInfoChg.NewExposure = _jobInfoChg.OldExposure;
+							}
+							catch(OverflowException)
+							{
+								_jobInfoChg.NewExposure = _jobInfoChg.OldExposure;
+							}
 						}
 
 						if((_jobInfoChg.NewbLock != _jobInfoChg.OldbLock) ||
