@@ -341,7 +341,7 @@ namespace Zalnoro.Rps2
 					ColorTableStruct col = ParseColorValue(fileLine);
 					if( col != null )
 					{
-						ColorTable.Add(col.colorName, col);
+						ColorTable[col.colorName] = col;
 					}
 				}
 			}
