@@ -792,7 +792,12 @@ namespace Zalnoro.Rps2
 				else if (this.rbtnSpoolFolder.Checked)
 					this._inputQueue.InputType = RpsInputQueue.InputTypeEnum.SpoolFolder;
 
-				_inputQueue.PortNumber = Convert.ToInt32(txtPortNumber.Text);
+				try
+				{
+					_inputQueue.PortNumber = Convert.ToInt32(txtPortNumber.Text);
+				}
+				catch
+				{}
 				_inputQueue.SpoolFolder = this.txtSpoolFolder.Text;
 
 				//for color express station always make Queue file type NFR				
@@ -825,7 +830,12 @@ namespace Zalnoro.Rps2
 					this._inputQueue.TargetQueue = this._targetQueueStr[1];
 
 				this._inputQueue.UserDefinedDeviceSettings = this.chkUserDefinedSettings.Checked;
-				this._inputQueue.Exposure = Convert.ToInt32(this.txtExposure.Text);
+				try
+				{
+					this._inputQueue.Exposure = Convert.ToInt32(this.txtExposure.Text);
+				}
+				catch
+				{}
 				this._inputQueue.Negative = this.chkNegative.Checked;
                 this._inputQueue.Mirror = this.chkMirror.Checked;
 				this._inputQueue.EnableDefaultLayout = this.chkDefaultLayout.Checked;
