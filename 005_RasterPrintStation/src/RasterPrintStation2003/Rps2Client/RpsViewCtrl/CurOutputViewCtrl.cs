@@ -149,6 +149,7 @@ namespace Zalnoro.Rps2
 			this.pnlThumbnail.TabIndex = ((int)(resources.GetObject("pnlThumbnail.TabIndex")));
 			this.pnlThumbnail.Text = resources.GetString("pnlThumbnail.Text");
 			this.pnlThumbnail.Visible = ((bool)(resources.GetObject("pnlThumbnail.Visible")));
+			this.pnlThumbnail.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlThumbnail_Paint);
 			// 
 			// lblThumbnail
 			// 
@@ -519,6 +520,13 @@ namespace Zalnoro.Rps2
 			if(_percent > 0) {
 				e.Graphics.FillRectangle(Brushes.DarkBlue, 0, 0, (_percent * pnlCurOutputProgress.ClientSize.Width) / 100, 20);
 				e.Graphics.DrawString(_percent.ToString() + "%", this.Font, Brushes.White, 0, 2);
+			}
+		}
+
+		private void pnlThumbnail_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			if(_imgThumbnail != null) {
+				e.Graphics.DrawImage(_imgThumbnail, 0, 0, pnlThumbnail.Width, pnlThumbnail.Height);
 			}
 		}
 
