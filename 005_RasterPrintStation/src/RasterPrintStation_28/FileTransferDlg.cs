@@ -1259,6 +1259,7 @@ namespace Zalnoro.Rps2
 			catch(Exception ex)
 			{
 				string msg = ex.Message;
+				System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName);
 				isError = true;
 			}
 			finally
