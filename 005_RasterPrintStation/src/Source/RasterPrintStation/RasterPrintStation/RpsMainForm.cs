@@ -242,7 +242,7 @@ namespace Zalnoro.Rps2
                         return;
                     for (int i = 0; i <= jobFileViewCtrlActive.GetLastItemIndex(); i++)
                     {
-                        strFilePath = jobFileViewCtrlActive.GetItem(0);
+                        strFilePath = jobFileViewCtrlActive.GetItem(i);
                         if (System.IO.File.Exists(strFilePath))
                         {
                             strPsiFilePath = strFilePath.Substring(0, strFilePath.Length - ".ras".Length)
@@ -258,6 +258,7 @@ namespace Zalnoro.Rps2
 
                                     //根據型態執行
                                     DoPageSetupFunction();
+                                    break;
                                 }
                             }
                         }
