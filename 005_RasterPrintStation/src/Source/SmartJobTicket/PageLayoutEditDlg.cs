@@ -1770,6 +1770,8 @@ namespace Zalnoro.Rps2 {
 						temp *=((double)_header.xResolution)/10000;
 						_pagelayoutChg.NewLeftM = (long)temp;
 					}
+					else
+						_pagelayoutChg.NewLeftM = _pagelayoutChg.OldLeftM;
 
 					temp = (double)_pagelayoutChg.OldRightM;
 					temp *=10000.0/((double)_header.xResolution);
@@ -1783,6 +1785,8 @@ namespace Zalnoro.Rps2 {
 						temp *=((double)_header.xResolution)/10000;
 						_pagelayoutChg.NewRightM = (long)temp;
 					}
+					else
+						_pagelayoutChg.NewRightM = _pagelayoutChg.OldRightM;
 
 					temp = (double)_pagelayoutChg.OldTopM;
 					temp *=10000.0/((double)_header.yResolution);
@@ -1796,6 +1800,8 @@ namespace Zalnoro.Rps2 {
 						temp *=((double)_header.yResolution)/10000;
 						_pagelayoutChg.NewTopM = (long)temp;
 					}
+					else
+						_pagelayoutChg.NewTopM = _pagelayoutChg.OldTopM;
 
 					temp = (double)_pagelayoutChg.OldBottomM;
 					temp *=10000.0/((double)_header.yResolution);
@@ -1809,7 +1815,10 @@ namespace Zalnoro.Rps2 {
 						temp *=((double)_header.yResolution)/10000;
 						_pagelayoutChg.NewBottomM = (long)temp;
 					}
+					else
+						_pagelayoutChg.NewBottomM = _pagelayoutChg.OldBottomM;
 
+					_pagelayoutChg.NewbCentreMW = _bCentreMW;
 					if(_bCentreMW)
 					{
 						if(_pagelayoutChg.OldbCentreMW != true )
@@ -1827,6 +1836,7 @@ namespace Zalnoro.Rps2 {
 						}
 					}
 
+					_pagelayoutChg.NewbCentreML = _bCentreML;
 					if(_bCentreML)
 					{
 						if(_pagelayoutChg.OldbCentreML != true )
