@@ -195,6 +195,49 @@ public class PageSetupTests : IDisposable
 		Assert.Equal(0, info.PageCropLeft);
 	}
 
+	// a value out of range repaints the preview crossed out; its message comes once, at OK, not at each repaint
+	[Theory]
+	[InlineData("numSheetWidth", "The Sheet Width cannot be smaller than the Job Width!")]
+	[InlineData("numVerticalLine1", "The Vertical Line 1 value cannot be greater than Job Width!")]
+	public void StepAndRepeatOrTilingValueOutOfRange_MessageOnlyAtOK(string box, string expected)
+	{
+		string ras = MakeRas("Ready/job1/page1.ras", 100, 50, RasterFileInfo.RASTER_gray);	// 1 x 0.5 inch
+		System.Collections.Generic.List<string> msgs = new System.Collections.Generic.List<string>();
+		NumericUpDown value = null;
+		bool atOK = false;
+		Timer closer = new Timer();	// closes every message box, keeping its text
+		_timers.Add(closer);
+		closer.Interval = 20;
+		closer.Tick += delegate
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f.Visible && f.GetType().Name == "MessageBoxForm")
+				{
+					msgs.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+					if (!atOK) value.Value = 1;	// a box at a repaint: the repaint after it finds the value right again
+					f.Close();
+					return;
+				}
+		};
+		closer.Start();
+		OnForm(f => f is RpsStepAndRepeatSetupDlg || f is RpsTilingSetupDlg, dlg =>
+		{
+			value = Ctl<NumericUpDown>(dlg, box);
+			value.Value = box == "numSheetWidth" ? 0.5m : 2;	// inch; repaints the preview
+			Application.DoEvents();
+			atOK = true;
+			Click(dlg, "btnOK");
+			Click(dlg, "btnCancel");
+		});
+
+		using (Form dlg = box == "numSheetWidth" ? (Form)new RpsStepAndRepeatSetupDlg(new string[] { ras }, new RpsPageSetupInfo())
+			: new RpsTilingSetupDlg(new string[] { ras }, new RpsPageSetupInfo()))
+			dlg.ShowDialog();
+
+		Check();
+		Assert.Equal(new[] { expected }, msgs);
+	}
+
 	// the engines as RpsMainForm.DoPageCroppingFunction, DoStepAndRepeatFunction and DoTilingFunction run them
 	[Fact]
 	public void PageSetupEngines_WriteOutputFilesOfTheSetSize()
@@ -283,8 +326,10 @@ public class PageSetupTests : IDisposable
 		return r;
 	}
 
-	[Fact]
-	public void JobInformationOK_WritesCopiesNegativeMirrorExposure_ToAllSelectedPages()
+	[Theory]
+	[InlineData("3", 3)]
+	[InlineData("3x", 1)]	// pasted past the digits-only key filter: the old copies stay
+	public void JobInformationOK_WritesCopiesNegativeMirrorExposure_ToAllSelectedPages(string copies, int written)
 	{
 		string page1 = MakeRas("Held/job1/page1.ras", 64, 8, RasterFileInfo.RASTER_backandwrite);
 		string page2 = MakeRas("Held/job1/page2.ras", 64, 8, RasterFileInfo.RASTER_backandwrite);
@@ -296,7 +341,7 @@ public class PageSetupTests : IDisposable
 		list.Items[0].Selected = list.Items[1].Selected = true;
 		OnDialog<JobInformationDlg>(dlg =>
 		{
-			Ctl<TextBox>(dlg, "txtNumberOfCopies").Text = "3";
+			Ctl<TextBox>(dlg, "txtNumberOfCopies").Text = copies;
 			Ctl<TextBox>(dlg, "txtExposure").Text = "7";
 			Ctl<CheckBox>(dlg, "chkNegative").Checked = true;
 			Ctl<CheckBox>(dlg, "chkMirror").Checked = true;
@@ -311,9 +356,9 @@ public class PageSetupTests : IDisposable
 		foreach (string p in new string[] { page1, page2 })
 		{
 			GCRasterFileHeader h = new GCRasterFileHeader(p);
-			Assert.Equal(new[] { 3, 1, 1, 7, 64 }, new[] { h.noCopies, h.imageNegate, h.imageMirror, h.exposure, h.imageWidth });
+			Assert.Equal(new[] { written, 1, 1, 7, 64 }, new[] { h.noCopies, h.imageNegate, h.imageMirror, h.exposure, h.imageWidth });
 			HeldJobInfo info = mgr.GetHeldJobInfo(p);
-			Assert.Equal(new object[] { 3, true, true, 7, true }, new object[] { info.NumberOfCopies, info.Negative, info.Mirror, info.Exposure, info.Lock });
+			Assert.Equal(new object[] { written, true, true, 7, true }, new object[] { info.NumberOfCopies, info.Negative, info.Mirror, info.Exposure, info.Lock });
 		}
 	}
 

@@ -66,6 +66,7 @@ public class SetupDialogTests : IDisposable
 	static void Drive(Action show, params Tuple<string, Action<Form>>[] steps)
 	{
 		int next = 0;
+		Exception err = null;
 		DateTime end = DateTime.Now.AddSeconds(30);
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		timer.Interval = 50;
@@ -74,10 +75,15 @@ public class SetupDialogTests : IDisposable
 			if (Application.OpenForms.Count == 0)
 				return;
 			Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+			if (err != null)	// a step failed: out through the dialogs' loops
+				throw new Exception("in a dialog", err);
 			if (DateTime.Now > end)
 				top.Close();	// a step never came: unwind, failing below
 			else if (next < steps.Length && top.GetType().Name == steps[next].Item1)
-				top.BeginInvoke(steps[next++].Item2, top);
+			{
+				Action<Form> step = steps[next++].Item2;
+				top.BeginInvoke((MethodInvoker)delegate { try { step(top); } catch (Exception e) { err = e; } });
+			}
 		};
 		timer.Start();
 		try { show(); }
@@ -157,19 +163,20 @@ public class SetupDialogTests : IDisposable
 	public void EditAndDeleteQueue_SavedForNextStart()
 	{
 		RpsInputQueueMgr mgr = NewQueueMgr();	// its default SpoolFolder queue
-		mgr.Add(new RpsInputQueue { QueueID = mgr.GetNewInputQueueID(), QueueName = "Film", SpoolFolder = _spool });
+		mgr.Add(new RpsInputQueue { QueueID = mgr.GetNewInputQueueID(), QueueName = "Film", SpoolFolder = _spool, PortNumber = 515 });
 		mgr.SaveInputQueueConfig();
 
 		Drive(() => ShowMgrDlg(mgr),
 			On("InputQueueSetupMgrDlg", f => { Select(f, 1); Click(f, "btnEdit"); }),
 			On("InputQueueSetupDlg", f => {
 				Set(f, "txtQueueName", "Film 2");
+				Set(f, "txtPortNumber", "");	// not used by a spool-folder queue
 				((CheckBox)Find(f, "chkEnable")).Checked = false;
 				Click(f, "btnOk"); }),
 			On("InputQueueSetupMgrDlg", f => { Select(f, 0); Click(f, "btnDelete"); Click(f, "btnOK"); }));
 
 		RpsInputQueue queue = Assert.Single(NewQueueMgr().Cast<RpsInputQueue>());
-		Assert.Equal(new object[] { "Film 2", false, _spool }, new object[] { queue.QueueName, queue.Enable, queue.SpoolFolder });
+		Assert.Equal(new object[] { "Film 2", false, _spool, 515 }, new object[] { queue.QueueName, queue.Enable, queue.SpoolFolder, queue.PortNumber });
 	}
 
 	[Fact]
