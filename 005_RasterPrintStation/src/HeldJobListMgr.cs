@@ -126,7 +126,7 @@ namespace Zalnoro.Rps2
 					{   //리시브 폴더 하위에 있는 파일 찾기  
 						fileFullPath = foundFile.FullName;
 						fileInfo = new FileInfo(fileFullPath);
-						if(fileInfo.Length >= 484)
+						if(fileInfo.Length >= GCRasterFileHeader.HEADER_SIZE)
 						{	
 
 							if(fileFullPath.Substring(fileFullPath.Length-STR_RAS_EXT.Length,STR_RAS_EXT.Length).ToUpper() 

@@ -1358,7 +1358,7 @@ namespace Zalnoro.Rps2
 			if(_jobInfo.ConfigDataSize != requestSize)
 				return false;
 
-			if(_jobInfo.ConfigDataPtr != 484)
+			if(_jobInfo.ConfigDataPtr != Zalnoro.RasterFileUtility.GCRasterFileHeader.HEADER_SIZE)
 				return false;
 
 			return true;

@@ -108,11 +108,11 @@ namespace Zalnoro.Rps2
 
                 if (queueFolder == Path.GetFullPath(_appCfg.GetAppHeldReadyFolder()))
                 {
-                    ((JobFileViewCtrl)_queueJobListCtrls[0]).AddNewJobToJobList(e.OutputFile);
+                    ((JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ReadyQueue]).AddNewJobToJobList(e.OutputFile);
                 }
                 else if (queueFolder == Path.GetFullPath(_appCfg.GetAppHeldActiveFolder()))
                 {
-                    ((JobFileViewCtrl)_queueJobListCtrls[2]).AddNewJobToJobList(e.OutputFile);
+                    ((JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue]).AddNewJobToJobList(e.OutputFile);
                 }
 
                 String msg; 
@@ -489,7 +489,7 @@ namespace Zalnoro.Rps2
             }
             _inputQueueMgr.SetFileTransferSleep(0);
                 
-            curOutputCtrl = (CurOutputViewCtrl)_queueJobListCtrls[1];
+            curOutputCtrl = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
             curOutputCtrl.ClearCurrectOutput();
                 
             if (_waitAbortWnd != null)

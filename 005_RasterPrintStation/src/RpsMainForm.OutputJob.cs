@@ -20,9 +20,9 @@ namespace Zalnoro.Rps2
             JobFileViewCtrl jobFileCtrl = null;
             CurOutputViewCtrl curOutputCtrl = null;
 
-            jobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+            jobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
             jobFileCtrl.GetItem(0);
-            curOutputCtrl = (CurOutputViewCtrl)_queueJobListCtrls[1];
+            curOutputCtrl = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
             jobFileCtrl.MoveFirstJobToCurOutput(curOutputCtrl, _appCfg.GetAppHeldCurrentFolder(), thumbnail);
 
         }
@@ -47,8 +47,8 @@ namespace Zalnoro.Rps2
             if (File.Exists(tmpPath))
             {
                 CurOutputViewCtrl.ReadXmlCurJobFile(tmpPath);
-                CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[1];
-                JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+                CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
+                JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
                 string internalFolder = _appCfg.GetAppHeldActiveFolder();
 
                 orgCurOutputViewCtrl.MoveJobToOtherQueue(dstJobFileCtrl, internalFolder, true, GetOutputErrorString(ErrTypeCode));
@@ -67,8 +67,8 @@ namespace Zalnoro.Rps2
                     DeleteCurrentJob(curJobInfo);
                     return;
                 }
-                CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[1];
-                JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[3];
+                CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
+                JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.HeldQueue];
                 string internalFolder = _appCfg.GetAppHeldHeldFolder();
 
                 orgCurOutputViewCtrl.MoveJobToOtherQueue(dstJobFileCtrl, internalFolder, false, GetOutputErrorString(ErrTypeCode));
@@ -84,9 +84,9 @@ namespace Zalnoro.Rps2
             JobFileViewCtrl curJobFileCtrl = null;
             JobFileViewCtrl errorJobFileCtrl = null;
 
-            curJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+            curJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
             curJobFileCtrl.GetItem(0);
-            errorJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[4];
+            errorJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ErrorQueue];
             curJobFileCtrl.MoveFirstJobToOtherQueue(errorJobFileCtrl, _appCfg.GetAppHeldErrorFolder());
             if (_outputErrTypeCode != 0)
                 errorJobFileCtrl.SetErrorMessage(errorJobFileCtrl.GetLastItemIndex(), GetOutputErrorString((int)_outputErrTypeCode));
@@ -98,8 +98,8 @@ namespace Zalnoro.Rps2
             if (File.Exists(tmpPath))
             {
                 CurOutputViewCtrl.ReadXmlCurJobFile(tmpPath);
-                CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[1];
-                JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[4];
+                CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
+                JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ErrorQueue];
                 string internalFolder = _appCfg.GetAppHeldErrorFolder();
 
                 orgCurOutputViewCtrl.MoveJobToOtherQueue(dstJobFileCtrl, internalFolder, false, GetOutputErrorString(ErrTypeCode));
@@ -166,8 +166,8 @@ namespace Zalnoro.Rps2
             }
             CurOutputViewCtrl.ReadXmlCurJobFile(tmpPath);
             CancelCurOutputJob();
-            CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[1];
-            JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+            CurOutputViewCtrl orgCurOutputViewCtrl = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
+            JobFileViewCtrl dstJobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
             string internalFolder = _appCfg.GetAppHeldActiveFolder();
 
             orgCurOutputViewCtrl.MoveJobToOtherQueue(dstJobFileCtrl, internalFolder, true);
@@ -259,7 +259,7 @@ namespace Zalnoro.Rps2
             if (File.Exists(tmpPath))
             {
                 curJobInfo = CurOutputViewCtrl.ReadXmlCurJobFile(tmpPath);
-                jobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+                jobFileCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
                 if (jobFileCtrl.TotalItemsCount == 0)
                 {
                     result = true;
@@ -588,7 +588,7 @@ namespace Zalnoro.Rps2
                 prgCurrentOutput.Value = percent;
                 prgCurrentOutputEx.Value = percent;
             }
-            CurOutputViewCtrl curView = (CurOutputViewCtrl)_queueJobListCtrls[1];
+            CurOutputViewCtrl curView = (CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue];
             curView.RefreshCurrentOutputView(0);
             QueueViewCtrl obj = (QueueViewCtrl)_queueViewCtrls[1];
             obj.SetOutputProgress(0);
@@ -648,7 +648,7 @@ namespace Zalnoro.Rps2
 
         private void SetOutputProgress(int percent)
         {
-            ((CurOutputViewCtrl)_queueJobListCtrls[1]).SetCurrentOutputProgress(percent);
+            ((CurOutputViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.CurrentQueue]).SetCurrentOutputProgress(percent);
             if ((percent < 0) || (percent > 100))
             {
                 prgCurrentOutput.Value = 0;

@@ -289,16 +289,16 @@ namespace Zalnoro.Rps2 {
 			_inputQueueMgr.SaveInputQueueConfig();
 
 			//  Save Held Job List
-			JobFileViewCtrl jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[0];
+			JobFileViewCtrl jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ReadyQueue];
 			jobListCtrl.SaveHeldJobListInfo();
 
-			jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+			jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
 			jobListCtrl.SaveHeldJobListInfo();
 
-			jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[3];
+			jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.HeldQueue];
 			jobListCtrl.SaveHeldJobListInfo();
 
-			jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[4];
+			jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ErrorQueue];
 			jobListCtrl.SaveHeldJobListInfo();
 
 			//  Save Display Information
@@ -320,7 +320,7 @@ namespace Zalnoro.Rps2 {
 
 			this.Cursor = Cursors.Arrow;
 
-			StatusMonitorViewCtrl logCtrl = (StatusMonitorViewCtrl)_queueJobListCtrls[6];
+			StatusMonitorViewCtrl logCtrl = (StatusMonitorViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.StatusMonitor];
 			logCtrl.CloseLogFile();
 
             PGBFileInfo.Csl_ShutdownPGBDLL();
@@ -604,32 +604,32 @@ namespace Zalnoro.Rps2 {
 					_appCfg.SetNewHeldFolder(_generalConfig.HeldFolder);
 					JobFileViewCtrl jobListCtrl = null;
 
-					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[0];
+					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ReadyQueue];
 					jobListCtrl.ChangeHeldFolder(_appCfg.GetAppHeldReadyFolder());
 
-					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[2];
+					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
 					jobListCtrl.ChangeHeldFolder(_appCfg.GetAppHeldActiveFolder());
 
-					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[3];
+					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.HeldQueue];
 					jobListCtrl.ChangeHeldFolder(_appCfg.GetAppHeldHeldFolder());
 
-					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[4];
+					jobListCtrl = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ErrorQueue];
 					jobListCtrl.ChangeHeldFolder(_appCfg.GetAppHeldErrorFolder());
 				}
 
 				//  Job List Display Mode
 				JobFileViewCtrl jobListCtrl2 = null;
 
-				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[0];
+				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ReadyQueue];
 				jobListCtrl2.ResetJobListSetting();
 
-				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[2];
+				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ActiveQueue];
 				jobListCtrl2.ResetJobListSetting();
 
-				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[3];
+				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.HeldQueue];
 				jobListCtrl2.ResetJobListSetting();
 
-				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[4];
+				jobListCtrl2 = (JobFileViewCtrl)_queueJobListCtrls[(int)AppQueueCtrlIndex.ErrorQueue];
 				jobListCtrl2.ResetJobListSetting();
 
 				WriteApplicationLog(3, "Finish Setup.");
