@@ -144,7 +144,7 @@ internal partial class Module
 
     public static uint GetConversionACP()
     {
-        return (uint)3;
+        return 3;
     }
 
     public static void ThrowOnError(int hr)
@@ -163,7 +163,7 @@ internal partial class Module
     {
         GCHandle GCH;
         IntPtr __ptr = default(IntPtr);
-        __ptr = new IntPtr(*(int*)((byte*)p + (int)4));
+        __ptr = new IntPtr(*(int*)((byte*)p + 4));
         GCH = (GCHandle)__ptr;
         Zalnoro.NFPSP.SpoolerTransfer.GCSpoolerTransfer _this =
           (Zalnoro.NFPSP.SpoolerTransfer.GCSpoolerTransfer)GCH.Target;
@@ -175,18 +175,18 @@ internal partial class Module
     {
         GCHandle GCH;
         IntPtr __ptr = default(IntPtr);
-        __ptr = new IntPtr(*(int*)((byte*)p + (int)4));
+        __ptr = new IntPtr(*(int*)((byte*)p + 4));
         GCH = (GCHandle)__ptr;
         Zalnoro.NFPSP.SpoolerTransfer.GCSpoolerTransfer _this =
           (Zalnoro.NFPSP.SpoolerTransfer.GCSpoolerTransfer)GCH.Target;
-        _this.FireNetworkError(new string(IPAddress), (ushort)IPPort, (Zalnoro.NFPSP.SpoolerTransfer.SpoolerStatus)ErrorCode);
+        _this.FireNetworkError(new string(IPAddress), IPPort, (Zalnoro.NFPSP.SpoolerTransfer.SpoolerStatus)ErrorCode);
     }
 
     public static unsafe void CallbackProxyOnFinishTransfer(Zalnoro.NFPSP.SpoolerTransfer.CCallbackProxy* p)
     {
         GCHandle GCH;
         IntPtr __ptr = default(IntPtr);
-        __ptr = new IntPtr(*(int*)((byte*)p + (int)4));
+        __ptr = new IntPtr(*(int*)((byte*)p + 4));
         GCH = (GCHandle)__ptr;
         Zalnoro.NFPSP.SpoolerTransfer.GCSpoolerTransfer _this =
           (Zalnoro.NFPSP.SpoolerTransfer.GCSpoolerTransfer)GCH.Target;
@@ -201,7 +201,7 @@ internal partial class Module
         GCH = (GCHandle)__ptr;
         GCH2 = GCH;
         GCH2.Free();
-        *(int*)p = (int)0;
+        *(int*)p = 0;
 
     }
 
@@ -210,7 +210,7 @@ internal partial class Module
     {
         ATL.CStringData* _Data;
         _Data = (ATL.CStringData*)(*(int*)strSrc - 16);
-        *(int*)p = (int)((byte*)CloneData(_Data) + (int)16);
+        *(int*)p = (int)((byte*)CloneData(_Data) + 16);
         return p;
     }
 
@@ -243,7 +243,7 @@ internal partial class Module
         hInst = AfxFindStringResourceHandle(nID);
         if (hInst == null)
         {
-            return (int)0;
+            return 0;
         }
         return LoadString(p, hInst, nID);
     }
@@ -263,7 +263,7 @@ internal partial class Module
         int length;
         if (pszSrc == null)
         {
-            length = (int)0;
+            length = 0;
         }
         else
         {
@@ -281,7 +281,7 @@ internal partial class Module
         {
             nLength = *(int*)((byte*)_Data + 4);
         }
-        if (*(int*)((byte*)_Data + 12) > (int)1)
+        if (*(int*)((byte*)_Data + 12) > 1)
         {
             Fork(p, nLength);
         }
@@ -339,7 +339,7 @@ namespace Zalnoro.NFPSP.SpoolerTransfer
             {
                 return (uint)Module.SpoolerGetCurTransferSize(pTransferObj);
             }
-            return (uint)0;
+            return 0;
         }
 
         public unsafe SpoolerStatus GetStatus()
@@ -364,7 +364,7 @@ namespace Zalnoro.NFPSP.SpoolerTransfer
             //Parameters : None
             if (pTransferObj != null)
             {
-                return Module.SpoolerCancelTransferFile(pTransferObj) == (int)1;
+                return Module.SpoolerCancelTransferFile(pTransferObj) == 1;
             }
             return false;
         }

@@ -786,7 +786,7 @@ namespace Zalnoro.Rps2
 				{
 					if (nameInfo.StationName == cboStationName.Text)
 					{
-						tmpTranType = (int)nameInfo.TransferType;
+						tmpTranType = nameInfo.TransferType;
 						if (tmpTranType == 0)
 						{
 							tmpAdr = nameInfo.IpAddress;
@@ -968,7 +968,7 @@ namespace Zalnoro.Rps2
 			fullFileName = ((Zalnoro.Rps2.HeldJobInfo)FileCollect[0]).FileFullPath;
 			for (int n=0; n<lvwFileList.Items.Count; n++)
 			{
-				tmpFindItem = (ListViewItem)lvwFileList.Items[n];
+				tmpFindItem = lvwFileList.Items[n];
 				if((string)tmpFindItem.Tag == fullFileName)
 				{
 					isFind = true;
@@ -1040,7 +1040,7 @@ namespace Zalnoro.Rps2
 			_curTransferFile = ((HeldJobInfo)FileCollect[0]).FileFullPath;
 			for (int n=0; n<lvwFileList.Items.Count; n++)
 			{
-				tmpFindItem = (ListViewItem)lvwFileList.Items[n];
+				tmpFindItem = lvwFileList.Items[n];
 				if((string)tmpFindItem.Tag == _curTransferFile)
 				{
 					isFind = true;
@@ -1163,7 +1163,7 @@ namespace Zalnoro.Rps2
 					fullFileName = ((Zalnoro.Rps2.HeldJobInfo)FileCollect[0]).FileFullPath;
 					for (int n=0; n<lvwFileList.Items.Count; n++)
 					{
-						tmpFindItem = (ListViewItem)lvwFileList.Items[n];
+						tmpFindItem = lvwFileList.Items[n];
 						if((string)tmpFindItem.Tag == fullFileName)
 						{
 							isFind = true;

@@ -588,19 +588,19 @@ namespace Zalnoro.Rps2
             {
                 NorteRo.DeviceMediaSetupParam mediaSetup = _I32PrintDriverObj.GetCurDeviceMediaSetup();
                 strMediaSetupConfig.bCutAfterJob = mediaSetup.bCutAfterJob;
-                strMediaSetupConfig.nCutAfterPage = (long)mediaSetup.nCutAfterPage;
-                strMediaSetupConfig.FeedAroundPage = (long)mediaSetup.FeedAroundPage;
-                strMediaSetupConfig.FeedBetweenJob = (long)mediaSetup.FeedBetweenJob;
-                strMediaSetupConfig.FeedBeforeCut = (long)mediaSetup.FeedBeforeCut;
+                strMediaSetupConfig.nCutAfterPage = mediaSetup.nCutAfterPage;
+                strMediaSetupConfig.FeedAroundPage = mediaSetup.FeedAroundPage;
+                strMediaSetupConfig.FeedBetweenJob = mediaSetup.FeedBetweenJob;
+                strMediaSetupConfig.FeedBeforeCut = mediaSetup.FeedBeforeCut;
             }
             else
             {
                 NorteRo.DeviceMediaSetupParam mediaSetup = _PrintDriverObj.GetCurDeviceMediaSetup();
                 strMediaSetupConfig.bCutAfterJob = mediaSetup.bCutAfterJob;
-                strMediaSetupConfig.nCutAfterPage = (long)mediaSetup.nCutAfterPage;
-                strMediaSetupConfig.FeedAroundPage = (long)mediaSetup.FeedAroundPage;
-                strMediaSetupConfig.FeedBetweenJob = (long)mediaSetup.FeedBetweenJob;
-                strMediaSetupConfig.FeedBeforeCut = (long)mediaSetup.FeedBeforeCut;
+                strMediaSetupConfig.nCutAfterPage = mediaSetup.nCutAfterPage;
+                strMediaSetupConfig.FeedAroundPage = mediaSetup.FeedAroundPage;
+                strMediaSetupConfig.FeedBetweenJob = mediaSetup.FeedBetweenJob;
+                strMediaSetupConfig.FeedBeforeCut = mediaSetup.FeedBeforeCut;
             }
             return strMediaSetupConfig;
         }

@@ -1320,16 +1320,16 @@ namespace Zalnoro.Rps2
 
             InputQueueUserDefinedSetting userDefinedSetting = new InputQueueUserDefinedSetting();
 
-            userDefinedSetting.Exposure = (Int32)(Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "Exposure")));
+            userDefinedSetting.Exposure = Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "Exposure"));
             userDefinedSetting.Negative = Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "Negative") == "TRUE" ? true : false;
             userDefinedSetting.Mirror = Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "Mirror") == "TRUE" ? true : false;
             userDefinedSetting.EnDefLayout = Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "EnDefLayout") == "TRUE" ? true : false;
             userDefinedSetting.CenterOnWidth = Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "CenterOnWidth") == "TRUE" ? true : false;
             userDefinedSetting.CenterOnHeight = Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "CenterOnHeight") == "TRUE" ? true : false;
-            userDefinedSetting.TopMargin = (Int32)(Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "TopMargin")));
-            userDefinedSetting.BottomMargin = (Int32)(Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "BottomMargin")));
-            userDefinedSetting.LeftMargin = (Int32)(Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "LeftMargin")));
-            userDefinedSetting.RightMargin = (Int32)(Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "RightMargin")));
+            userDefinedSetting.TopMargin = Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "TopMargin"));
+            userDefinedSetting.BottomMargin = Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "BottomMargin"));
+            userDefinedSetting.LeftMargin = Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "LeftMargin"));
+            userDefinedSetting.RightMargin = Int32.Parse(Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "RightMargin"));
             userDefinedSetting.SelectUnits = Rps2XmlFunction.GetTagInternalStr(xmlConfigContent, "SelectUnits");
 
             if (rasterHeader != null)

@@ -340,7 +340,7 @@ namespace Zalnoro.Rps2
             long   result = 0;
             bool   waitTimeOut = false;
 
-            _outputErrTypeCode = (uint)(((uint)FinishCode & 0xFFFF0000)/0x10000);
+            _outputErrTypeCode = ((uint)FinishCode & 0xFFFF0000) / 0x10000;
             FinishCode &= 0x0000FFFF;
             _outputPercent = 0;
 

@@ -719,7 +719,7 @@ namespace Zalnoro.Rps2
 
 		private void SetEditMenuPageSetupType( JobFileViewCtrl jCtrl )
 		{
-			int nPageSetupType = (int)jCtrl.GetSelectedPageSetupType() ;
+			int nPageSetupType = jCtrl.GetSelectedPageSetupType();
 
 			menuEditStepAndRepeat.Visible = _bSar;
 			menuEditTiling.Visible = _bTil;

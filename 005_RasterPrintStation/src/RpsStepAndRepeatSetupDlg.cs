@@ -751,7 +751,7 @@ namespace Zalnoro.Rps2
 
             pnlPageSetupDisplay.Controls.AddRange(new Control[] { pageSetupDisplayCtrl });
 
-            cboStepAndRepeatMarks.Items.Add((Image)imageListCropMarks.Images[0]);
+            cboStepAndRepeatMarks.Items.Add(imageListCropMarks.Images[0]);
             if ((_pageSetup.SarStepAndRepeatMarks >= 0) &&
                 (_pageSetup.SarStepAndRepeatMarks < cboStepAndRepeatMarks.Items.Count))
             {

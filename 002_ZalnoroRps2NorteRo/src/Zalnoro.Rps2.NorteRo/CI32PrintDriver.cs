@@ -81,7 +81,7 @@ namespace Zalnoro.Rps2.NorteRo
 
                 // copy byte[] to (sbyte) char[]
                 int i, j;
-                j = (int)ConfigData.Length;
+                j = ConfigData.Length;
                 sbyte* data = (sbyte*)XPlugin.XXMalloc((uint)j);
                 for (i = 0; i < j; ++i)
                 {
