@@ -1252,13 +1252,11 @@ namespace Zalnoro.Rps2
 			}
 			catch(System.IO.IOException ex)
 			{
-				string msg = ex.Message;
 				System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName);
 				isError = true;
 			}
 			catch(Exception ex)
 			{
-				string msg = ex.Message;
 				System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName);
 				isError = true;
 			}
