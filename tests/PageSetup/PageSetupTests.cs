@@ -362,6 +362,44 @@ public class PageSetupTests : IDisposable
 		}
 	}
 
+	// Job Information > Page Layout twice: a margin changed, then set back; the page keeps the margin it had
+	[Fact]
+	public void JobInformationPageLayout_MarginChangedThenSetBack_OldMarginWritten()
+	{
+		string page = MakeRas("Held/job1/page1.ras", 64, 8, RasterFileInfo.RASTER_backandwrite);	// left margin 0
+		HeldJobListMgr mgr = new HeldJobListMgr(Path.Combine(_dir, "Held"));
+		mgr.RefreshFileInInputFolder();
+		ListView list = new ListView();
+		list.CreateControl();
+		list.Items.Add(page).Tag = page;
+		list.Items[0].Selected = true;
+		string[] margins = { "5.00", "0.00" };
+		int round = 0;
+		Action<PageLayoutEditDlg> edit = p =>
+		{
+			TextBox left = Ctl<TextBox>(p, "txtLeftMargin");
+			left.Focus();
+			left.Text = margins[round++];
+			Ctl<Button>(p, "btnOK").Focus();	// leaving the box takes the margin
+			Click(p, "btnOK");
+		};
+		OnDialog<JobInformationDlg>(dlg =>
+		{
+			OnDialog(edit);
+			Click(dlg, "btnPageLayout");
+			OnDialog(edit);
+			Click(dlg, "btnPageLayout");
+			Click(dlg, "btnOK");
+		});
+
+		using (JobInformationDlg dlg = new JobInformationDlg(mgr.GetHeldJobInfo(page), list, mgr, new PrintDriverObj(0, 1, false), ""))
+			dlg.ShowDialog();
+
+		Check();
+		Assert.Equal(2, round);
+		Assert.Equal(0, new GCRasterFileHeader(page).leftMargin);
+	}
+
 	[Fact]
 	public void ColorManager_AddEditDelete_SavedInColorTable_DuplicateRefused_DialogsDisposed()
 	{
