@@ -1266,10 +1266,10 @@ namespace Zalnoro.Rps2
 		
 		private void lvwJobList_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			string descQueueIndex = e.Data.GetData(typeof(string)).ToString();
+			string srcQueueIndex = e.Data.GetData(typeof(string)).ToString();
 			Point pt = lvwJobList.PointToClient(new System.Drawing.Point(e.X, e.Y));
 			
-			if (descQueueIndex == _queueIndex) {
+			if (srcQueueIndex == _queueIndex) {
 				HandleDragDropLocal(lvwJobList, pt.X, pt.Y);
 			}
 		}
@@ -1280,11 +1280,11 @@ namespace Zalnoro.Rps2
 			bool bCheck = false;
 			
 			if (e.Data.GetDataPresent(typeof(string))) {
-				string descQueueIndex = e.Data.GetData(typeof(string)).ToString();
-				if (descQueueIndex == RpsMainForm.AppQueueCtrlIndex.ReadyQueue.ToString() || 
-					descQueueIndex == RpsMainForm.AppQueueCtrlIndex.ActiveQueue.ToString() ||
-					descQueueIndex == RpsMainForm.AppQueueCtrlIndex.HeldQueue.ToString() ||
-					descQueueIndex == RpsMainForm.AppQueueCtrlIndex.ErrorQueue.ToString()) {
+				string srcQueueIndex = e.Data.GetData(typeof(string)).ToString();
+				if (srcQueueIndex == RpsMainForm.AppQueueCtrlIndex.ReadyQueue.ToString() || 
+					srcQueueIndex == RpsMainForm.AppQueueCtrlIndex.ActiveQueue.ToString() ||
+					srcQueueIndex == RpsMainForm.AppQueueCtrlIndex.HeldQueue.ToString() ||
+					srcQueueIndex == RpsMainForm.AppQueueCtrlIndex.ErrorQueue.ToString()) {
 					Point pt = lvwJobList.PointToClient(new System.Drawing.Point(e.X, e.Y));
 					ListViewItem item = lvwJobList.GetItemAt(pt.X, pt.Y);
 					if (item != null) {
@@ -1961,7 +1961,7 @@ namespace Zalnoro.Rps2
 
 		private void menuJobListStepAndRepeat_Click(object sender, System.EventArgs e)
 		{
-			DoShowSetupAndRepeatSetupDlg();
+			DoShowStepAndRepeatSetupDlg();
 		}
 
 		private void menuJobListTiling_Click(object sender, System.EventArgs e)
@@ -2031,7 +2031,7 @@ namespace Zalnoro.Rps2
 			}
 		}
 
-		public void DoShowSetupAndRepeatSetupDlg()
+		public void DoShowStepAndRepeatSetupDlg()
 		{
 			if (StartPageSetupEvent != null) {
 				StartPageSetupEvent(this, EventArgs.Empty);

@@ -435,8 +435,8 @@ namespace Zalnoro.Rps2
                 {
                     inputJobId = GetNetFlowRasterJobID(_fileName);
                     inputPageNo = GetNetFlowRasterPageNo(_fileName);
-                    inputNumSep = GetNewFlowRasterSepNum(_fileName);
-                    inputSecID = GetNewFlowRasterSecNo(_fileName);
+                    inputNumSep = GetNetFlowRasterSepNum(_fileName);
+                    inputSecID = GetNetFlowRasterSecNo(_fileName);
                 }
                 else
                 {
@@ -693,8 +693,8 @@ namespace Zalnoro.Rps2
                 {
                     inputJobId = GetNetFlowRasterJobID(_fileName);
                     inputPageNo = GetNetFlowRasterPageNo(_fileName);
-                    inputNumSep = GetNewFlowRasterSepNum(_fileName);
-                    inputSecID = GetNewFlowRasterSecNo(_fileName);
+                    inputNumSep = GetNetFlowRasterSepNum(_fileName);
+                    inputSecID = GetNetFlowRasterSecNo(_fileName);
                 }
                 else
                 {
@@ -1181,14 +1181,14 @@ namespace Zalnoro.Rps2
             return pageNo;
         }
 
-        private int GetNewFlowRasterSepNum(String fileName)
+        private int GetNetFlowRasterSepNum(String fileName)
         {
             String strNumSep = Path.GetFileName(fileName).Substring(10, 1);
             int numSep = Int32.Parse(strNumSep, System.Globalization.NumberStyles.HexNumber);
             return numSep;
         }
 
-        private int GetNewFlowRasterSecNo(String fileName)
+        private int GetNetFlowRasterSecNo(String fileName)
         {
             int secID;
             if (Path.GetFileName(fileName).Length >= 23)

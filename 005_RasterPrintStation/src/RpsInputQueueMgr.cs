@@ -314,7 +314,7 @@ namespace Zalnoro.Rps2
         {
             string queueName = "";
             int colorId = 0;
-            string targetFolder = "";
+            string targetQueue = "";
             string targetPath = "";
             string colorFile = "";
             string userdevFile = "";
@@ -362,7 +362,7 @@ namespace Zalnoro.Rps2
                         if(queue.QueueName == queueName)
                         {
                             colorId = queue.ColorIdHandle;
-                            targetFolder = queue.TargetQueue;
+                            targetQueue = queue.TargetQueue;
                             userdevFile = _appCfg.GetConfigInputUserFolder() + "\\" + queue.QueueID + "\\UserDef.cfg";
                             devCfgFile = _appCfg.GetConfigInputConfigFolder() + "\\" + queue.QueueID + "\\" + PluginConfigDllFun.GetConfigDeviceFileName(_devCfg.DeviceName);
                             userdef = queue.UserDefinedDeviceSettings;
@@ -371,7 +371,7 @@ namespace Zalnoro.Rps2
                             break;
                         }
                     }
-                    if(targetFolder == "Ready Queue")
+                    if(targetQueue == "Ready Queue")
                     {
                         targetPath = _readyFolder;
                     } 

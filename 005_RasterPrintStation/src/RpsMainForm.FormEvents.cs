@@ -751,7 +751,7 @@ namespace Zalnoro.Rps2
 				case (int)AppQueueCtrlIndex.ErrorQueue:
 				{
 					JobFileViewCtrl ctrl = (JobFileViewCtrl) _queueJobListCtrls[_selectedQueueIndex];
-					ctrl.DoShowSetupAndRepeatSetupDlg();
+					ctrl.DoShowStepAndRepeatSetupDlg();
 					break;
 				}
 				case (int)AppQueueCtrlIndex.CurrentQueue:

@@ -722,14 +722,14 @@ namespace Zalnoro.Rps2
             String curStatus = "";
             String tmpErrMsg = "";
             String tmpPagesText = "";
-            String tmpHostFolderPath = "";        
+            String curJobInfoPath = "";        
             String tmpJobDisplayName = "";
 
             tmpPagesText = "page";
-            tmpHostFolderPath = _appCfg.GetAppHeldCurrentFolder() + "\\CurJobInfo.inf";
-            if (File.Exists(tmpHostFolderPath))
+            curJobInfoPath = _appCfg.GetAppHeldCurrentFolder() + "\\CurJobInfo.inf";
+            if (File.Exists(curJobInfoPath))
             {
-                HeldJobListMgr.CurJobInfo tmpCurJob = CurOutputViewCtrl.ReadXmlCurJobFile(tmpHostFolderPath);                
+                HeldJobListMgr.CurJobInfo tmpCurJob = CurOutputViewCtrl.ReadXmlCurJobFile(curJobInfoPath);                
                 tmpJobDisplayName = tmpCurJob.JobName + " " + tmpPagesText + " " + tmpCurJob.Page + " (" + tmpCurJob.FileName + ")";                
             }
 

@@ -396,15 +396,15 @@ namespace Zalnoro.Rps2
         private void SetupOutputPortMenu()
         {
             string popupText;
-            string customLPT1 = "";
+            string selectedOutputPort = "";
             MenuItem tempMenuItem = null;
 
             contextOutputPort.MenuItems.Clear();
-            customLPT1 = PrintDriverObj.ReadSelectedOutputPort();
+            selectedOutputPort = PrintDriverObj.ReadSelectedOutputPort();
 
             tempMenuItem = new MenuItem();
             tempMenuItem.Text = "LPT1";
-            if ((customLPT1 == "") || (customLPT1 == tempMenuItem.Text))
+            if ((selectedOutputPort == "") || (selectedOutputPort == tempMenuItem.Text))
                 tempMenuItem.Checked = true;
             tempMenuItem.Click += new EventHandler(contectOutputPortMenuItem_Click);
             contextOutputPort.MenuItems.Add(tempMenuItem);
@@ -416,7 +416,7 @@ namespace Zalnoro.Rps2
                 {
                     tempMenuItem = new MenuItem();
                     tempMenuItem.Text = popupText;
-                    if (customLPT1 == popupText)
+                    if (selectedOutputPort == popupText)
                         tempMenuItem.Checked = true;
 
                     tempMenuItem.Click += new EventHandler(contectOutputPortMenuItem_Click);
@@ -431,10 +431,10 @@ namespace Zalnoro.Rps2
         /// </summary>
         private void contectOutputPortMenuItem_Click(object sender, System.EventArgs e)
         {
-            string customLPT1 = "";
+            string selectedOutputPort = "";
             MenuItem tempMenuItem = (MenuItem)sender;
-            customLPT1 = tempMenuItem.Text;
-            PrintDriverObj.WriteSelectedOutputPort(customLPT1);
+            selectedOutputPort = tempMenuItem.Text;
+            PrintDriverObj.WriteSelectedOutputPort(selectedOutputPort);
         }
 
         private void SetupDeviceMenu()

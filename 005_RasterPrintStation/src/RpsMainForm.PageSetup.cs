@@ -15,187 +15,187 @@ namespace Zalnoro.Rps2
     {
         private string GetOutputErrorString(int ErrTypeCode)
         {
-            string postString = "";
+            string errorText = "";
             switch ((NorteRo.EngErrorType) ErrTypeCode)
             {
                 case NorteRo.EngErrorType.DERR_NONE:
-                    postString = "";
+                    errorText = "";
                     break;
 
                 case NorteRo.EngErrorType.DERR_BUSY:
-                    postString = "output unit is busy";
+                    errorText = "output unit is busy";
                     break;
 
                 case NorteRo.EngErrorType.DERR_OFF_LINE:
-                    postString = "output unit is off-line";
+                    errorText = "output unit is off-line";
                     break;
 
                 case NorteRo.EngErrorType.DERR_BUSY_OR_OFF_LINE:
-                    postString = "output unit is busy or off line";
+                    errorText = "output unit is busy or off line";
                     break;
 
                 case NorteRo.EngErrorType.DERR_WARMING_UP:
-                    postString = "output unit is warming up";
+                    errorText = "output unit is warming up";
                     break;
 
                 case NorteRo.EngErrorType.DERR_COVER_OPEN:
-                    postString = "cover of output unit is open";
+                    errorText = "cover of output unit is open";
                     break;
 
                 case NorteRo.EngErrorType.DERR_NOT_READY:
-                    postString = "output unit is not ready in some undefined sense";
+                    errorText = "output unit is not ready in some undefined sense";
                     break;
 
                 case NorteRo.EngErrorType.DERR_BUFFER_LOW:
-                    postString = "page buffer space is running low";
+                    errorText = "page buffer space is running low";
                     break;
 
                 case NorteRo.EngErrorType.DERR_PAPER_LOW:
-                    postString = "paper/film supply is running low";
+                    errorText = "paper/film supply is running low";
                     break;
 
                 case NorteRo.EngErrorType.DERR_TONER_LOW:
-                    postString = "toner supply is running low";
+                    errorText = "toner supply is running low";
                     break;
 
                 case NorteRo.EngErrorType.DERR_INK_LOW:
-                    postString = "ink supply is running low";
+                    errorText = "ink supply is running low";
                     break;
 
                 case NorteRo.EngErrorType.DERR_TAKEUP_LOW:
-                    postString = "the takeup cassette is low on space";
+                    errorText = "the takeup cassette is low on space";
                     break;
 
                 case NorteRo.EngErrorType.DERR_BUFFER_FULL:
-                    postString = "page buffer is completely full";
+                    errorText = "page buffer is completely full";
                     break;
 
                 case NorteRo.EngErrorType.DERR_PAPER_OUT:
-                    postString = "paper/film has run out";
+                    errorText = "paper/film has run out";
                     break;
 
                 case NorteRo.EngErrorType.DERR_TONER_OUT:
-                    postString = "toner supply has run out";
+                    errorText = "toner supply has run out";
                     break;
 
                 case NorteRo.EngErrorType.DERR_INK_OUT:
-                    postString = "ink supply has run out";
+                    errorText = "ink supply has run out";
                     break;
 
                 case NorteRo.EngErrorType.DERR_TAKEUP_FULL:
-                    postString = "the takeup cassette is completely full";
+                    errorText = "the takeup cassette is completely full";
                     break;
 
                 case NorteRo.EngErrorType.DERR_NO_CASSETTE:
-                    postString = "the requested paper/film cassette is not available";
+                    errorText = "the requested paper/film cassette is not available";
                     break;
 
                 case NorteRo.EngErrorType.DERR_NO_TAKEUP:
-                    postString = "there is no takeup cassette present";
+                    errorText = "there is no takeup cassette present";
                     break;
 
                 case NorteRo.EngErrorType.DERR_PAPER_JAM:
-                    postString = "there is a paper/film jam";
+                    errorText = "there is a paper/film jam";
                     break;
 
                 case NorteRo.EngErrorType.DERR_DATA_FAILED:
-                    postString = "image data transfer failed";
+                    errorText = "image data transfer failed";
                     break;
 
                 case NorteRo.EngErrorType.DERR_COMMS_FAILED:
-                    postString = "communications with the output unit have failed";
+                    errorText = "communications with the output unit have failed";
                     break;
 
                 case NorteRo.EngErrorType.DERR_IFACE_FAIL:
-                    postString = "the interface card has failed";
+                    errorText = "the interface card has failed";
                     break;
 
                 case NorteRo.EngErrorType.DERR_DATA_UNDERRUN:
-                    postString = "data not supplied by PrintStation fast enough";
+                    errorText = "data not supplied by PrintStation fast enough";
                     break;
 
                 case NorteRo.EngErrorType.DERR_STOPPED:
-                    postString = "PrintStation fast enough but device stop/started";
+                    errorText = "PrintStation fast enough but device stop/started";
                     break;
 
                 case NorteRo.EngErrorType.DERR_NO_POWER:
-                    postString = "the output unit has no power";
+                    errorText = "the output unit has no power";
                     break;
 
                 case NorteRo.EngErrorType.DERR_LASER_DIODE_FAIL:
-                    postString = "the laser diode has failed";
+                    errorText = "the laser diode has failed";
                     break;
 
                 case NorteRo.EngErrorType.DERR_LOW_POWER:
-                    postString = "the output unit has no power";
+                    errorText = "the output unit has no power";
                     break;
 
                 case NorteRo.EngErrorType.DERR_INVAL_RES:
-                    postString = "invalid resolution requested";
+                    errorText = "invalid resolution requested";
                     break;
 
                 case NorteRo.EngErrorType.DERR_INVAL_CLIP:
-                    postString = "invalid clipping requested";
+                    errorText = "invalid clipping requested";
                     break;
 
                 case NorteRo.EngErrorType.DERR_WRONG_CASS:
-                    postString = "the wrong cassette is in another device";
+                    errorText = "the wrong cassette is in another device";
                     break;
 
                 case NorteRo.EngErrorType.DERR_MISSING_CASS:
-                    postString = "no cassette in the device";
+                    errorText = "no cassette in the device";
                     break;
 
                 case NorteRo.EngErrorType.DERR_MISPLACED_CASS:
-                    postString = "the required cassette is in another device";
+                    errorText = "the required cassette is in another device";
                     break;
 
                 case NorteRo.EngErrorType.DERR_INVALID_DATA:
-                    postString = "invalid raster format for the output device";
+                    errorText = "invalid raster format for the output device";
                     break;
 
                 case NorteRo.EngErrorType.ERR_IMAGE_OVERSIZE:
-                    postString = "image size large than the printable area";
+                    errorText = "image size large than the printable area";
                     break;
 
                 case NorteRo.EngErrorType.DERR_MEDIA_TOO_SMALL:
-                    postString = "Image too large to print on selected media size";
+                    errorText = "Image too large to print on selected media size";
                     break;
 
                 case NorteRo.EngErrorType.DERR_CUSTOM_PAPER:
-                    postString = "Unsupported custom paper size";
+                    errorText = "Unsupported custom paper size";
                     break;
 
                 case NorteRo.EngErrorType.DERR_OUTPUT_TRAY:
-                    postString = "Invalid output paper tray";
+                    errorText = "Invalid output paper tray";
                     break;
 
                 case NorteRo.EngErrorType.DERR_OUTPUT_FILENAME:
-                    postString = "Invalid output filename";
+                    errorText = "Invalid output filename";
                     break;
 
                 case NorteRo.EngErrorType.DERR_OUTPUT_MEDIA_TYPE:
-                    postString = "Invalid output media type";
+                    errorText = "Invalid output media type";
                     break;
 
                 default:
                     switch (ErrTypeCode)
                     {
                         case 0x1f5:
-                            postString = "Invalid dongle";
+                            errorText = "Invalid dongle";
                             break;
 
                         case 500:
-                            postString = "Invalid raster file format for the output device";
+                            errorText = "Invalid raster file format for the output device";
                             break;
 
                         default:
-                            postString = "Unknown error";
+                            errorText = "Unknown error";
                             break;
                     }
                     break;
             }
-            return postString;
+            return errorText;
         }
 
         private void CheckPageSetupEnabled(string filePath)
@@ -296,16 +296,15 @@ namespace Zalnoro.Rps2
 
         private void LoadXmlPageSetupFile(string rasFilePath, RpsPageSetupInfo page)
         {
-            string polePath = rasFilePath;
-            if (File.Exists(polePath))
+            if (File.Exists(rasFilePath))
             {
-                string postString;
-                if (polePath.Substring(polePath.Length - ".ras".Length, ".ras".Length) == ".ras")
+                string psiFilePath;
+                if (rasFilePath.Substring(rasFilePath.Length - ".ras".Length, ".ras".Length) == ".ras")
                 {
-                    postString = polePath.Substring(0, polePath.Length - ".ras".Length) + ".psi";
-                    if (File.Exists(postString))
+                    psiFilePath = rasFilePath.Substring(0, rasFilePath.Length - ".ras".Length) + ".psi";
+                    if (File.Exists(psiFilePath))
                     {
-                        RpsPageSetupInfo.LoadXmlPageSetupSetting(postString, page);
+                        RpsPageSetupInfo.LoadXmlPageSetupSetting(psiFilePath, page);
                     }
                 }
             }
@@ -398,9 +397,9 @@ namespace Zalnoro.Rps2
                         this.SetPageSetupProgress(progress);
                         if (progress >= 100)
                         {
-                            StringBuilder builder2 = new StringBuilder("content", 0xff);
-                            builder2.Append('\0');
-                            builder2.Append('*', builder2.Capacity - 8);
+                            StringBuilder fileNameBuffer = new StringBuilder("content", 0xff);
+                            fileNameBuffer.Append('\0');
+                            fileNameBuffer.Append('*', fileNameBuffer.Capacity - 8);
                             int fileCount = CslRpsCppDll.GetRpsCppOutputFileNum(this._curPageSetupObjHandle, cropStatus);
                             this._curCropFileList = new CslRpsCppDll.RpsCppOutFile[fileCount];
                             string fromFileName = "";
@@ -408,8 +407,8 @@ namespace Zalnoro.Rps2
                             FileInfo info = null;
                             for (int index = 0; index < fileCount; index++)
                             {
-                                this._curCropFileList[index].FileName = builder2.ToString();
-                                this._curCropFileList[index].size = builder2.Length;
+                                this._curCropFileList[index].FileName = fileNameBuffer.ToString();
+                                this._curCropFileList[index].size = fileNameBuffer.Length;
                                 progress = CslRpsCppDll.GetRpsCppOutputFileList(this._curPageSetupObjHandle, ref this._curCropFileList[index], index, cropStatus);
                                 fromFileName = RpsFileTransferMgr.GetRasCfgFileName(this._curPageSetupRasFilePath);
                                 info = new FileInfo(this._curCropFileList[index].FileName);
@@ -453,15 +452,15 @@ namespace Zalnoro.Rps2
                     case 4:
                         if (this._curPageSetupObjHandle != 0)
                         {
-                            StringBuilder builder3 = new StringBuilder("content", 0xff);
-                            builder3.Append('\0');
-                            builder3.Append('*', builder3.Capacity - 8);
-                            int num4 = CslRpsCppDll.GetRpsCppOutputFileNum(this._curPageSetupObjHandle, cropStatus);
-                            this._curCropFileList = new CslRpsCppDll.RpsCppOutFile[num4];
-                            for (int index = 0; index < num4; index++)
+                            StringBuilder fileNameBuffer = new StringBuilder("content", 0xff);
+                            fileNameBuffer.Append('\0');
+                            fileNameBuffer.Append('*', fileNameBuffer.Capacity - 8);
+                            int cropFileCount = CslRpsCppDll.GetRpsCppOutputFileNum(this._curPageSetupObjHandle, cropStatus);
+                            this._curCropFileList = new CslRpsCppDll.RpsCppOutFile[cropFileCount];
+                            for (int index = 0; index < cropFileCount; index++)
                             {
-                                this._curCropFileList[index].FileName = builder3.ToString();
-                                this._curCropFileList[index].size = builder3.Length;
+                                this._curCropFileList[index].FileName = fileNameBuffer.ToString();
+                                this._curCropFileList[index].size = fileNameBuffer.Length;
                                 progress = CslRpsCppDll.GetRpsCppOutputFileList(this._curPageSetupObjHandle, ref this._curCropFileList[index], index, cropStatus);
                             }
                             CslRpsCppDll.CloseRpsCppObject(this._curPageSetupObjHandle, cropStatus);
@@ -545,11 +544,11 @@ namespace Zalnoro.Rps2
                         this.SetPageSetupProgress(progress);
                         if (progress >= 100)
                         {
-                            StringBuilder builder2 = new StringBuilder("content", 0xff);
-                            builder2.Append('\0');
-                            builder2.Append('*', builder2.Capacity - 8);
+                            StringBuilder fileNameBuffer = new StringBuilder("content", 0xff);
+                            fileNameBuffer.Append('\0');
+                            fileNameBuffer.Append('*', fileNameBuffer.Capacity - 8);
                             CslRpsSarDll.ReturnStringParam strParam = new CslRpsSarDll.ReturnStringParam();
-                            strParam.buffer = builder2.ToString();
+                            strParam.buffer = fileNameBuffer.ToString();
                             strParam.size = strParam.buffer.Length;
                             CslRpsSarDll.GetRpsSarOutputFileName(this._curPageSetupObjHandle, ref strParam);
                             string fromFileName = "";
@@ -681,9 +680,9 @@ namespace Zalnoro.Rps2
                         this.SetPageSetupProgress(progress);
                         if (progress >= 100)
                         {
-                            StringBuilder builder2 = new StringBuilder("content", 0xff);
-                            builder2.Append('\0');
-                            builder2.Append('*', builder2.Capacity - 8);
+                            StringBuilder fileNameBuffer = new StringBuilder("content", 0xff);
+                            fileNameBuffer.Append('\0');
+                            fileNameBuffer.Append('*', fileNameBuffer.Capacity - 8);
                             int fileCount = CslRpsTilDll.GetRpsTilOutputFileNum(this._curPageSetupObjHandle, tilStatus);
                             this._curTileFileList = new CslRpsTilDll.RpsTilOutFile[fileCount];
                             string fromFileName = "";
@@ -691,8 +690,8 @@ namespace Zalnoro.Rps2
                             FileInfo info = null;
                             for (int index = 0; index < fileCount; index++)
                             {
-                                this._curTileFileList[index].FileName = builder2.ToString();
-                                this._curTileFileList[index].size = builder2.Length;
+                                this._curTileFileList[index].FileName = fileNameBuffer.ToString();
+                                this._curTileFileList[index].size = fileNameBuffer.Length;
                                 progress = CslRpsTilDll.GetRpsTilOutputFileList(this._curPageSetupObjHandle, ref this._curTileFileList[index], index, tilStatus);
                                 fromFileName = RpsFileTransferMgr.GetRasCfgFileName(this._curPageSetupRasFilePath);
                                 info = new FileInfo(this._curTileFileList[index].FileName);
@@ -735,17 +734,17 @@ namespace Zalnoro.Rps2
                     case 4:
                         if (this._curPageSetupObjHandle != 0)
                         {
-                            StringBuilder builder3 = new StringBuilder("content", 0xff);
-                            builder3.Append('\0');
-                            builder3.Append('*', builder3.Capacity - 8);
-                            int num3 = CslRpsTilDll.GetRpsTilOutputFileNum(this._curPageSetupObjHandle, tilStatus);
-                            if (num3 > 0)
+                            StringBuilder fileNameBuffer = new StringBuilder("content", 0xff);
+                            fileNameBuffer.Append('\0');
+                            fileNameBuffer.Append('*', fileNameBuffer.Capacity - 8);
+                            int tileFileCount = CslRpsTilDll.GetRpsTilOutputFileNum(this._curPageSetupObjHandle, tilStatus);
+                            if (tileFileCount > 0)
                             {
-                                this._curTileFileList = new CslRpsTilDll.RpsTilOutFile[num3];
-                                for (int index = 0; index < num3; index++)
+                                this._curTileFileList = new CslRpsTilDll.RpsTilOutFile[tileFileCount];
+                                for (int index = 0; index < tileFileCount; index++)
                                 {
-                                    this._curTileFileList[index].FileName = builder3.ToString();
-                                    this._curTileFileList[index].size = builder3.Length;
+                                    this._curTileFileList[index].FileName = fileNameBuffer.ToString();
+                                    this._curTileFileList[index].size = fileNameBuffer.Length;
                                     progress = CslRpsTilDll.GetRpsTilOutputFileList(this._curPageSetupObjHandle, ref this._curTileFileList[index], index, tilStatus);
                                 }
                             }

@@ -175,25 +175,25 @@ namespace Zalnoro.Rps2
 
 		private void RemoveOldLogMessage()
 		{
-			Array LastMonFile = txtStatusMonitor.Lines;
+			Array logLines = txtStatusMonitor.Lines;
 
 			int i = 4000;
-			string OldFileName = "";
+			string logLine = "";
 
 			txtStatusMonitor.Clear();
 
-			if(LastMonFile.Length >= i)
+			if(logLines.Length >= i)
 			{				
-				for(int j=i;j<LastMonFile.Length;j++)
+				for(int j=i;j<logLines.Length;j++)
 				{
-					if(j == (LastMonFile.Length - 1))
+					if(j == (logLines.Length - 1))
 					{
-						if(((string)LastMonFile.GetValue(j)) == "")
+						if(((string)logLines.GetValue(j)) == "")
 							return;
 					}					
-					OldFileName = (string)LastMonFile.GetValue(j) + Environment.NewLine;
+					logLine = (string)logLines.GetValue(j) + Environment.NewLine;
 
-					TextBoxAppend(OldFileName);					
+					TextBoxAppend(logLine);					
 				}
 			}
 		}

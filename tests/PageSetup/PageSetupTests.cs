@@ -136,7 +136,7 @@ public class PageSetupTests : IDisposable
 		{
 			case RpsPageSetupInfo.PAGE_SETUP_TYPE_NONE: ctrl.DoSelectNoPageSetup(); break;
 			case RpsPageSetupInfo.PAGE_SETUP_TYPE_CROPPING: ctrl.DoShowPageSetupDlg(); break;
-			case RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR: ctrl.DoShowSetupAndRepeatSetupDlg(); break;
+			case RpsPageSetupInfo.PAGE_SETUP_TYPE_SAR: ctrl.DoShowStepAndRepeatSetupDlg(); break;
 			case RpsPageSetupInfo.PAGE_SETUP_TYPE_TILING: ctrl.DoShowTilingSetupDlg(); break;
 		}
 
