@@ -467,13 +467,13 @@ namespace Zalnoro.Rps2
 		{
 			if( anyChanged )
 			{
-				SaveReadColorTable(colorTableFile);
+				SaveColorTable(colorTableFile);
 			}
 			DialogResult = DialogResult.OK;
 		}
 
 		// Save .tbe filw
-		private void SaveReadColorTable(string colorFile)
+		private void SaveColorTable(string colorFile)
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager("Zalnoro.Rps2._ColorTable.EditCustomColorTableFormString",
 				typeof(EditCustomColorTableForm).Assembly);
@@ -543,7 +543,7 @@ namespace Zalnoro.Rps2
 		{
 			if( anyChanged )
 			{
-				SaveReadColorTable(colorTableFile);
+				SaveColorTable(colorTableFile);
 			}
 		}
 	}

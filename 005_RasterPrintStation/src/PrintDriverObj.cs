@@ -104,7 +104,7 @@ namespace Zalnoro.Rps2
         public struct MenuStruct
         {
             public string caption;
-            public NorteRo.DrvMenuClass optionCass;
+            public NorteRo.DrvMenuClass optionClass;
             public float AdvValue;
             public bool bError;
         }
@@ -640,7 +640,7 @@ namespace Zalnoro.Rps2
                 if (!thisMenu.bError)
                 {
                     m.caption = thisMenu.Caption;
-                    m.optionCass = thisMenu.OptionClass;
+                    m.optionClass = thisMenu.OptionClass;
                     m.AdvValue = thisMenu.AdvValue;
                     m.bError = false;
                 }
@@ -653,7 +653,7 @@ namespace Zalnoro.Rps2
                 if (!thisMenu.bError)
                 {
                     m.caption = thisMenu.Caption;
-                    m.optionCass = thisMenu.OptionClass;
+                    m.optionClass = thisMenu.OptionClass;
                     m.AdvValue = thisMenu.AdvValue;
                     m.bError = false;
                 }
@@ -666,10 +666,10 @@ namespace Zalnoro.Rps2
         {
             if (IsI32Plugin())
                 _I32PrintDriverObj.DoDeviceMenuFunction(index,
-                    thisMenu.caption, (int)thisMenu.optionCass, thisMenu.AdvValue);
+                    thisMenu.caption, (int)thisMenu.optionClass, thisMenu.AdvValue);
             else
                 _PrintDriverObj.DoDeviceMenuFunction(index,
-                    thisMenu.caption, (int)thisMenu.optionCass, thisMenu.AdvValue);
+                    thisMenu.caption, (int)thisMenu.optionClass, thisMenu.AdvValue);
             return false;
         }
         public void AbortOutputFile()

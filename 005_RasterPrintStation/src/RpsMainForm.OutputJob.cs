@@ -462,7 +462,7 @@ namespace Zalnoro.Rps2
 
                     _devMenuCollect.Add(menuTmp);
                     AddMenuItem = new MenuItem();
-                    if (menuTmp.optionCass == DrvMenuClass.Separator)
+                    if (menuTmp.optionClass == DrvMenuClass.Separator)
                         AddMenuItem.Text = "-";
                     else
                         AddMenuItem.Text = menuTmp.caption;
@@ -491,7 +491,7 @@ namespace Zalnoro.Rps2
                 {
                     menuTmp = new PrintDriverObj.MenuStruct();
                     menuTmp.caption = "None";
-                    menuTmp.optionCass = DrvMenuClass.Caption;
+                    menuTmp.optionClass = DrvMenuClass.Caption;
                     menuTmp.AdvValue = 0f;
 
                     _devMenuCollect.Add(menuTmp);
@@ -510,39 +510,39 @@ namespace Zalnoro.Rps2
                         {
                             case 0:
                                 menuTmp.caption = "Advance 1 inch";
-                                menuTmp.optionCass = DrvMenuClass.Advance;
+                                menuTmp.optionClass = DrvMenuClass.Advance;
                                 menuTmp.AdvValue = 1f;
                                 break;
                             case 1:
                                 menuTmp.caption = "Advance 3 inch";
-                                menuTmp.optionCass = DrvMenuClass.Advance;
+                                menuTmp.optionClass = DrvMenuClass.Advance;
                                 menuTmp.AdvValue = 3f;
                                 break;
                             case 2:
                                 menuTmp.caption = "Advance 6 inch";
-                                menuTmp.optionCass = DrvMenuClass.Advance;
+                                menuTmp.optionClass = DrvMenuClass.Advance;
                                 menuTmp.AdvValue = 6f;
                                 break;
                             case 3:
                                 menuTmp.caption = "-";
-                                menuTmp.optionCass = DrvMenuClass.Separator;
+                                menuTmp.optionClass = DrvMenuClass.Separator;
                                 menuTmp.AdvValue = 0f;
                                 break;
                             case 4:
                                 menuTmp.caption = "Cut Media With Feed";
-                                menuTmp.optionCass = DrvMenuClass.CutAndFeed;
+                                menuTmp.optionClass = DrvMenuClass.CutAndFeed;
                                 menuTmp.AdvValue = 0f;
                                 break;
                             case 5:
                                 menuTmp.caption = "Cut Media No Feed";
-                                menuTmp.optionCass = DrvMenuClass.CutNoFeed;
+                                menuTmp.optionClass = DrvMenuClass.CutNoFeed;
                                 menuTmp.AdvValue = 0f;
                                 break;
                         }
 
                         _devMenuCollect.Add(menuTmp);
                         AddMenuItem = new MenuItem();
-                        if (menuTmp.optionCass == DrvMenuClass.Separator)
+                        if (menuTmp.optionClass == DrvMenuClass.Separator)
                             AddMenuItem.Text = "-";
                         else
                             AddMenuItem.Text = menuTmp.caption;
@@ -562,7 +562,7 @@ namespace Zalnoro.Rps2
             {
                 PrintDriverObj.MenuStruct menuTmp = (PrintDriverObj.MenuStruct)_devMenuCollect[index];
                 _outputDriver.DoDeviceMenuFun(index, menuTmp);
-                if ((menuTmp.optionCass == DrvMenuClass.CutAndFeed) || (menuTmp.optionCass == DrvMenuClass.CutNoFeed))
+                if ((menuTmp.optionClass == DrvMenuClass.CutAndFeed) || (menuTmp.optionClass == DrvMenuClass.CutNoFeed))
                 {
                     bool bResult1 = _outputDriver.GetOnlineProcessor();
                     if (!bResult1)

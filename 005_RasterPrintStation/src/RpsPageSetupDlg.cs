@@ -2691,7 +2691,7 @@ namespace Zalnoro.Rps2 {
 
 		// returns value in pixel converted from internal value, depending on previwed
 		// image resolution. internal value is divided to resolution given through parameter
-		private double GetValueInPixelFromUserInput(double dblValue, int res) {
+		private double GetValueInPixelFromInternalValue(double dblValue, int res) {
 			double dblRet = 0;
 			dblRet = dblValue * res / 25.4 / INTERNAL_UNIT;
 			return dblRet;
@@ -2713,18 +2713,18 @@ namespace Zalnoro.Rps2 {
 				|| this._intRotation == 270) {
 				nImageWidth = this._imgPreview.Height;
 				nImageHeight = this._imgPreview.Width;
-				nLeftInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropLeft, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
-				nTopInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropTop, this._jobInfo.VerticalResolution) / this._scaleRatioY);
-				nRightInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropRight, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
-				nBottomInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropBottom, this._jobInfo.VerticalResolution) / this._scaleRatioY);
+				nLeftInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropLeft, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
+				nTopInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropTop, this._jobInfo.VerticalResolution) / this._scaleRatioY);
+				nRightInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropRight, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
+				nBottomInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropBottom, this._jobInfo.VerticalResolution) / this._scaleRatioY);
 			}
 			else {
 				nImageWidth = this._imgPreview.Width;
 				nImageHeight = this._imgPreview.Height;
-				nLeftInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropLeft, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
-				nTopInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropTop, this._jobInfo.VerticalResolution) / this._scaleRatioY);
-				nRightInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropRight, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
-				nBottomInPixel = (int)(GetValueInPixelFromUserInput(this._dblCropBottom, this._jobInfo.VerticalResolution) / this._scaleRatioY);
+				nLeftInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropLeft, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
+				nTopInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropTop, this._jobInfo.VerticalResolution) / this._scaleRatioY);
+				nRightInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropRight, this._jobInfo.HorizontalResolution) / this._scaleRatioX);
+				nBottomInPixel = (int)(GetValueInPixelFromInternalValue(this._dblCropBottom, this._jobInfo.VerticalResolution) / this._scaleRatioY);
 			}
 
 			switch(this._intRotation) {

@@ -141,8 +141,8 @@ public class DriverTests
         List<PrintDriverObj.MenuStruct> menus = new List<PrintDriverObj.MenuStruct>();
         for (PrintDriverObj.MenuStruct m; !(m = driver.GetDeviceMenu(menus.Count)).bError && m.caption != "";)
             menus.Add(m);
-        int advance = menus.FindIndex(m => m.optionCass == DrvMenuClass.Advance && m.AdvValue == 3f);
-        int cut = menus.FindIndex(m => m.optionCass == DrvMenuClass.CutAndFeed);
+        int advance = menus.FindIndex(m => m.optionClass == DrvMenuClass.Advance && m.AdvValue == 3f);
+        int cut = menus.FindIndex(m => m.optionClass == DrvMenuClass.CutAndFeed);
         driver.DoDeviceMenuFun(advance, menus[advance]);
         driver.DoDeviceMenuFun(cut, menus[cut]);
         driver.CloseDriver();
