@@ -30,20 +30,20 @@ namespace Zalnoro.Rps2
         public void CreateDefaultRps2ExtrasList()
         {
             _extrasList.Clear();
-            ExtrasInfo extrasInfo = new ExtrasInfo();
+            ExtrasInfo histruct = new ExtrasInfo();
 
-            extrasInfo.Name = EXTRAS_STR_STEP_AND_REPEAT;
-            extrasInfo.ExtrasID = EXTRAS_ID_STEP_AND_REPEAT;
-            extrasInfo.Password = 0;
-            extrasInfo.Enabled = false;
-            _extrasList.Add(extrasInfo);
+            histruct.Name = EXTRAS_STR_STEP_AND_REPEAT;
+            histruct.ExtrasID = EXTRAS_ID_STEP_AND_REPEAT;
+            histruct.Password = 0;
+            histruct.Enabled = false;
+            _extrasList.Add(histruct);
 
-            extrasInfo = new ExtrasInfo();
-            extrasInfo.Name = EXTRAS_STR_TILING;
-            extrasInfo.ExtrasID = EXTRAS_ID_TILING;
-            extrasInfo.Password = 0;
-            extrasInfo.Enabled = false;
-            _extrasList.Add(extrasInfo);
+            histruct = new ExtrasInfo();
+            histruct.Name = EXTRAS_STR_TILING;
+            histruct.ExtrasID = EXTRAS_ID_TILING;
+            histruct.Password = 0;
+            histruct.Enabled = false;
+            _extrasList.Add(histruct);
         }
 
         public void LoadRps2ExtrasConfig()
