@@ -313,12 +313,12 @@ namespace Zalnoro.Rps2
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			FilenameRule.SaveXmlFilenameRuleSets(_rulesFolder + FilenameRule.cfgFilenameRuleSets, _ruleSets);
+			foreach (AppData ruleSet in _deletedRuleSets)	// first: a set added after a delete may reuse its id and file
+				if (File.Exists(_rulesFolder + "\\" + ruleSet.Description))
+					File.Delete(_rulesFolder + "\\" + ruleSet.Description);
 			foreach (AppData ruleSet in _ruleSets)
 				if (_rules.Contains(ruleSet.Id))
 					FilenameRule.SaveXmlFilenameRules(_rulesFolder + "\\" + ruleSet.Description, (ArrayList)_rules[ruleSet.Id]);
-			foreach (AppData ruleSet in _deletedRuleSets)
-				if (File.Exists(_rulesFolder + "\\" + ruleSet.Description))
-					File.Delete(_rulesFolder + "\\" + ruleSet.Description);
 		}
 	}
 }

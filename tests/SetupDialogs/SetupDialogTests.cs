@@ -320,6 +320,9 @@ public class SetupDialogTests : IDisposable
 	{
 		using (FilenameRulesMgrForm dlg = new FilenameRulesMgrForm(_appCfg.GetConfigRulesFolder()))
 			Drive(() => dlg.ShowDialog(), On("FilenameRulesMgrForm", f => {
+				Set(f, "txtRuleSetName", "Spare");	// added and deleted first: the next set gets its id and file
+				Click(f, "btnAddRuleSet");
+				Click(f, "btnDeleteRuleSet");
 				Set(f, "txtRuleSetName", "Agfa TIFFs");
 				Click(f, "btnAddRuleSet");
 				Set(f, "txtRule", "*_C.tif");
