@@ -196,7 +196,6 @@ namespace Zalnoro.Rps2
                     if (IsCMYKContoneTiffFile(_fileName))
                     {
                         DoTransferCMYKContoneTiff();
-                        MoveCfgAndXmlFile();
                     }
                     else
                     {
@@ -1086,6 +1085,8 @@ namespace Zalnoro.Rps2
 
                                     _outFileName = outFile;
                                     String rasSetupFilePath = _outputPath + "\\" + GetRasCfgFileName(outFile);
+
+                                    MoveCfgAndXmlFile();
 
                                     hFileConvert = 0;
                                     convertStep = InputFileConvertStep.End;

@@ -165,11 +165,10 @@ public class InputQueueTests : IDisposable
 
 		string outFile = WaitForJob(_appCfg.GetAppHeldReadyFolder());
 
-		// the user settings are written into the header after the job arrived
-		Assert.True(Pump(delegate { return new GCRasterFileHeader(outFile).exposure == 80; }, 10));
+		// the user settings are in the header when the job arrives
 		GCRasterFileHeader h = new GCRasterFileHeader(outFile);
-		Assert.Equal(new object[] { "cmyk", 20, 10, 200, 100, RasterFileInfo.RASTER_CMYKcontone, 1 },
-			new object[] { h.jobName, h.imageWidth, h.imageHeight, h.xResolution, h.yResolution, h.RasterColorType, h.imageNegate });
+		Assert.Equal(new object[] { "cmyk", 20, 10, 200, 100, RasterFileInfo.RASTER_CMYKcontone, 80, 1 },
+			new object[] { h.jobName, h.imageWidth, h.imageHeight, h.xResolution, h.yResolution, h.RasterColorType, h.exposure, h.imageNegate });
 		// left/right margins in x pixels, top/bottom in y pixels
 		Assert.Equal(new int[] { 200, 400, 100, 200 }, new int[] { h.leftMargin, h.rightMargin, h.topMargin, h.bottomMargin });
 		Assert.True(Pump(delegate { return !File.Exists(Spool("cmyk.tif")); }, 5));
