@@ -1118,6 +1118,8 @@ namespace Zalnoro.Rps2
 
 		public void DoTransferByFileCopy()
 		{
+			//-- This runs on its own thread: the controls only through Invoke
+			this.Invoke((MethodInvoker)delegate {
 			//-- Start or stop
 			btnStart.Enabled = false;
 			btnStop.Enabled = true;
@@ -1129,6 +1131,7 @@ namespace Zalnoro.Rps2
 			txtCurrentJob.Visible = true;
 			txtCurrentFile.Visible = true;
 			prgFileTransfer.Visible = true;
+			});
 
 			//-- CurrentFile
 			string fileFullPath = "";
@@ -1161,6 +1164,7 @@ namespace Zalnoro.Rps2
 					ListViewItem tmpFindItem = null;
 					bool isFind = false;
 					fullFileName = ((Zalnoro.Rps2.HeldJobInfo)FileCollect[0]).FileFullPath;
+					this.Invoke((MethodInvoker)delegate {
 					for (int n=0; n<lvwFileList.Items.Count; n++)
 					{
 						tmpFindItem = lvwFileList.Items[n];
@@ -1177,11 +1181,12 @@ namespace Zalnoro.Rps2
 						_curTransferFileSize = uint.Parse(tmpFindItem.SubItems[2].Text);
 						prgFileTransfer.Value = 0;
 					}
+					});
 					_curTransferFile = fullFileName;
 					//-- Cancel
 					if (_bStopTransfer)
 					{
-						StopTransferProcess();
+						this.Invoke(new MethodInvoker(this.StopTransferProcess));
 						return;
 					}
 					//## New path
@@ -1213,13 +1218,13 @@ namespace Zalnoro.Rps2
 							woreSize += readSize;
 							//-- Progress
 							progress = (int)(woreSize*100/fileSize);
-							prgFileTransfer.Value = progress;
+							this.Invoke((MethodInvoker)delegate { prgFileTransfer.Value = progress; });
 							//-- For ui
 							System.Threading.Thread.Sleep(100);
 						} while(readSize > 0);
 						//-- End
 						progress = 100;
-						prgFileTransfer.Value = progress;
+						this.Invoke((MethodInvoker)delegate { prgFileTransfer.Value = progress; });
 					}
 					//-- End
 					if (copyInStream != null)
@@ -1241,7 +1246,7 @@ namespace Zalnoro.Rps2
 					}
 
 					//-- Remove from ListView
-					lvwFileList.Items.RemoveAt(0);
+					this.Invoke((MethodInvoker)delegate { lvwFileList.Items.RemoveAt(0); });
 					//-- Processed
 					_fileProcessed++;
 				}
@@ -1252,12 +1257,12 @@ namespace Zalnoro.Rps2
 			}
 			catch(System.IO.IOException ex)
 			{
-				System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName);
+				this.Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName); });
 				isError = true;
 			}
 			catch(Exception ex)
 			{
-				System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName);
+				this.Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show(this, ex.Message, System.Windows.Forms.Application.ProductName); });
 				isError = true;
 			}
 			finally
@@ -1285,13 +1290,13 @@ namespace Zalnoro.Rps2
 						}
 						//-- Reset Progress bar
 						progress = 0;
-						prgFileTransfer.Value = progress;
+						this.Invoke((MethodInvoker)delegate { prgFileTransfer.Value = progress; });
 					}
 					else
 					{
 						//-- Reset Progress bar
 						progress = 0;
-						prgFileTransfer.Value = progress;
+						this.Invoke((MethodInvoker)delegate { prgFileTransfer.Value = progress; });
 					}
 					isAbort = false;
 					isError = false;
@@ -1299,11 +1304,12 @@ namespace Zalnoro.Rps2
 				else
 				{
 					progress = 0;
-					prgFileTransfer.Value = progress;
+					this.Invoke((MethodInvoker)delegate { prgFileTransfer.Value = progress; });
 				}	
 				//-- UnLock
 				System.Threading.Monitor.Exit(this);
 			}
+			this.Invoke((MethodInvoker)delegate {
 			lblCurrentFile.Visible = false;
 			lblCurrentJob.Visible = false;
 			txtCurrentFile.Visible = false;
@@ -1312,6 +1318,7 @@ namespace Zalnoro.Rps2
 			this.btnStart.Enabled = true;
 			this.btnStop.Enabled = false;
 			this.btnClose.Enabled = true;
+			});
 		}
 		private void rbtnStationName_CheckedChanged(object sender, System.EventArgs e)
 		{

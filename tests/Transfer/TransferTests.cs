@@ -137,12 +137,17 @@ public class TransferTests : IDisposable
 		station.OutputFolder = Directory.CreateDirectory(Path.Combine(_dir, "out")).FullName;
 		Rps2XmlFunction.SaveXmlFileTransferNameList(_cfg, new ArrayList { station });
 		HeldJobInfo job = Job("page1.ras");
-		using (FileTransferDlg dlg = new FileTransferDlg(new ArrayList { job }))
+		Control.CheckForIllegalCrossThreadCalls = true;	// the copy runs on its own thread: the dialog's controls only through Invoke
+		try
 		{
-			dlg.Show();
-			Click(dlg, "btnStart");
-			PumpUntil(() => dlg.GetNumFileTransfered() == 1 && ((Button)Field(dlg, "btnStart")).Enabled);
+			using (FileTransferDlg dlg = new FileTransferDlg(new ArrayList { job }))
+			{
+				dlg.Show();
+				Click(dlg, "btnStart");
+				PumpUntil(() => dlg.GetNumFileTransfered() == 1 && ((Button)Field(dlg, "btnStart")).Enabled);
+			}
 		}
+		finally { Control.CheckForIllegalCrossThreadCalls = false; }
 		Assert.Equal(File.ReadAllBytes(job.FileFullPath), File.ReadAllBytes(Path.Combine(station.OutputFolder, "page1.ras")));
 	}
 
